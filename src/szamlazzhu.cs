@@ -1,0 +1,2077 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using System.Windows;
+using System.Windows.Forms;
+using System.Xml;
+using MySqlConnector;
+using Newtonsoft.Json;
+using PdfiumViewer;
+using MessageBox = System.Windows.Forms.MessageBox;
+
+namespace RalnoBex
+{
+    /// <summary>
+    /// Dialog that issues an invoice for one order (asztalrendelesid) of one restaurant (etteremid)
+    /// through the invoicing service, using the key in szamlazzhuapi. When futardij is not 0, it is
+    /// added as a courier fee line.
+    /// </summary>
+    public class szamlazzhu : Form
+    {
+        private long asztalrendelesid = -1L;
+
+        private long etteremid = -1L;
+
+        private string szamlazzhuapi = "";
+
+        private double vegosszeg = 0.0;
+
+        private long aktpenznem = 0L;
+
+        private double futardij = 0.0;
+
+        public static Dictionary<long, modositokgridtype> modositok;
+
+        private Dictionary<long, double> kedvezmeny_kategoria = null;
+
+        private Dictionary<long, double> vip_kedvezmeny_kategoria = null;
+
+        public termekgridtype_alap akttermekgridtype;
+
+        private double aktszerviz = 0.0;
+
+        private Label extramodosf;
+
+        private TextBox prado;
+
+        private Label label1;
+
+        public TextBox prnev;
+
+        private Label label2;
+
+        public TextBox prira;
+
+        private Label label3;
+
+        public TextBox prvaros;
+
+        private Label label4;
+
+        public TextBox prcim;
+
+        private Label label5;
+
+        private TextBox premail;
+
+        private CheckBox eszamla;
+
+        private Gomb51 gomb511;
+
+        private Gomb51 okgomb;
+
+        private Gomb51 gomb513;
+
+        private System.Windows.Forms.Timer szamlazztimer;
+
+        private IContainer components = null;
+
+        /// <summary>
+        /// Loads the modifiers and the order before the form is shown. Any exception is logged and
+        /// closes the dialog.
+        /// </summary>
+        public szamlazzhu(long asztalrendelesid, long etteremid, string szamlazzhuapi, double futardij)
+        {
+            try
+            {
+                InitializeComponent();
+                this.asztalrendelesid = asztalrendelesid;
+                this.etteremid = etteremid;
+                this.futardij = futardij;
+                this.szamlazzhuapi = szamlazzhuapi;
+                okgomb.Enabled = false;
+                okgomb.Enabled = true;
+                // The thread culture is replaced so that double.ToString() in the invoice XML
+                // writes '.' as the decimal separator whatever the Windows locale is. Every later
+                // number and date formatting and parsing on this thread follows this culture too.
+                CultureInfo cultureInfo = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+                cultureInfo.DateTimeFormat.ShortDatePattern = "yyyy-MM-dd HH:mm:ss";
+                cultureInfo.DateTimeFormat.LongTimePattern = "";
+                cultureInfo.NumberFormat.NumberDecimalSeparator = ".";
+                Thread.CurrentThread.CurrentCulture = cultureInfo;
+                modositokbetolt();
+                asztalfeltolt();
+                // Calling the tick handler directly runs one lookup at once with whatever prado
+                // holds.
+                szamlazztimer_Tick(this, null);
+            }
+            catch (Exception ex)
+            {
+                Program.form1.hiba(ex.Message + ex.StackTrace);
+                Close();
+            }
+        }
+
+
+        /// <summary>
+        /// Rebuilds the static modositok map for this restaurant. It includes the restaurant's own
+        /// modifiers and those with modositok_etteremid -100. Each price is the restaurant override
+        /// if present, else the base felar, else 0. A later row with the same id replaces an
+        /// earlier one. Errors are logged and may leave the map partly filled.
+        /// </summary>
+        public void modositokbetolt()
+        {
+            try
+            {
+                modositok = new Dictionary<long, modositokgridtype>();
+                using (MySqlConnection mySqlConnection = new MySqlConnection(Program.form1.DBdstring))
+                {
+                    mySqlConnection.Open();
+                    string cmdText = "SELECT modositoid, modosito_nev, IFNULL(mod_felar,  IFNULL(felar, 0)) as felar  FROM modositok \r\n                    LEFT JOIN modositok_etterem_felar ON modositok_etterem_felar_etteremid = @etteremid AND modosito_id = modositoid\r\n                    WHERE (modositok_etteremid = @etteremid OR modositok_etteremid  = -100) AND modosito_nev is not null";
+                    using (MySqlCommand mySqlCommand = new MySqlCommand(cmdText, mySqlConnection))
+                    {
+                        mySqlCommand.Parameters.AddWithValue("@etteremid", etteremid);
+                        using (MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader())
+                        {
+                            while (mySqlDataReader.Read())
+                            {
+                                modositokgridtype modositokgridtype = new modositokgridtype();
+                                modositokgridtype.modositoid = Convert.ToInt64(mySqlDataReader["modositoid"]);
+                                modositokgridtype.modosito_nev = printing.ekezetconvert(mySqlDataReader["modosito_nev"].ToString());
+                                modositokgridtype.modosito_teljesar = Convert.ToDouble(mySqlDataReader["felar"]);
+                                modositok[modositokgridtype.modositoid] = modositokgridtype;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.form1.hiba(ex.Message + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Draws a 1-pixel black outer frame and a white frame just inside it around the
+        /// borderless-looking form.
+        /// </summary>
+        private void modositovalaszt_Paint(object sender, PaintEventArgs e)
+        {
+            Graphics graphics = e.Graphics;
+            graphics.DrawRoundedRectangle(new Pen(Color.FromArgb(255, 0, 0, 0)), 0, 0, Width - 1, Height - 1, 0);
+            graphics.DrawRoundedRectangle(new Pen(Color.FromArgb(255, 255, 255, 255)), 1, 1, Width - 3, Height - 3, 0);
+        }
+
+        private void prado_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                // An 11-character tax number restarts the 500 ms timer, so the lookup runs once
+                // typing pauses instead of on every keystroke.
+                if (prado.Text.Length == 11)
+                {
+                    okgomb.Enabled = true;
+                    szamlazztimer.Stop();
+                    szamlazztimer.Start();
+                }
+                else
+                {
+                    okgomb.Enabled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.form1.hiba(ex.Message + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Looks up the tax number in prado with the service's taxpayer query and fills name,
+        /// postal code, city and address from the reply. Runs only while okgomb is enabled. A
+        /// failure, including the 5 second timeout, is only logged through Program.form1.hiba.
+        /// </summary>
+        private void adoszamcheck()
+        {
+            try
+            {
+                if (okgomb.Enabled)
+                {
+                    XmlDocument xmlDocument = new XmlDocument();
+                    XmlNode newChild = xmlDocument.CreateXmlDeclaration("1.0", "UTF-8", "yes");
+                    xmlDocument.AppendChild(newChild);
+                    XmlNode xmlNode = xmlDocument.CreateElement("xmltaxpayer");
+                    xmlDocument.AppendChild(xmlNode);
+                    XmlAttribute xmlAttribute = xmlDocument.CreateAttribute("xmlns");
+                    xmlAttribute.Value = "http://www.szamlazz.hu/xmltaxpayer";
+                    xmlNode.Attributes.Append(xmlAttribute);
+                    xmlAttribute = xmlDocument.CreateAttribute("xmlns:xsi");
+                    xmlAttribute.Value = "http://www.w3.org/2001/XMLSchema-instance";
+                    xmlNode.Attributes.Append(xmlAttribute);
+                    XmlNode xmlNode2 = xmlDocument.CreateElement("beallitasok");
+                    xmlNode.AppendChild(xmlNode2);
+                    XmlNode xmlNode3 = xmlDocument.CreateElement("szamlaagentkulcs");
+                    xmlNode3.InnerText = szamlazzhuapi;
+                    xmlNode2.AppendChild(xmlNode3);
+                    XmlNode xmlNode4 = xmlDocument.CreateElement("torzsszam");
+                    // torzsszam receives Program.Subs(prado.Text, 8), not the full text that was
+                    // typed.
+                    xmlNode4.InnerText = Program.Subs(prado.Text, 8);
+                    xmlNode.AppendChild(xmlNode4);
+                    string text = "";
+                    byte[] array = null;
+                    MemoryStream memoryStream = new MemoryStream();
+                    // The document is first written to a string through a Unicode writer and then
+                    // encoded as UTF-8 for the request. An XmlException leaves the text empty, and
+                    // an empty file part is sent.
+                    XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.Unicode);
+                    try
+                    {
+                        xmlTextWriter.Formatting = System.Xml.Formatting.Indented;
+                        xmlDocument.WriteContentTo(xmlTextWriter);
+                        xmlTextWriter.Flush();
+                        memoryStream.Flush();
+                        memoryStream.Position = 0L;
+                        StreamReader streamReader = new StreamReader(memoryStream);
+                        string xML = streamReader.ReadToEnd();
+                        text = xML;
+                    }
+                    catch (XmlException)
+                    {
+                    }
+
+                    memoryStream.Close();
+                    xmlTextWriter.Close();
+                    byte[] bytes = Encoding.UTF8.GetBytes(text);
+                    // The multipart boundary is a dashed prefix plus the current tick count in
+                    // hex, so each request gets its own boundary. Parts go out in this order: the
+                    // generate field, which opens with its own boundary line; the boundary before
+                    // the file part; the file part headers; the XML; and the closing boundary
+                    // ending in --.
+                    string text2 = "----------------------------" + DateTime.Now.Ticks.ToString("x");
+                    byte[] bytes2 = Encoding.ASCII.GetBytes("\r\n--" + text2 + "\r\n");
+                    byte[] bytes3 = Encoding.ASCII.GetBytes("\r\n--" + text2 + "--");
+                    string s = "\r\n--" + text2 + "\r\nContent-Disposition: form-data; name=\"generate\";\r\n\r\nQuery taxpayer";
+                    byte[] bytes4 = Encoding.UTF8.GetBytes(s);
+                    using (Stream stream = new MemoryStream())
+                    {
+                        stream.Write(bytes4, 0, bytes4.Length);
+                        string s2 = "Content-Disposition: form-data; name=\"action-szamla_agent_taxpayer\"; filename=\"taxpayer.xml\"\r\n Content-Type: application/octet-stream\r\n\r\n";
+                        byte[] bytes5 = Encoding.UTF8.GetBytes(s2);
+                        stream.Write(bytes2, 0, bytes2.Length);
+                        stream.Write(bytes5, 0, bytes5.Length);
+                        stream.Write(bytes, 0, bytes.Length);
+                        stream.Write(bytes3, 0, bytes3.Length);
+                        HttpWebRequest httpWebRequest = WebRequest.Create("https://www.szamlazz.hu/szamla/") as HttpWebRequest;
+                        httpWebRequest.ContentType = "multipart/form-data; boundary=" + text2;
+                        httpWebRequest.Method = "POST";
+                        httpWebRequest.KeepAlive = true;
+                        httpWebRequest.Timeout = 5000;
+                        using (Stream stream2 = httpWebRequest.GetRequestStream())
+                        {
+                            // The body is built in memory first and copied to the request stream
+                            // in a single write.
+                            stream.Position = 0L;
+                            byte[] buffer = new byte[stream.Length];
+                            stream.Read(buffer, 0, buffer.Length);
+                            stream.Close();
+                            stream2.Write(buffer, 0, buffer.Length);
+                        }
+
+                        string text3 = "";
+                        using (Stream responseStream = (httpWebRequest.GetResponse() as HttpWebResponse).GetResponseStream())
+                        {
+                            array = ReadFully(responseStream);
+                            // The reply is decoded as UTF-8 and parsed as XML. A reply that is not
+                            // XML throws and is logged.
+                            text3 = Encoding.UTF8.GetString(array);
+                        }
+
+                        XmlDocument xmlDocument2 = new XmlDocument();
+                        xmlDocument2.LoadXml(text3);
+                        XmlElement documentElement = xmlDocument2.DocumentElement;
+                        string text4 = "";
+                        string text5 = "";
+                        string text6 = "";
+                        int num = 0;
+                        for (int i = 0; i < documentElement.ChildNodes.Count; i++)
+                        {
+                            XmlNode xmlNode5 = documentElement.ChildNodes[i];
+                            if (xmlNode5.Name == "taxpayerData")
+                            {
+                                for (int j = 0; j < xmlNode5.ChildNodes.Count; j++)
+                                {
+                                    XmlNode xmlNode6 = xmlNode5.ChildNodes[j];
+                                    if (xmlNode6.Name == "taxpayerName")
+                                    {
+                                        prnev.Text = printing.elsonagy(xmlNode6.InnerText);
+                                        continue;
+                                    }
+
+                                    if (xmlNode6.Name == "taxpayerAddressList")
+                                    {
+                                        for (int k = 0; k < xmlNode6.ChildNodes.Count; k++)
+                                        {
+                                            XmlNode xmlNode7 = xmlNode6.ChildNodes[k];
+                                            // Only the first taxpayerAddressItem is used. num
+                                            // turns 1 after it.
+                                            if (xmlNode7.Name == "taxpayerAddressItem" && num == 0)
+                                            {
+                                                num = 1;
+                                                for (int l = 0; l < xmlNode7.ChildNodes.Count; l++)
+                                                {
+                                                    XmlNode xmlNode8 = xmlNode7.ChildNodes[l];
+                                                    if (xmlNode8.Name == "taxpayerAddress")
+                                                    {
+                                                        for (int m = 0; m < xmlNode8.ChildNodes.Count; m++)
+                                                        {
+                                                            XmlNode xmlNode9 = xmlNode8.ChildNodes[m];
+                                                            // Child names are matched by lowercase substring, so
+                                                            // any element whose name contains number also sets
+                                                            // text6.
+                                                            if (xmlNode9.Name.ToLower().IndexOf("postalcode") != -1)
+                                                            {
+                                                                prira.Text = printing.elsonagy(xmlNode9.InnerText);
+                                                            }
+
+                                                            if (xmlNode9.Name.ToLower().IndexOf("city") != -1)
+                                                            {
+                                                                prvaros.Text = printing.elsonagy(xmlNode9.InnerText);
+                                                            }
+
+                                                            if (xmlNode9.Name.ToLower().IndexOf("streetname") != -1)
+                                                            {
+                                                                text4 = printing.elsonagy(xmlNode9.InnerText);
+                                                            }
+
+                                                            if (xmlNode9.Name.ToLower().IndexOf("publicplacecategory") != -1)
+                                                            {
+                                                                text5 = printing.elsonagy(xmlNode9.InnerText);
+                                                            }
+
+                                                            if (xmlNode9.Name.ToLower().IndexOf("number") != -1)
+                                                            {
+                                                                text6 = xmlNode9.InnerText;
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+
+                        // Street name, place category and number are joined with single spaces.
+                        // Missing parts leave empty slots, and prcim is overwritten even when no
+                        // address came back.
+                        prcim.Text = text4 + " " + text5 + " " + text6;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.form1.hiba(ex.Message + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Copies the stream into a byte array in 32 KB chunks until Read returns 0. The stream
+        /// itself is not closed here.
+        /// </summary>
+        public byte[] ReadFully(Stream stream)
+        {
+            byte[] array = new byte[32768];
+            using (MemoryStream memoryStream = new MemoryStream())
+            {
+                while (true)
+                {
+                    int num = stream.Read(array, 0, array.Length);
+                    if (num <= 0)
+                    {
+                        break;
+                    }
+
+                    memoryStream.Write(array, 0, num);
+                }
+
+                return memoryStream.ToArray();
+            }
+        }
+
+        public void asztalfeltolt()
+        {
+            try
+            {
+                double num = 0.0;
+                int num2 = 1;
+                long fizetve = -1L;
+                int num3 = -1;
+                int visszajaro = 0;
+                long semmi = -1L;
+                long kedv_elso = -1L;
+                long kedv_masodik = -1L;
+                long rendszam = -1L;
+                string cimurl = "";
+                akttermekgridtype = new termekgridtype_alap();
+                int viphasznalat = 0;
+                using (MySqlConnection mySqlConnection = new MySqlConnection(Program.form1.DBdstring))
+                {
+                    mySqlConnection.Open();
+                    double num4 = 0.0;
+                    string cmdText = "select hazhoz_wolt.details as wdetails, IFNULL(elonyugta_penznem, 0) as elonyugta_penznem, asztal_id, status, elonyugta_penznem, hazhozfutar_id, hazhozcim_id,  asztalrendelesid, kedvezmeny_id, szervizdij, szekszam,  status, elonyugta_nyomdb, IFNULL(aktiv_kor, -1) as aktiv_kor  FROM asztal_rendeles  left JOIN hazhoz_wolt on hazhoz_wolt.asztal_rendeles_id = asztalrendelesid AND hazhoz_wolt_etteremid =  asztal_rendeles_etteremid  WHERE (status is null OR status = 1  OR status = 3) AND asztal_rendeles_etteremid = @etteremid AND asztalrendelesid = @asztalrendelesid  ORDER BY kezdoido asc LIMIT 1";
+                    using (MySqlCommand mySqlCommand = new MySqlCommand(cmdText, mySqlConnection))
+                    {
+                        mySqlCommand.Parameters.AddWithValue("@etteremid", etteremid);
+                        mySqlCommand.Parameters.AddWithValue("@asztalrendelesid", asztalrendelesid);
+                        using (MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader())
+                        {
+                            if (mySqlDataReader.HasRows)
+                            {
+                                mySqlDataReader.Read();
+                                if (!DBNull.Value.Equals(mySqlDataReader["wdetails"]))
+                                {
+                                    // The details column holds Base64-encoded JSON. Only
+                                    // cash_payment.total_paid_by_other_methods is used, divided by
+                                    // 100 and rounded. When that part is missing, num4 stays 0.
+                                    woltpurchase woltpurchase = JsonConvert.DeserializeObject<woltpurchase>(printing.Base64Decode(mySqlDataReader["wdetails"].ToString()));
+                                    try
+                                    {
+                                        if (woltpurchase.cash_payment != null && woltpurchase.cash_payment.total_paid_by_other_methods != null)
+                                        {
+                                            num4 = Math.Round((double)woltpurchase.cash_payment.total_paid_by_other_methods.amount / 100.0);
+                                        }
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
+                                }
+
+                                // elonyugta_penznem is 0 when null, because of the IFNULL in the
+                                // query, and szamlazas sends 0 as cash.
+                                aktpenznem = Convert.ToInt64(mySqlDataReader["elonyugta_penznem"].ToString());
+                                num2 = 1;
+                                asztalrendelesid = Convert.ToInt64(mySqlDataReader["asztalrendelesid"]);
+                                if (!DBNull.Value.Equals(mySqlDataReader["asztal_id"]))
+                                {
+                                    long.TryParse(mySqlDataReader["asztal_id"].ToString(), out rendszam);
+                                }
+
+                                // A null or unparsable szervizdij means no service fee.
+                                if (DBNull.Value.Equals(mySqlDataReader["szervizdij"]))
+                                {
+                                    aktszerviz = 0.0;
+                                }
+                                else
+                                {
+                                    try
+                                    {
+                                        aktszerviz = Convert.ToDouble(mySqlDataReader["szervizdij"]);
+                                    }
+                                    catch
+                                    {
+                                        aktszerviz = 0.0;
+                                    }
+                                }
+
+                                if (!DBNull.Value.Equals(mySqlDataReader["status"]) && mySqlDataReader["status"].ToString() == "1")
+                                {
+                                    visszajaro = 1;
+                                }
+
+                                if (visszajaro == 0 && !DBNull.Value.Equals(mySqlDataReader["elonyugta_nyomdb"]))
+                                {
+                                    visszajaro = 2;
+                                }
+
+                                // A null or unparsable kedvezmeny_id means no order-level
+                                // discount, and no category lookup is made.
+                                if (DBNull.Value.Equals(mySqlDataReader["kedvezmeny_id"]))
+                                {
+                                    kedv_elso = -1L;
+                                }
+                                else
+                                {
+                                    try
+                                    {
+                                        kedv_elso = Convert.ToInt64(mySqlDataReader["kedvezmeny_id"]);
+                                    }
+                                    catch
+                                    {
+                                        kedv_elso = -1L;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                MessageBox.Show(this, "Hiba az asztal betöltése közben!", "Figyelem!");
+                                Close();
+                            }
+                        }
+                    }
+
+                    // Both maps are created empty before any lookup, so kedvezmenycheck can query
+                    // them. They stay empty when the order has no discount.
+                    kedvezmeny_kategoria = new Dictionary<long, double>();
+                    vip_kedvezmeny_kategoria = new Dictionary<long, double>();
+                    if (kedv_elso != -1)
+                    {
+                        cmdText = "select kategoria_id, IFNULL(kedvezmeny_szazalek, 0) as kedvezmeny_szazalek FROM kedvezmeny_kategoria WHERE kedvezmeny_kategoria_etteremid = @etteremid AND  kedvezmeny_id = @kedvezmenyid";
+                        using (MySqlCommand mySqlCommand2 = new MySqlCommand(cmdText, mySqlConnection))
+                        {
+                            mySqlCommand2.Parameters.AddWithValue("@etteremid", etteremid);
+                            mySqlCommand2.Parameters.AddWithValue("@kedvezmenyid", kedv_elso);
+                            using (MySqlDataReader mySqlDataReader2 = mySqlCommand2.ExecuteReader())
+                            {
+                                while (mySqlDataReader2.Read())
+                                {
+                                    try
+                                    {
+                                        kedvezmeny_kategoria[Convert.ToInt64(mySqlDataReader2["kategoria_id"])] = Convert.ToDouble(mySqlDataReader2["kedvezmeny_szazalek"]);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        Program.form1.hiba(ex.Message + ex.StackTrace);
+                                        MessageBox.Show(this, "Hiba az asztal betöltése közben!", "Figyelem!");
+                                        Close();
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    if (kedv_masodik != -1)
+                    {
+                        cmdText = "select kategoria_id, IFNULL(kedvezmeny_szazalek, 0) as kedvezmeny_szazalek FROM kedvezmeny_kategoria WHERE kedvezmeny_kategoria_etteremid = @etteremid AND kedvezmeny_id = @kedvezmenyid";
+                        using (MySqlCommand mySqlCommand3 = new MySqlCommand(cmdText, mySqlConnection))
+                        {
+                            mySqlCommand3.Parameters.AddWithValue("@etteremid", etteremid);
+                            mySqlCommand3.Parameters.AddWithValue("@kedvezmenyid", kedv_masodik);
+                            using (MySqlDataReader mySqlDataReader3 = mySqlCommand3.ExecuteReader())
+                            {
+                                while (mySqlDataReader3.Read())
+                                {
+                                    try
+                                    {
+                                        vip_kedvezmeny_kategoria[Convert.ToInt64(mySqlDataReader3["kategoria_id"])] = Convert.ToDouble(mySqlDataReader3["kedvezmeny_szazalek"]);
+                                    }
+                                    catch (Exception ex2)
+                                    {
+                                        Program.form1.hiba(ex2.Message + ex2.StackTrace);
+                                        MessageBox.Show(this, "Hiba az asztal betöltése közben!", "Figyelem!");
+                                        Close();
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    cmdText = "SELECT IFNULL(termek_nev, '') AS termek_nev, IFNULL(termek_db, 0) AS termek_db, IFNULL(termek_ar, 0) AS ar, IFNULL(szek_id, 0) AS szek_id,  IFNULL(elvitel, 0) as elvitel,  rendeles.termek_id AS termek_id, IFNULL(rendelesido, '') AS rendelesido, IFNULL(asztalrendelesid, '') AS asztalrendelesid,   rendelesid , ter_ki_id, IFNULL(kiszerelesnev, '') AS kiszereles, IFNULL(fizetve, '') AS fizetve,   IFNULL(fizetett_ar, '') AS fizetett_ar, IFNULL(modosito_osszeg, 0) AS modosito_osszeg, rendeles.menu_id,   IFNULL(rendeles.kedvezmeny_id, '') AS kedvezmeny_id, IFNULL(rendeles.kedvezmeny_osszeg, '') AS kedvezmeny_osszeg,   idoszakos_ar,  IFNULL(modositok, '') AS modositok,   IFNULL(extra_modos, '') AS extra_modos, IFNULL(nyomt, 0) AS nyomt, IFNULL(asztal_rendeles.kedvezmeny_id, '') AS asztal_kedv,   IFNULL(kategoriaid, '') AS kategoriaid, IFNULL(kategoriaszulo, '') AS kategoriaszulo, IFNULL(termek.kapkedvez, 1) AS kapkedvez,   IFNULL(kor_szam, -1) AS kor_szam, IFNULL(user.nev, '') AS unev, '' AS vip_id, '' AS  vnev,   '' AS vipkedv, '' AS szemelyzet,1- IFNULL(K1.kedvezmeny_szazalek,0)/100 as k1szaz,  1-IFNULL(K2.kedvezmeny_szazalek,0)/100 as k2szaz, rendeles.kedvezmeny_id as k2kedv,  IFNULL(szervizdij, '') as szervizdij,  IFNULL(r_tarifa, '')  as tarifa,   tar_start, tar_ido, vevohivo, IFNULL(kds_megkapta, 0) as kds_megkapta,IFNULL(kds_kiadva, 0) as kds_kiadva,  IFNULL(rafaertek, IFNULL(eafa_ertek,  afa_ertek)) as afa_ertek, afa_ertek as eredetiafa , IFNULL(eafa_ertek, 27) as eafa_ertek,   afaid,  rendeles.user_id, UNIX_TIMESTAMP(rendeles.rendelesido) as  felutesiido ,  rendelesmodositokid, modosito_nev, IFNULL(mod_ar, 0) as mod_ar, IFNULL(mod_darab, 0) as mod_darab, modosito_id FROM  asztal_rendeles  JOIN rendeles ON asztal_rendeles_id = asztalrendelesid AND rendeles_etteremid = asztal_rendeles_etteremid   JOIN termek_kiszereles ON termekkiszerelesid = ter_ki_id  AND (termek_kiszereles_etteremid = asztal_rendeles_etteremid OR termek_kiszereles_etteremid = -100)  JOIN kiszereles ON kiszereles_id = kiszerelesid AND (kiszereles_etteremid = asztal_rendeles_etteremid OR kiszereles_etteremid = -100)  JOIN termek ON rendeles.termek_id = termek.termekid AND (termek_etteremid = asztal_rendeles_etteremid OR termek_etteremid = -100)   JOIN afa on afaid = termek.afa_id   AND (afa_etteremid = asztal_rendeles_etteremid OR afa_etteremid = -100)    LEFT JOIN rendeles_modositok on rendeles_modositok.rendeles_id = rendelesid AND  rendeles_modositok.invalid IS NULL AND rendeles_modositok_etteremid = rendeles_etteremid  LEFT JOIN modositok ON modositoid = rendeles_modositok.modosito_id AND (modositok_etteremid = rendeles_etteremid OR modositok_etteremid = -100)  LEFT JOIN kedvezmeny_kategoria K1 ON K1.kedvezmeny_kategoria_etteremid = asztal_rendeles_etteremid AND  K1.kedvezmeny_id = asztal_rendeles.kedvezmeny_id AND K1.kategoria_id = termek.szulo   LEFT JOIN kedvezmeny_kategoria K2 ON K2.kedvezmeny_kategoria_etteremid = asztal_rendeles_etteremid AND  K2.kedvezmeny_id = rendeles.kedvezmeny_id AND K2.kategoria_id = termek.szulo  , kategoria, user  WHERE asztal_rendeles_etteremid = @etteremid AND (kategoria_etteremid = -100 OR kategoria_etteremid = @etteremid) AND (user_etteremid = @etteremid OR user_etteremid = -100) AND  user.userid = rendeles.user_id AND  szulo = kategoriaid AND  (storno_id ='' OR storno_id IS NULL or storno_ID = 0)    AND termekkiszerelesid = ter_ki_id  AND asztalrendelesid = @asztalrendelesid ORDER BY rendelesido, menu_id, rendelesid";
+                    using (MySqlCommand mySqlCommand4 = new MySqlCommand(cmdText, mySqlConnection))
+                    {
+                        mySqlCommand4.Parameters.AddWithValue("@etteremid", etteremid);
+                        mySqlCommand4.Parameters.AddWithValue("@asztalrendelesid", asztalrendelesid);
+                        using (MySqlDataReader mySqlDataReader4 = mySqlCommand4.ExecuteReader())
+                        {
+                            termekgridtyp_alap termekgridtyp_alap = null;
+                            long num5 = -1L;
+                            int num6 = 0;
+                            // The item query returns one row per order line and attached modifier,
+                            // because of the LEFT JOIN. The ordering keeps all rows of one
+                            // rendelesid adjacent. A new line object starts whenever rendelesid
+                            // changes. The previous line is added to the list and its totals are
+                            // booked only at that point, and the last line is booked after the
+                            // loop.
+                            while (mySqlDataReader4.Read())
+                            {
+                                try
+                                {
+                                    if (num5 != Convert.ToInt64(mySqlDataReader4["rendelesid"]))
+                                    {
+                                        if (termekgridtyp_alap != null)
+                                        {
+                                            akttermekgridtype.termekek.Add(termekgridtyp_alap);
+                                            long? menu_id;
+                                            int num7;
+                                            // Only standalone lines (no menu_id) and menu headers
+                                            // (menu_id equals their own rendelesid) add to the
+                                            // totals. Menu components are priced inside their
+                                            // menu.
+                                            if (termekgridtyp_alap.menu_id.HasValue)
+                                            {
+                                                menu_id = termekgridtyp_alap.menu_id;
+                                                long num8 = termekgridtyp_alap.rendelesid;
+                                                num7 = ((menu_id.GetValueOrDefault() == num8 && menu_id.HasValue) ? 1 : 0);
+                                            }
+                                            else
+                                            {
+                                                num7 = 1;
+                                            }
+
+                                            if (num7 != 0)
+                                            {
+                                                akttermekgridtype.vendegar += Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                                // The discount total is the full-price line total
+                                                // minus the charged line total, and both are rounded
+                                                // to money precision before subtracting.
+                                                akttermekgridtype.vendegkedvezmeny += Math.Round(termekgridtyp_alap.teljesarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) - Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                                // Service fee accrues only on lines with a positive
+                                                // price. aktszerviz is a percentage.
+                                                if (termekgridtyp_alap.termekarmod > 0.0)
+                                                {
+                                                    akttermekgridtype.vendegszervizdij += Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
+                                                }
+                                            }
+                                        }
+
+                                        termekgridtyp_alap = new termekgridtyp_alap();
+                                        num6 = Convert.ToInt32(mySqlDataReader4["szek_id"]);
+                                        termekgridtyp_alap.afaid = Convert.ToInt64(mySqlDataReader4["afaid"]);
+                                        termekgridtyp_alap.elviteles = Convert.ToInt32(mySqlDataReader4["elvitel"]);
+                                        termekgridtyp_alap.kor_szam = Convert.ToInt32(mySqlDataReader4["kor_szam"]);
+                                        termekgridtyp_alap.extramodos = printing.ekezetconvert(mySqlDataReader4["extra_modos"].ToString());
+                                        termekgridtyp_alap.afa_ertek = Convert.ToDouble(mySqlDataReader4["afa_ertek"]);
+                                        termekgridtyp_alap.termekdarab = Convert.ToDouble(mySqlDataReader4["termek_db"]);
+                                        termekgridtyp_alap.rendelesid = Convert.ToInt64(mySqlDataReader4["rendelesid"]);
+                                        termekgridtyp_alap.termekid = Convert.ToInt64(mySqlDataReader4["termek_id"]);
+                                        termekgridtyp_alap.termeknev = printing.ekezetconvert(mySqlDataReader4["termek_nev"].ToString());
+                                        termekgridtyp_alap.kiszerelesnev = mySqlDataReader4["kiszereles"].ToString();
+                                        termekgridtyp_alap.szulo = Convert.ToInt64(mySqlDataReader4["kategoriaid"]);
+                                        termekgridtyp_alap.kapkedvez = Convert.ToInt32(mySqlDataReader4["kapkedvez"]);
+                                        if (DBNull.Value.Equals(mySqlDataReader4["k2kedv"]))
+                                        {
+                                            termekgridtyp_alap.kedvezmeny_id = null;
+                                        }
+                                        else
+                                        {
+                                            termekgridtyp_alap.kedvezmeny_id = Convert.ToInt64(mySqlDataReader4["k2kedv"]);
+                                        }
+
+                                        termekgridtyp_alap.fokat = Convert.ToInt64(mySqlDataReader4["kategoriaszulo"]);
+                                        termekgridtyp_alap.kedvezmeny_szaz = Convert.ToDouble(mySqlDataReader4["k2szaz"]);
+                                        termekgridtyp_alap.termekkiszerelesid = Convert.ToInt64(mySqlDataReader4["ter_ki_id"]);
+                                        // teljesar keeps two more decimals than the money rounding
+                                        // used for the totals.
+                                        termekgridtyp_alap.teljesar = Math.Round(Convert.ToDouble(mySqlDataReader4["ar"]), Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
+                                        if (DBNull.Value.Equals(mySqlDataReader4["menu_id"]))
+                                        {
+                                            termekgridtyp_alap.menu_id = null;
+                                        }
+                                        else
+                                        {
+                                            termekgridtyp_alap.menu_id = Convert.ToInt64(mySqlDataReader4["menu_id"]);
+                                        }
+
+                                        // A non-empty fizetett_ar fixes the unit price as the paid
+                                        // price minus the modifier sum, and no discount lookup is
+                                        // made.
+                                        if (mySqlDataReader4["fizetett_ar"].ToString() != "")
+                                        {
+                                            termekgridtyp_alap.termekar = Math.Round(Convert.ToDouble(mySqlDataReader4["fizetett_ar"]) - Convert.ToDouble(mySqlDataReader4["modosito_osszeg"]), Program.form1.alappenzkerek);
+                                        }
+                                        else
+                                        {
+                                            long? menu_id = termekgridtyp_alap.menu_id;
+                                            long num9 = termekgridtyp_alap.rendelesid;
+                                            int num10;
+                                            // Standalone lines and menu headers go through the
+                                            // discount check. Menu components keep their full
+                                            // price.
+                                            if (!(menu_id.GetValueOrDefault() == num9 && menu_id.HasValue))
+                                            {
+                                                menu_id = termekgridtyp_alap.menu_id;
+                                                num10 = ((!menu_id.HasValue) ? 1 : 0);
+                                            }
+                                            else
+                                            {
+                                                num10 = 1;
+                                            }
+
+                                            if (num10 != 0)
+                                            {
+                                                termekgridtyp_alap.termekar = kedvezmenycheck(Convert.ToDouble(mySqlDataReader4["ar"]), termekgridtyp_alap.termekid, termekgridtyp_alap.szulo, termekgridtyp_alap.kedvezmeny_szaz, termekgridtyp_alap.kapkedvez, termekgridtyp_alap);
+                                                // A periodic price replaces the discounted price
+                                                // only when it is lower, and only for lines allowed
+                                                // a discount (kapkedvez = 1).
+                                                if (!DBNull.Value.Equals(mySqlDataReader4["idoszakos_ar"]) && termekgridtyp_alap.kapkedvez == 1)
+                                                {
+                                                    double num11 = Convert.ToDouble(mySqlDataReader4["idoszakos_ar"]);
+                                                    if (num11 < termekgridtyp_alap.termekar)
+                                                    {
+                                                        termekgridtyp_alap.termekar = num11;
+                                                    }
+                                                }
+                                            }
+                                            else
+                                            {
+                                                termekgridtyp_alap.termekar = termekgridtyp_alap.teljesar;
+                                            }
+                                        }
+
+                                        termekgridtyp_alap.nyomt = Convert.ToInt32(mySqlDataReader4["nyomt"]);
+                                        termekgridtyp_alap.userid = Convert.ToInt64(mySqlDataReader4["user_id"]);
+                                        termekgridtyp_alap.felutesiido = Convert.ToInt64(mySqlDataReader4["felutesiido"]);
+                                        termekgridtyp_alap.rendelesiido = Convert.ToDateTime(mySqlDataReader4["rendelesido"]);
+                                        termekgridtyp_alap.usernev = printing.ekezetconvert(mySqlDataReader4["unev"].ToString());
+                                        termekgridtyp_alap.termeknev_teljes = termekgridtyp_alap.termeknev + " " + termekgridtyp_alap.kiszerelesnev;
+                                        num5 = Convert.ToInt64(mySqlDataReader4["rendelesid"]);
+                                    }
+
+                                    // A row with rendelesmodositokid carries one modifier of the
+                                    // current line. A row without it only carries the line itself.
+                                    if (!DBNull.Value.Equals(mySqlDataReader4["rendelesmodositokid"]))
+                                    {
+                                        int num12 = -1;
+                                        long id = Convert.ToInt64(mySqlDataReader4["modosito_id"].ToString());
+                                        modositokgridtype modositokgridtype = new modositokgridtype();
+                                        modositokgridtype.modosito_nev = printing.ekezetconvert(mySqlDataReader4["modosito_nev"].ToString());
+                                        modositokgridtype.modosito_teljesar = Convert.ToDouble(mySqlDataReader4["mod_ar"].ToString());
+                                        modositokgridtype.modosito_darab = Convert.ToInt32(mySqlDataReader4["mod_darab"].ToString());
+                                        modositokgridtype.modositoid = Convert.ToInt64(mySqlDataReader4["modosito_id"].ToString());
+                                        termekgridtyp_alap.modositok.Add(modositokgridtype);
+                                    }
+                                }
+                                catch (Exception ex2)
+                                {
+                                    Program.form1.hiba(ex2.Message + " " + ex2.StackTrace);
+                                    MessageBox.Show(this, "Hiba az asztal betöltése közben!", "Figyelem!");
+                                    Close();
+                                }
+                            }
+
+                            if (termekgridtyp_alap != null)
+                            {
+                                akttermekgridtype.termekek.Add(termekgridtyp_alap);
+                                if (!termekgridtyp_alap.menu_id.HasValue || (termekgridtyp_alap.menu_id == termekgridtyp_alap.rendelesid && termekgridtyp_alap.menu_id.HasValue))
+                                {
+                                    akttermekgridtype.vendegar += Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                    akttermekgridtype.vendegkedvezmeny += Math.Round(termekgridtyp_alap.teljesarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) - Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                    if (termekgridtyp_alap.termekarmod > 0.0)
+                                    {
+                                        akttermekgridtype.vendegszervizdij += Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    // An amount already paid by other methods comes off the bill. The price of
+                    // every standalone line and menu header is scaled by num14 = (total - paid) /
+                    // total, and the last such line absorbs whatever rounding left over. Example:
+                    // total 10000, paid 2000, factor 0.8. A line of 3000 × 2 becomes 2400 × 2,
+                    // which covers 1200. The last line of 4000 × 1 becomes 4000 - (2000 - 1200) =
+                    // 3200, and 4800 + 3200 = 8000.
+                    if (num4 > 0.0)
+                    {
+                        double num13 = akttermekgridtype.vendegar;
+                        double num14 = (num13 - num4) / num13;
+                        int num15 = 0;
+                        // num15 ends on the index of the last standalone line or menu header. Menu
+                        // components are left out of both passes.
+                        for (int i = 0; i < akttermekgridtype.termekek.Count; i++)
+                        {
+                            long? menu_id = akttermekgridtype.termekek[i].menu_id;
+                            long num8 = akttermekgridtype.termekek[i].rendelesid;
+                            if (((menu_id.GetValueOrDefault() == num8 && menu_id.HasValue) ? true : false) || !menu_id.HasValue)
+                            {
+                                num15 = i;
+                            }
+                        }
+
+                        double num16 = 0.0;
+                        for (int j = 0; j < akttermekgridtype.termekek.Count; j++)
+                        {
+                            long? menu_id = akttermekgridtype.termekek[j].menu_id;
+                            long num8 = akttermekgridtype.termekek[j].rendelesid;
+                            if (((menu_id.GetValueOrDefault() == num8 && menu_id.HasValue) ? true : false) || !menu_id.HasValue)
+                            {
+                                if (j == num15)
+                                {
+                                    double num17 = Math.Round(akttermekgridtype.termekek[j].termekar, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                    // The leftover amount is divided by the quantity, so the last
+                                    // line's unit price can carry fractions when the quantity does
+                                    // not divide it evenly.
+                                    num17 -= (num4 - num16) / akttermekgridtype.termekek[j].termekdarab;
+                                    akttermekgridtype.termekek[j].termekar = num17;
+                                    continue;
+                                }
+
+                                double num18 = Math.Round(akttermekgridtype.termekek[j].termekar, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                double num19 = Math.Round(num14 * num18, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                akttermekgridtype.termekek[j].termekar = num19;
+                                num16 += (num18 - num19) * akttermekgridtype.termekek[j].termekdarab;
+                            }
+                        }
+
+                        // The paid amount moves from the payable total to the discount total. The
+                        // service fee total is not recomputed here.
+                        akttermekgridtype.vendegkedvezmeny += num4;
+                        akttermekgridtype.vendegar -= num4;
+                    }
+
+                    // The courier fee becomes a synthetic line with -1 ids and no menu_id, so
+                    // szamlazas invoices it as a standalone item and afabontas groups it. It is
+                    // added after the other-payment scaling, so it is never reduced, and
+                    // vendegszervizdij is not raised for it. Its VAT rate is always 27.
+                    if (futardij != 0.0)
+                    {
+                        termekgridtyp_alap termekgridtyp_alap2 = new termekgridtyp_alap();
+                        termekgridtyp_alap2.afaid = -1L;
+                        termekgridtyp_alap2.elviteles = 1;
+                        termekgridtyp_alap2.kor_szam = -1;
+                        termekgridtyp_alap2.extramodos = "";
+                        termekgridtyp_alap2.afa_ertek = 27.0;
+                        termekgridtyp_alap2.termekdarab = 1.0;
+                        termekgridtyp_alap2.rendelesid = -1L;
+                        termekgridtyp_alap2.termekid = -1L;
+                        termekgridtyp_alap2.termeknev = Program.futardijnev;
+                        termekgridtyp_alap2.kiszerelesnev = "";
+                        termekgridtyp_alap2.szulo = -1L;
+                        termekgridtyp_alap2.kapkedvez = 0;
+                        termekgridtyp_alap2.kedvezmeny_id = null;
+                        termekgridtyp_alap2.fokat = -1L;
+                        termekgridtyp_alap2.kedvezmeny_szaz = 0.0;
+                        termekgridtyp_alap2.termekkiszerelesid = -1L;
+                        termekgridtyp_alap2.teljesar = futardij;
+                        termekgridtyp_alap2.menu_id = null;
+                        termekgridtyp_alap2.termekar = futardij;
+                        termekgridtyp_alap2.nyomt = 1;
+                        termekgridtyp_alap2.userid = Program.form1.userid;
+                        termekgridtyp_alap2.termeknev_teljes = Program.futardijnev;
+                        akttermekgridtype.termekek.Add(termekgridtyp_alap2);
+                        akttermekgridtype.vendegar += Math.Round(futardij, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                    }
+                }
+
+                // The payable total is the item total plus the service fee rounded to money
+                // precision. szamlazas refuses to invoice when this is exactly 0.
+                vegosszeg = akttermekgridtype.vendegar + Math.Round(akttermekgridtype.vendegszervizdij, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+            }
+            catch (Exception ex5)
+            {
+                Program.form1.hiba(ex5.Message + " " + ex5.StackTrace);
+                MessageBox.Show(this, "Hiba az asztal betöltése közben!", "Figyelem!");
+                Close();
+            }
+        }
+
+        private void szamlazztimer_Tick(object sender, EventArgs e)
+        {
+            try
+            {
+                // Stopping first makes each start of the timer produce exactly one lookup.
+                szamlazztimer.Stop();
+                adoszamcheck();
+            }
+            catch (Exception ex)
+            {
+                Program.form1.hiba(ex.Message + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Groups the billable lines by VAT id and rate. When there is a service fee, it also
+        /// appends one fee row per VAT rate. Menu components are skipped, so only standalone lines
+        /// and menu headers count, the same rule asztalfeltolt uses for its totals. Returns null if
+        /// anything throws.
+        /// </summary>
+        public ObservableCollection<afabonttype> afabontas(termekgridtype_alap fizetgrid, double aktszerviz)
+        {
+            try
+            {
+                ObservableCollection<afabonttype> observableCollection = new ObservableCollection<afabonttype>();
+                double num = 0.0;
+                for (int i = 0; i < fizetgrid.termekek.Count; i++)
+                {
+                    long? menu_id = fizetgrid.termekek[i].menu_id;
+                    long num2 = fizetgrid.termekek[i].rendelesid;
+                    // Skips menu components, which are lines whose menu_id is set and differs from
+                    // their own rendelesid.
+                    if ((menu_id.GetValueOrDefault() != num2 || !menu_id.HasValue) && menu_id.HasValue)
+                    {
+                        continue;
+                    }
+
+                    // The service fee percentage applies to each line total rounded to money
+                    // precision, and only to lines with a positive price. This matches how
+                    // vendegszervizdij is built in asztalfeltolt.
+                    if (fizetgrid.termekek[i].termekarmod > 0.0)
+                    {
+                        num += Math.Round(fizetgrid.termekek[i].termekarmod * fizetgrid.termekek[i].termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
+                    }
+
+                    int num3 = 0;
+                    for (int j = 0; j < observableCollection.Count; j++)
+                    {
+                        // Only item rows (szervizdije = 0) are merged here. Fee rows are added
+                        // later and are never matched by this loop.
+                        if (observableCollection[j].afaid == fizetgrid.termekek[i].afaid && observableCollection[j].afa_ertek == fizetgrid.termekek[i].afa_ertek && observableCollection[j].szervizdije == 0)
+                        {
+                            num3 = 1;
+                            observableCollection[j].brutto += fizetgrid.termekek[i].termekarmod * fizetgrid.termekek[i].termekdarab;
+                        }
+                    }
+
+                    if (num3 == 0)
+                    {
+                        afabonttype afabonttype = new afabonttype();
+                        afabonttype.szervizdije = 0;
+                        afabonttype.brutto = fizetgrid.termekek[i].termekarmod * fizetgrid.termekek[i].termekdarab;
+                        afabonttype.afa_ertek = fizetgrid.termekek[i].afa_ertek;
+                        afabonttype.afaid = fizetgrid.termekek[i].afaid;
+                        observableCollection.Add(afabonttype);
+                    }
+                }
+
+                ObservableCollection<afabonttype> observableCollection2 = new ObservableCollection<afabonttype>();
+                // The fee is split by rate in proportion to each rate's gross. Groups that share a
+                // VAT value but have different afaid are first merged into observableCollection2.
+                if (num > 0.0)
+                {
+                    num = Math.Round(num, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                    double num4 = 0.0;
+                    for (int j = 0; j < observableCollection.Count; j++)
+                    {
+                        num4 += observableCollection[j].brutto;
+                        int num5 = 0;
+                        for (int k = 0; k < observableCollection2.Count; k++)
+                        {
+                            if (observableCollection2[k].afa_ertek == observableCollection[j].afa_ertek)
+                            {
+                                num5 = 1;
+                                observableCollection2[k].brutto += observableCollection[j].brutto;
+                            }
+                        }
+
+                        if (num5 == 0)
+                        {
+                            afabonttype afabonttype = new afabonttype();
+                            afabonttype.afa_ertek = observableCollection[j].afa_ertek;
+                            afabonttype.brutto = observableCollection[j].brutto;
+                            observableCollection2.Add(afabonttype);
+                        }
+                    }
+
+                    double num6 = 0.0;
+                    for (int l = 0; l < observableCollection2.Count; l++)
+                    {
+                        afabonttype afabonttype = new afabonttype();
+                        afabonttype.szervizdije = 1;
+                        afabonttype.afa_ertek = observableCollection2[l].afa_ertek;
+                        // Every rate except the last gets its rounded share, and the last takes
+                        // num minus the others, so the fee rows always sum to num. This Math.Round
+                        // has no MidpointRounding argument, so halves go to the even neighbour.
+                        // Example: a fee of 1000 over 6000 at 27 and 3000 at 5 gives 667 and 1000
+                        // - 667 = 333.
+                        if (l < observableCollection2.Count - 1)
+                        {
+                            afabonttype.brutto = Math.Round(num * observableCollection2[l].brutto / num4, Program.form1.alappenzkerek);
+                            num6 += afabonttype.brutto;
+                        }
+                        else
+                        {
+                            afabonttype.brutto = num - num6;
+                        }
+
+                        observableCollection.Add(afabonttype);
+                    }
+                }
+
+                return observableCollection;
+            }
+            catch (Exception ex)
+            {
+                Program.form1.hiba(ex.Message + ex.StackTrace);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Builds the invoice XML from akttermekgridtype and the buyer fields in
+        /// szamlazzhuszamlaadatok, saves it beside the executable and posts it. For a paper invoice
+        /// it also saves the reply as the PDF. Returns 1 on success. Returns 0 when the total is 0,
+        /// when there are no VAT rows, when the service answers with [ERR], or when anything
+        /// throws.
+        /// </summary>
+        public int szamlazas()
+        {
+            try
+            {
+                if (vegosszeg == 0.0)
+                {
+                    return 0;
+                }
+
+                ObservableCollection<afabonttype> observableCollection = afabontas(akttermekgridtype, aktszerviz);
+                if (observableCollection.Count == 0)
+                {
+                    return 0;
+                }
+
+                XmlDocument xmlDocument = new XmlDocument();
+                XmlNode newChild = xmlDocument.CreateXmlDeclaration("1.0", "UTF-8", "yes");
+                xmlDocument.AppendChild(newChild);
+                XmlNode xmlNode = xmlDocument.CreateElement("xmlszamla");
+                xmlDocument.AppendChild(xmlNode);
+                XmlAttribute xmlAttribute = xmlDocument.CreateAttribute("xmlns");
+                xmlAttribute.Value = "http://www.szamlazz.hu/xmlszamla";
+                xmlNode.Attributes.Append(xmlAttribute);
+                xmlAttribute = xmlDocument.CreateAttribute("xmlns:xsi");
+                xmlAttribute.Value = "http://www.w3.org/2001/XMLSchema-instance";
+                xmlNode.Attributes.Append(xmlAttribute);
+                XmlNode xmlNode2 = xmlDocument.CreateElement("beallitasok");
+                xmlNode.AppendChild(xmlNode2);
+                XmlNode xmlNode3 = xmlDocument.CreateElement("szamlaagentkulcs");
+                xmlNode3.InnerText = szamlazzhuapi;
+                xmlNode2.AppendChild(xmlNode3);
+                // An e-invoice asks the service to send the invoice by e-mail and not to return
+                // the PDF. Otherwise the PDF is requested in the reply. szamlaSablon below follows
+                // the same flag.
+                if (szamlazzhuszamlaadatok.eszamla == 1)
+                {
+                    xmlNode3 = xmlDocument.CreateElement("eszamla");
+                    xmlNode3.InnerText = "true";
+                    xmlNode2.AppendChild(xmlNode3);
+                    xmlNode3 = xmlDocument.CreateElement("szamlaLetoltes");
+                    xmlNode3.InnerText = "false";
+                    xmlNode2.AppendChild(xmlNode3);
+                }
+                else
+                {
+                    xmlNode3 = xmlDocument.CreateElement("eszamla");
+                    xmlNode3.InnerText = "false";
+                    xmlNode2.AppendChild(xmlNode3);
+                    xmlNode3 = xmlDocument.CreateElement("szamlaLetoltes");
+                    xmlNode3.InnerText = "true";
+                    xmlNode2.AppendChild(xmlNode3);
+                }
+
+                xmlNode3 = xmlDocument.CreateElement("valaszVerzio");
+                xmlNode3.InnerText = "1";
+                xmlNode2.AppendChild(xmlNode3);
+                XmlNode xmlNode4 = xmlDocument.CreateElement("fejlec");
+                xmlNode.AppendChild(xmlNode4);
+                // The issue date, fulfilment date and payment due date are all today: the part of
+                // curtime before the first space, with dots turned into dashes.
+                string text = Program.form1.curtime().Split(' ')[0].Replace(".", "-");
+                xmlNode3 = xmlDocument.CreateElement("keltDatum");
+                xmlNode3.InnerText = text;
+                xmlNode4.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("teljesitesDatum");
+                xmlNode3.InnerText = text;
+                xmlNode4.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("fizetesiHataridoDatum");
+                xmlNode3.InnerText = text;
+                xmlNode4.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("fizmod");
+                // aktpenznem 0 is cash and 1 is card. Any other value is a fizetoeszkoz id, and
+                // its adoparos2 text is used as the payment method. If that text is empty, leadoba
+                // 1 gives cash and anything else gives card. If several rows match, the last one
+                // wins. With no row, num stays 0, which gives card.
+                if (aktpenznem == 0L)
+                {
+                    xmlNode3.InnerText = "készpénz";
+                }
+                else if (aktpenznem == 1L)
+                {
+                    xmlNode3.InnerText = "bankkártya";
+                }
+                else
+                {
+                    using (MySqlConnection mySqlConnection = new MySqlConnection(Program.form1.DBdstring))
+                    {
+                        mySqlConnection.Open();
+                        string text2 = "";
+                        int num = 0;
+                        string cmdText = "SELECT IFNULL(adoparos2, '') as adoparos2, IFNULL(leadoba, 0) as leadoba  FROM fizetoeszkoz WHERE fizetoeszkoz_etteremid = @etteremid AND fizetoeszkozid = @fizetoeszkozid";
+                        using (MySqlCommand mySqlCommand = new MySqlCommand(cmdText, mySqlConnection))
+                        {
+                            mySqlCommand.Parameters.AddWithValue("@etteremid", etteremid);
+                            mySqlCommand.Parameters.AddWithValue("@fizetoeszkozid", aktpenznem);
+                            using (MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader())
+                            {
+                                while (mySqlDataReader.Read())
+                                {
+                                    text2 = printing.ekezetconvert(mySqlDataReader["adoparos2"].ToString());
+                                    num = Convert.ToInt32(mySqlDataReader["leadoba"]);
+                                }
+                            }
+                        }
+
+                        if (text2 == "")
+                        {
+                            if (num == 1)
+                            {
+                                xmlNode3.InnerText = "készpénz";
+                            }
+                            else
+                            {
+                                xmlNode3.InnerText = "bankkártya";
+                            }
+                        }
+                        else
+                        {
+                            xmlNode3.InnerText = text2;
+                        }
+                    }
+                }
+
+                xmlNode4.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("penznem");
+                xmlNode3.InnerText = "HUF";
+                xmlNode4.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("szamlaNyelve");
+                xmlNode3.InnerText = "hu";
+                xmlNode4.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("rendelesSzam");
+                // rendelesSzam is year/etteremid/asztalrendelesid.
+                xmlNode3.InnerText = DateTime.Now.Year.ToString() + "/" + etteremid.ToString() + "/" + asztalrendelesid.ToString();
+                xmlNode4.AppendChild(xmlNode3);
+                string text3 = "";
+                using (MySqlConnection mySqlConnection2 = new MySqlConnection(Program.form1.DBdstring))
+                {
+                    mySqlConnection2.Open();
+                    string cmdText2 = "SELECT IFNULL(value, '') as value FROM settings WHERE var = 'szamlazzhuszamlaszamElotag' AND settings_etteremid = @etteremid";
+                    using (MySqlCommand mySqlCommand2 = new MySqlCommand(cmdText2, mySqlConnection2))
+                    {
+                        mySqlCommand2.Parameters.AddWithValue("@etteremid", etteremid);
+                        using (MySqlDataReader mySqlDataReader2 = mySqlCommand2.ExecuteReader())
+                        {
+                            while (mySqlDataReader2.Read())
+                            {
+                                text3 = mySqlDataReader2["value"].ToString();
+                            }
+                        }
+                    }
+                }
+
+                // The invoice number prefix is sent only when the setting exists and is not empty.
+                // If several rows match, the last one wins.
+                if (text3 != "")
+                {
+                    xmlNode3 = xmlDocument.CreateElement("szamlaszamElotag");
+                    xmlNode3.InnerText = text3;
+                    xmlNode4.AppendChild(xmlNode3);
+                }
+
+                // The invoice is always marked as paid.
+                xmlNode3 = xmlDocument.CreateElement("fizetve");
+                xmlNode3.InnerText = "1";
+                xmlNode4.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("szamlaSablon");
+                if (szamlazzhuszamlaadatok.eszamla == 1)
+                {
+                    xmlNode3.InnerText = "SzlaAlap";
+                }
+                else
+                {
+                    xmlNode3.InnerText = "Szla8cm";
+                }
+
+                xmlNode4.AppendChild(xmlNode3);
+                XmlNode xmlNode5 = xmlDocument.CreateElement("elado");
+                xmlNode.AppendChild(xmlNode5);
+                XmlNode xmlNode6 = xmlDocument.CreateElement("vevo");
+                xmlNode.AppendChild(xmlNode6);
+                xmlNode3 = xmlDocument.CreateElement("nev");
+                xmlNode3.InnerText = szamlazzhuszamlaadatok.nev;
+                xmlNode6.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("irsz");
+                xmlNode3.InnerText = szamlazzhuszamlaadatok.ira;
+                xmlNode6.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("telepules");
+                xmlNode3.InnerText = szamlazzhuszamlaadatok.varos;
+                xmlNode6.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("cim");
+                xmlNode3.InnerText = szamlazzhuszamlaadatok.cim;
+                xmlNode6.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("email");
+                xmlNode3.InnerText = szamlazzhuszamlaadatok.email;
+                xmlNode6.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("sendEmail");
+                xmlNode3.InnerText = "true";
+                xmlNode6.AppendChild(xmlNode3);
+                xmlNode3 = xmlDocument.CreateElement("adoszam");
+                xmlNode3.InnerText = szamlazzhuszamlaadatok.adoszam;
+                xmlNode6.AppendChild(xmlNode3);
+                XmlNode xmlNode7 = xmlDocument.CreateElement("fuvarlevel");
+                xmlNode.AppendChild(xmlNode7);
+                XmlNode xmlNode8 = xmlDocument.CreateElement("tetelek");
+                xmlNode.AppendChild(xmlNode8);
+                // Each standalone line, including the courier fee, becomes one tetel. Menu headers
+                // are expanded into their components below. Menu components themselves are skipped
+                // here.
+                for (int i = 0; i < akttermekgridtype.termekek.Count; i++)
+                {
+                    long? menu_id = akttermekgridtype.termekek[i].menu_id;
+                    if (!menu_id.HasValue)
+                    {
+                        XmlNode xmlNode9 = xmlDocument.CreateElement("tetel");
+                        xmlNode8.AppendChild(xmlNode9);
+                        xmlNode3 = xmlDocument.CreateElement("megnevezes");
+                        xmlNode3.InnerText = akttermekgridtype.termekek[i].termeknev;
+                        xmlNode9.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("mennyiseg");
+                        xmlNode3.InnerText = akttermekgridtype.termekek[i].termekdarab.ToString();
+                        xmlNode9.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("mennyisegiEgyseg");
+                        xmlNode3.InnerText = akttermekgridtype.termekek[i].kiszerelesnev;
+                        xmlNode9.AppendChild(xmlNode3);
+                        // The net unit price is the gross unit price divided by 1 + rate/100, kept
+                        // to two decimals. VAT is then the rounded gross total minus the rounded
+                        // net total, not net times rate, so net plus VAT always equals the gross
+                        // total. Example: gross 1270 at rate 27 gives net 1000.00 and VAT 1270 -
+                        // 1000 = 270.
+                        double num2 = Math.Round(akttermekgridtype.termekek[i].termekarmod / (1.0 + akttermekgridtype.termekek[i].afa_ertek / 100.0), 2, MidpointRounding.AwayFromZero);
+                        xmlNode3 = xmlDocument.CreateElement("nettoEgysegar");
+                        xmlNode3.InnerText = num2.ToString();
+                        xmlNode9.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("afakulcs");
+                        xmlNode3.InnerText = akttermekgridtype.termekek[i].afa_ertek.ToString();
+                        xmlNode9.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("nettoErtek");
+                        xmlNode3.InnerText = Math.Round(num2 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
+                        xmlNode9.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("afaErtek");
+                        xmlNode3.InnerText = (Math.Round(akttermekgridtype.termekek[i].termekarmod * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero) - Math.Round(num2 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero)).ToString();
+                        xmlNode9.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("bruttoErtek");
+                        xmlNode3.InnerText = Math.Round(akttermekgridtype.termekek[i].termekarmod * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
+                        xmlNode9.AppendChild(xmlNode3);
+                        continue;
+                    }
+
+                    long? num3 = akttermekgridtype.termekek[i].menu_id;
+                    long num4 = akttermekgridtype.termekek[i].rendelesid;
+                    if (!(num3.GetValueOrDefault() == num4 && num3.HasValue))
+                    {
+                        continue;
+                    }
+
+                    // A menu header is not invoiced on its own line. Its price num5 is spread over
+                    // its components in proportion to their own prices, and each share is rounded
+                    // to whole units. The last component (num7) takes num5 minus the shares
+                    // already given, so the component lines add up to the menu price. Example: a
+                    // menu of 2500 with components priced 1000, 600 and 400 (num6 = 2000) gives
+                    // 1250, 750 and 2500 - 2000 = 500.
+                    double num5 = Math.Round(akttermekgridtype.termekek[i].termekarmod, 2, MidpointRounding.AwayFromZero);
+                    double num6 = 0.0;
+                    int num7 = -1;
+                    int num8 = 0;
+                    for (int j = 0; j < akttermekgridtype.termekek.Count; j++)
+                    {
+                        menu_id = akttermekgridtype.termekek[j].menu_id;
+                        long? num9 = akttermekgridtype.termekek[i].menu_id;
+                        if (!(menu_id.GetValueOrDefault() == num9.GetValueOrDefault() && menu_id.HasValue == num9.HasValue) || i == j)
+                        {
+                            continue;
+                        }
+
+                        // num6 sums the component prices rounded to two decimals. num7 ends on the
+                        // last component in list order, and that component takes the remainder in
+                        // the next loop.
+                        num6 += Math.Round(akttermekgridtype.termekek[j].termekarmod, 2, MidpointRounding.AwayFromZero);
+                        num8++;
+                        num7 = j;
+                    }
+
+                    // A menu header with no component rows emits nothing, so its price appears on
+                    // no invoice line.
+                    if (num8 <= 0)
+                    {
+                        continue;
+                    }
+
+                    double num10 = 0.0;
+                    for (int k = 0; k < akttermekgridtype.termekek.Count; k++)
+                    {
+                        long? num9 = akttermekgridtype.termekek[k].menu_id;
+                        menu_id = akttermekgridtype.termekek[i].menu_id;
+                        if (!(num9.GetValueOrDefault() == menu_id.GetValueOrDefault() && num9.HasValue == menu_id.HasValue) || i == k)
+                        {
+                            continue;
+                        }
+
+                        double num11 = 0.0;
+                        if (k == num7)
+                        {
+                            num11 = num5 - num10;
+                        }
+                        else if (num6 == 0.0)
+                        {
+                            num11 = num5 / (double)num8;
+                        }
+                        else
+                        {
+                            num11 = num5 * Math.Round(akttermekgridtype.termekek[k].termekarmod, 2, MidpointRounding.AwayFromZero) / num6;
+                        }
+
+                        num11 = Math.Round(num11, 0, MidpointRounding.AwayFromZero);
+                        num10 += num11;
+                        // A share of zero or less produces no invoice line, but it still counts in
+                        // num10, so the remainder given to the last component stays correct.
+                        if (!(num11 > 0.0))
+                        {
+                            continue;
+                        }
+
+                        XmlNode xmlNode10 = xmlDocument.CreateElement("tetel");
+                        xmlNode8.AppendChild(xmlNode10);
+                        xmlNode3 = xmlDocument.CreateElement("megnevezes");
+                        xmlNode3.InnerText = akttermekgridtype.termekek[k].termeknev;
+                        xmlNode10.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("mennyiseg");
+                        // Component lines take their quantity from the menu header at index i, not
+                        // from the component row. Two menus therefore list each component with
+                        // quantity 2.
+                        xmlNode3.InnerText = akttermekgridtype.termekek[i].termekdarab.ToString();
+                        xmlNode10.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("mennyisegiEgyseg");
+                        xmlNode3.InnerText = akttermekgridtype.termekek[k].kiszerelesnev;
+                        xmlNode10.AppendChild(xmlNode3);
+                        double num12 = Math.Round(num11 / (1.0 + akttermekgridtype.termekek[k].afa_ertek / 100.0), 2, MidpointRounding.AwayFromZero);
+                        xmlNode3 = xmlDocument.CreateElement("nettoEgysegar");
+                        xmlNode3.InnerText = num12.ToString();
+                        xmlNode10.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("afakulcs");
+                        xmlNode3.InnerText = akttermekgridtype.termekek[k].afa_ertek.ToString();
+                        xmlNode10.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("nettoErtek");
+                        xmlNode3.InnerText = Math.Round(num12 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
+                        xmlNode10.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("afaErtek");
+                        xmlNode3.InnerText = (Math.Round(num11 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero) - Math.Round(num12 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero)).ToString();
+                        xmlNode10.AppendChild(xmlNode3);
+                        xmlNode3 = xmlDocument.CreateElement("bruttoErtek");
+                        xmlNode3.InnerText = Math.Round(num11 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
+                        xmlNode10.AppendChild(xmlNode3);
+                    }
+                }
+
+                // Only rows that afabontas marks with szervizdije = 1 become service fee lines.
+                // The item groups in the same collection are already covered by the product lines
+                // above.
+                for (int l = 0; l < observableCollection.Count; l++)
+                {
+                    if (observableCollection[l].szervizdije != 1)
+                    {
+                        continue;
+                    }
+
+                    XmlNode xmlNode11 = xmlDocument.CreateElement("tetel");
+                    xmlNode8.AppendChild(xmlNode11);
+                    xmlNode3 = xmlDocument.CreateElement("megnevezes");
+                    xmlNode3.InnerText = "Szervizdíj";
+                    xmlNode11.AppendChild(xmlNode3);
+                    xmlNode3 = xmlDocument.CreateElement("mennyiseg");
+                    xmlNode3.InnerText = "1";
+                    xmlNode11.AppendChild(xmlNode3);
+                    xmlNode3 = xmlDocument.CreateElement("mennyisegiEgyseg");
+                    xmlNode3.InnerText = "";
+                    xmlNode11.AppendChild(xmlNode3);
+                    // The service fee net is rounded to whole units, while item net unit prices
+                    // keep two decimals. VAT is again gross minus net, so each fee line balances.
+                    double num13 = Math.Round(observableCollection[l].brutto / (1.0 + observableCollection[l].afa_ertek / 100.0), 0, MidpointRounding.AwayFromZero);
+                    xmlNode3 = xmlDocument.CreateElement("nettoEgysegar");
+                    xmlNode3.InnerText = num13.ToString();
+                    xmlNode11.AppendChild(xmlNode3);
+                    xmlNode3 = xmlDocument.CreateElement("afakulcs");
+                    xmlNode3.InnerText = observableCollection[l].afa_ertek.ToString();
+                    xmlNode11.AppendChild(xmlNode3);
+                    xmlNode3 = xmlDocument.CreateElement("nettoErtek");
+                    xmlNode3.InnerText = num13.ToString();
+                    xmlNode11.AppendChild(xmlNode3);
+                    xmlNode3 = xmlDocument.CreateElement("afaErtek");
+                    xmlNode3.InnerText = (Math.Round(observableCollection[l].brutto, 0, MidpointRounding.AwayFromZero) - Math.Round(num13, 0, MidpointRounding.AwayFromZero)).ToString();
+                    xmlNode11.AppendChild(xmlNode3);
+                    xmlNode3 = xmlDocument.CreateElement("bruttoErtek");
+                    xmlNode3.InnerText = Math.Round(observableCollection[l].brutto, 0, MidpointRounding.AwayFromZero).ToString();
+                    xmlNode11.AppendChild(xmlNode3);
+                }
+
+                byte[] array = null;
+                string text4 = "";
+                MemoryStream memoryStream = new MemoryStream();
+                XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.Unicode);
+                try
+                {
+                    xmlTextWriter.Formatting = System.Xml.Formatting.Indented;
+                    xmlDocument.WriteContentTo(xmlTextWriter);
+                    xmlTextWriter.Flush();
+                    memoryStream.Flush();
+                    memoryStream.Position = 0L;
+                    StreamReader streamReader = new StreamReader(memoryStream);
+                    string xML = streamReader.ReadToEnd();
+                    text4 = xML;
+                }
+                catch (XmlException)
+                {
+                }
+
+                memoryStream.Close();
+                xmlTextWriter.Close();
+                string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                directoryName += "//szamlazzhu";
+                if (!Directory.Exists(directoryName))
+                {
+                    Directory.CreateDirectory(directoryName);
+                }
+
+                // Files are named etteremid_asztalrendelesid in the szamlazzhu folder beside the
+                // executable, so issuing the same order again overwrites them.
+                string text5 = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".xml";
+                string text6 = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".pdf";
+                // The old XML and PDF for the same order are removed first, so the PDF that
+                // okgomb_Click looks for can only come from this call.
+                if (File.Exists(text5))
+                {
+                    File.Delete(text5);
+                }
+
+                if (File.Exists(text6))
+                {
+                    File.Delete(text6);
+                }
+
+                File.WriteAllText(text5, text4);
+                byte[] bytes = Encoding.UTF8.GetBytes(text4);
+                string text7 = "----------------------------" + DateTime.Now.Ticks.ToString("x");
+                byte[] bytes2 = Encoding.ASCII.GetBytes("\r\n--" + text7 + "\r\n");
+                byte[] bytes3 = Encoding.ASCII.GetBytes("\r\n--" + text7 + "--");
+                string s = "\r\n--" + text7 + "\r\nContent-Disposition: form-data; name=\"generate\";\r\n\r\nIssue invoice";
+                byte[] bytes4 = Encoding.UTF8.GetBytes(s);
+                using (Stream stream = new MemoryStream())
+                {
+                    stream.Write(bytes4, 0, bytes4.Length);
+                    // The filename in the file part is the full local path of the saved XML.
+                    string s2 = "Content-Disposition: form-data; name=\"action-xmlagentxmlfile\"; filename=\"" + text5 + "\"\r\n Content-Type: application/octet-stream\r\n\r\n";
+                    byte[] bytes5 = Encoding.UTF8.GetBytes(s2);
+                    stream.Write(bytes2, 0, bytes2.Length);
+                    stream.Write(bytes5, 0, bytes5.Length);
+                    stream.Write(bytes, 0, bytes.Length);
+                    stream.Write(bytes3, 0, bytes3.Length);
+                    HttpWebRequest httpWebRequest = WebRequest.Create("https://www.szamlazz.hu/szamla/") as HttpWebRequest;
+                    httpWebRequest.ContentType = "multipart/form-data; boundary=" + text7;
+                    httpWebRequest.Method = "POST";
+                    httpWebRequest.KeepAlive = true;
+                    httpWebRequest.Timeout = 5000;
+                    using (Stream stream2 = httpWebRequest.GetRequestStream())
+                    {
+                        stream.Position = 0L;
+                        byte[] buffer = new byte[stream.Length];
+                        stream.Read(buffer, 0, buffer.Length);
+                        stream.Close();
+                        stream2.Write(buffer, 0, buffer.Length);
+                    }
+
+                    string text8 = "";
+                    using (Stream responseStream = (httpWebRequest.GetResponse() as HttpWebResponse).GetResponseStream())
+                    {
+                        array = ReadFully(responseStream);
+                        text8 = Encoding.UTF8.GetString(array);
+                    }
+
+                    // When Program.Subs(text8, 5) equals [ERR], the invoice was rejected. The
+                    // first line of the reply, without the marker, is shown to the user, and the
+                    // full reply is kept as a .txt beside the XML.
+                    if (Program.Subs(text8, 5) == "[ERR]")
+                    {
+                        string text9 = text8.Split('\r')[0].Replace("[ERR]", "");
+                        MessageBox.Show(this, text9, "Figyelem");
+                        text6 = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".txt";
+                        File.WriteAllText(text6, text8);
+                        return 0;
+                    }
+
+                    // For a paper invoice, the whole reply body is written out as the PDF.
+                    // E-invoices are not saved locally.
+                    if (szamlazzhuszamlaadatok.eszamla == 0 && array != null)
+                    {
+                        text6 = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".pdf";
+                        File.WriteAllBytes(text6, array);
+                    }
+                }
+
+                return 1;
+            }
+            catch (Exception ex)
+            {
+                Program.form1.hiba(ex.Message + ex.StackTrace);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Returns the lowest unit price among the original price and up to three discounts: the
+        /// order-level category map, the second category map, and the line's own discount factor.
+        /// Both maps hold percentages keyed by category id and are matched on szuloid. The largest
+        /// percentage seen is stored in ujtermek.kedvezmenyszazalek. On any exception the original
+        /// price is returned.
+        /// </summary>
+        public double kedvezmenycheck(double termekar, long termekid, long szuloid, double? rend_kedvezmeny_szaz, int kapkedvez, termekgridtyp_alap ujtermek)
+        {
+            try
+            {
+                // Lines flagged kapkedvez = 0 are never discounted and record 0 percent.
+                if (kapkedvez == 0)
+                {
+                    ujtermek.kedvezmenyszazalek = 0.0;
+                    return termekar;
+                }
+
+                if (kedvezmeny_kategoria == null && vip_kedvezmeny_kategoria == null)
+                {
+                    ujtermek.kedvezmenyszazalek = 0.0;
+                    return termekar;
+                }
+
+                // 1E+12 marks a source with no discount, so that source never wins the Math.Min
+                // below.
+                double num = 1E+12;
+                double num2 = 1E+12;
+                double num3 = 1E+12;
+                double num4 = 0.0;
+                if (kedvezmeny_kategoria.ContainsKey(szuloid))
+                {
+                    num = Math.Round(termekar * (1.0 - kedvezmeny_kategoria[szuloid] / 100.0), Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
+                    if (kedvezmeny_kategoria[szuloid] > num4)
+                    {
+                        num4 = kedvezmeny_kategoria[szuloid];
+                    }
+                }
+
+                if (vip_kedvezmeny_kategoria.ContainsKey(szuloid))
+                {
+                    num2 = Math.Round(termekar * (1.0 - vip_kedvezmeny_kategoria[szuloid] / 100.0), Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
+                    if (vip_kedvezmeny_kategoria[szuloid] > num4)
+                    {
+                        num4 = vip_kedvezmeny_kategoria[szuloid];
+                    }
+                }
+
+                // rend_kedvezmeny_szaz is a multiplier, not a percentage. As passed from
+                // asztalfeltolt it is 1 - percent/100, so 0.85 means 15 percent off. The query's
+                // IFNULL makes it 1 when the line has no discount, which leaves the price
+                // unchanged.
+                if (rend_kedvezmeny_szaz.HasValue)
+                {
+                    num3 = Math.Round(termekar * rend_kedvezmeny_szaz.Value, Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
+                    if ((1.0 - rend_kedvezmeny_szaz.Value) * 100.0 > num4)
+                    {
+                        num4 = (1.0 - rend_kedvezmeny_szaz.Value) * 100.0;
+                    }
+                }
+
+                ujtermek.kedvezmenyszazalek = num4;
+                return Math.Min(Math.Min(Math.Min(num, num2), termekar), num3);
+            }
+            catch (Exception ex)
+            {
+                Program.form1.hiba(ex.Message + ex.StackTrace);
+                return termekar;
+            }
+        }
+
+        /// <summary>
+        /// Copies the form into szamlazzhuszamlaadatok before calling szamlazas, because szamlazas
+        /// reads the buyer data only from there. The dialog closes only after a successful invoice,
+        /// so a failed attempt can be corrected and sent again.
+        /// </summary>
+        private void okgomb_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                szamlazzhuszamlaadatok.email = premail.Text.ToString();
+                szamlazzhuszamlaadatok.eszamla = eszamla.Checked ? 1 : 0;
+                // An e-invoice needs an e-mail address, and the only check is that the address
+                // contains @.
+                if (szamlazzhuszamlaadatok.eszamla == 1 && (szamlazzhuszamlaadatok.email == "" || szamlazzhuszamlaadatok.email.IndexOf("@") == -1))
+                {
+                    MessageBox.Show(this, "Hibás e-mail cím", "Figyelem");
+                    return;
+                }
+
+                szamlazzhuszamlaadatok.adoszam = prado.Text.ToString();
+                szamlazzhuszamlaadatok.nev = prnev.Text.ToString();
+                szamlazzhuszamlaadatok.varos = prvaros.Text.ToString();
+                szamlazzhuszamlaadatok.ira = prira.Text.ToString();
+                szamlazzhuszamlaadatok.cim = prcim.Text.ToString();
+                int eredmeny = szamlazas();
+                if (eredmeny == 0)
+                {
+                    MessageBox.Show(this, "Számlázás sikertelen!", "Figyelem!");
+                }
+                else
+                {
+                    // Only a paper invoice is printed, and only if this attempt saved the PDF.
+                    if (szamlazzhuszamlaadatok.eszamla == 0)
+                    {
+                        string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "//szamlazzhu";
+                        string pdfPath = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".pdf";
+                        if (File.Exists(pdfPath))
+                        {
+                            szamlanyomtatas(pdfPath);
+                        }
+                    }
+
+                    Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.form1.hiba(ex.Message + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Prints the PDF on the invoice printer configured for this machine (gepid). Type 1 picks
+        /// the first installed printer whose name contains the configured name, ignoring case. Any
+        /// other type, or no configuration row, shows a print dialog. Cancelling the dialog hands
+        /// the file to the shell print verb. The shell print verb is also used when no printer name
+        /// results and after any exception.
+        /// </summary>
+        public void szamlanyomtatas(string Filepath)
+        {
+            string printerName = "";
+            try
+            {
+                printertype printer = new printertype();
+                using (MySqlConnection mySqlConnection = new MySqlConnection(Program.form1.DBdstring))
+                {
+                    mySqlConnection.Open();
+                    string cmdText = "SELECT * FROM printer_gep_szamla JOIN printer ON printer_id = printerid AND printer_gep_szamla_etteremid = printer_etteremid WHERE printer_gep_szamla_etteremid = @etteremid AND  gep_id = @gepid";
+                    using (MySqlCommand mySqlCommand = new MySqlCommand(cmdText, mySqlConnection))
+                    {
+                        mySqlCommand.Parameters.AddWithValue("@etteremid", etteremid);
+                        mySqlCommand.Parameters.AddWithValue("@gepid", Program.form1.gepid);
+                        using (MySqlDataReader mySqlDataReader = mySqlCommand.ExecuteReader())
+                        {
+                            if (mySqlDataReader.HasRows)
+                            {
+                                mySqlDataReader.Read();
+                                if (!DBNull.Value.Equals(mySqlDataReader["karakterszam"]))
+                                {
+                                    printer.karakterszam = Convert.ToInt32(mySqlDataReader["karakterszam"]);
+                                }
+
+                                if (DBNull.Value.Equals(mySqlDataReader["eleje_sor_szam"]))
+                                {
+                                    printer.eleje_sor_szam = 0;
+                                }
+                                else
+                                {
+                                    printer.eleje_sor_szam = Convert.ToInt32(mySqlDataReader["eleje_sor_szam"]);
+                                }
+
+                                if (DBNull.Value.Equals(mySqlDataReader["vege_sor_szam"]))
+                                {
+                                    printer.vege_sor_szam = 0;
+                                }
+                                else
+                                {
+                                    printer.vege_sor_szam = Convert.ToInt32(mySqlDataReader["vege_sor_szam"]);
+                                }
+
+                                printer.tipus = Convert.ToInt32(mySqlDataReader["tipus"]);
+                                if (DBNull.Value.Equals(mySqlDataReader["margo"]))
+                                {
+                                    printer.margo = 0;
+                                }
+                                else
+                                {
+                                    printer.margo = Convert.ToInt32(mySqlDataReader["margo"]);
+                                }
+
+                                if (DBNull.Value.Equals(mySqlDataReader["printernev"]))
+                                {
+                                    printer.printernev = "";
+                                }
+                                else
+                                {
+                                    printer.printernev = mySqlDataReader["printernev"].ToString();
+                                }
+
+                                if (printer.tipus == 2)
+                                {
+                                    // The ip column may hold host:port. Without a colon, the port
+                                    // is 9100. A non-numeric port throws and ends in the shell
+                                    // print fallback.
+                                    string[] ipParts = mySqlDataReader["ip"].ToString().Split(':');
+                                    if (ipParts.Length == 1)
+                                    {
+                                        printer.ip = ipParts[0];
+                                        printer.port = 9100;
+                                    }
+                                    else
+                                    {
+                                        printer.ip = ipParts[0];
+                                        printer.port = int.Parse(ipParts[1]);
+                                    }
+                                }
+                                else if (printer.tipus == 3)
+                                {
+                                    printer.ip = mySqlDataReader["ip"].ToString();
+                                }
+                            }
+                        }
+                    }
+                }
+
+                if (printer != null && printer.tipus == 1)
+                {
+                    int talalt = 0;
+                    foreach (string installedPrinter in PrinterSettings.InstalledPrinters)
+                    {
+                        // talalt keeps the first match, and later matching printers are ignored.
+                        if (installedPrinter != null && installedPrinter.ToLower().IndexOf(printer.printernev.ToLower(), StringComparison.Ordinal) != -1 && talalt == 0)
+                        {
+                            printerName = installedPrinter;
+                            talalt = 1;
+                        }
+                    }
+                }
+                else
+                {
+                    PrintDialog printDialog = new PrintDialog();
+                    DialogResult dialogResult = printDialog.ShowDialog();
+                    if (dialogResult == DialogResult.OK)
+                    {
+                        printerName = printDialog.PrinterSettings.PrinterName;
+                    }
+                    else
+                    {
+                        try
+                        {
+                            Process process = new Process();
+                            process.StartInfo = new ProcessStartInfo { CreateNoWindow = true, Verb = "print", FileName = Filepath };
+                            process.Start();
+                        }
+                        catch (Exception ex)
+                        {
+                            Program.form1.hiba(ex.Message + ex.StackTrace);
+                        }
+
+                        return;
+                    }
+                }
+
+                if (printerName != "")
+                {
+                    using (PdfDocument pdfDocument = PdfDocument.Load(Filepath))
+                    {
+                        using (PrintDocument printDocument = pdfDocument.CreatePrintDocument())
+                        {
+                            printDocument.PrinterSettings.PrintFileName = Filepath;
+                            printDocument.PrinterSettings.PrinterName = printerName;
+                            printDocument.DocumentName = Filepath;
+                            // StandardPrintController prints without the page-progress dialog that
+                            // PrintDocument shows by default.
+                            printDocument.PrintController = new StandardPrintController();
+                            printDocument.Print();
+                        }
+                    }
+                }
+                else
+                {
+                    Process process2 = new Process();
+                    process2.StartInfo = new ProcessStartInfo { CreateNoWindow = true, Verb = "print", FileName = Filepath };
+                    process2.Start();
+                }
+            }
+            catch (Exception ex2)
+            {
+                Program.form1.hiba(ex2.Message + ex2.StackTrace + printerName);
+                try
+                {
+                    Process process3 = new Process();
+                    process3.StartInfo = new ProcessStartInfo { CreateNoWindow = true, Verb = "print", FileName = Filepath };
+                    process3.Start();
+                }
+                catch (Exception ex3)
+                {
+                    Program.form1.hiba(ex3.Message + ex3.StackTrace);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Clears every buyer field and unticks the e-invoice box.
+        /// </summary>
+        private void gomb511_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                prnev.Text = "";
+                prado.Text = "";
+                prcim.Text = "";
+                premail.Text = "";
+                eszamla.Checked = false;
+                prvaros.Text = "";
+                prira.Text = "";
+            }
+            catch
+            {
+            }
+        }
+
+        private void gomb513_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Close();
+            }
+            catch
+            {
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(szamlazzhu));
+            this.extramodosf = new System.Windows.Forms.Label();
+            this.prado = new System.Windows.Forms.TextBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.prnev = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.prira = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.prvaros = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.prcim = new System.Windows.Forms.TextBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.premail = new System.Windows.Forms.TextBox();
+            this.eszamla = new System.Windows.Forms.CheckBox();
+            this.gomb511 = new RalnoBex.Gomb51();
+            this.okgomb = new RalnoBex.Gomb51();
+            this.gomb513 = new RalnoBex.Gomb51();
+            this.szamlazztimer = new System.Windows.Forms.Timer(this.components);
+            this.SuspendLayout();
+            // 
+            // extramodosf
+            // 
+            this.extramodosf.AutoSize = true;
+            this.extramodosf.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
+            this.extramodosf.Location = new System.Drawing.Point(12, 18);
+            this.extramodosf.Name = "extramodosf";
+            this.extramodosf.Size = new System.Drawing.Size(187, 17);
+            this.extramodosf.TabIndex = 40;
+            this.extramodosf.Text = "Adószám: (Kötőjelek nélkül):";
+            // 
+            // prado
+            // 
+            this.prado.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.prado.Location = new System.Drawing.Point(205, 15);
+            this.prado.Name = "prado";
+            this.prado.Size = new System.Drawing.Size(253, 23);
+            this.prado.TabIndex = 39;
+            this.prado.TextChanged += new System.EventHandler(this.prado_TextChanged);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
+            this.label1.Location = new System.Drawing.Point(12, 58);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(37, 17);
+            this.label1.TabIndex = 42;
+            this.label1.Text = "Név:";
+            // 
+            // prnev
+            // 
+            this.prnev.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.prnev.Location = new System.Drawing.Point(55, 55);
+            this.prnev.Name = "prnev";
+            this.prnev.Size = new System.Drawing.Size(403, 23);
+            this.prnev.TabIndex = 41;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
+            this.label2.Location = new System.Drawing.Point(12, 98);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(95, 17);
+            this.label2.TabIndex = 44;
+            this.label2.Text = "Irányító szám:";
+            // 
+            // prira
+            // 
+            this.prira.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.prira.Location = new System.Drawing.Point(113, 95);
+            this.prira.Name = "prira";
+            this.prira.Size = new System.Drawing.Size(75, 23);
+            this.prira.TabIndex = 43;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
+            this.label3.Location = new System.Drawing.Point(202, 98);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(49, 17);
+            this.label3.TabIndex = 46;
+            this.label3.Text = "Város:";
+            // 
+            // prvaros
+            // 
+            this.prvaros.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.prvaros.Location = new System.Drawing.Point(257, 95);
+            this.prvaros.Name = "prvaros";
+            this.prvaros.Size = new System.Drawing.Size(201, 23);
+            this.prvaros.TabIndex = 45;
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
+            this.label4.Location = new System.Drawing.Point(12, 136);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(35, 17);
+            this.label4.TabIndex = 48;
+            this.label4.Text = "Cím:";
+            // 
+            // prcim
+            // 
+            this.prcim.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.prcim.Location = new System.Drawing.Point(55, 133);
+            this.prcim.Name = "prcim";
+            this.prcim.Size = new System.Drawing.Size(403, 23);
+            this.prcim.TabIndex = 47;
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
+            this.label5.Location = new System.Drawing.Point(12, 179);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(51, 17);
+            this.label5.TabIndex = 50;
+            this.label5.Text = "E-mail:";
+            // 
+            // premail
+            // 
+            this.premail.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.premail.Location = new System.Drawing.Point(69, 176);
+            this.premail.Name = "premail";
+            this.premail.Size = new System.Drawing.Size(296, 23);
+            this.premail.TabIndex = 49;
+            // 
+            // eszamla
+            // 
+            this.eszamla.AutoSize = true;
+            this.eszamla.Location = new System.Drawing.Point(390, 179);
+            this.eszamla.Name = "eszamla";
+            this.eszamla.Size = new System.Drawing.Size(68, 17);
+            this.eszamla.TabIndex = 51;
+            this.eszamla.Text = "E-számla";
+            this.eszamla.UseVisualStyleBackColor = true;
+            // 
+            // gomb511
+            // 
+            this.gomb511.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("gomb511.BackgroundImage")));
+            this.gomb511.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.gomb511.ForeColor = System.Drawing.Color.White;
+            this.gomb511.Location = new System.Drawing.Point(15, 215);
+            this.gomb511.MaximumSize = new System.Drawing.Size(500, 51);
+            this.gomb511.MinimumSize = new System.Drawing.Size(0, 51);
+            this.gomb511.Name = "gomb511";
+            this.gomb511.Size = new System.Drawing.Size(119, 51);
+            this.gomb511.TabIndex = 52;
+            this.gomb511.Text = "Adatok törlése";
+            this.gomb511.UseVisualStyleBackColor = true;
+            this.gomb511.Click += new System.EventHandler(this.gomb511_Click);
+            // 
+            // okgomb
+            // 
+            this.okgomb.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("okgomb.BackgroundImage")));
+            this.okgomb.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.okgomb.ForeColor = System.Drawing.Color.White;
+            this.okgomb.Location = new System.Drawing.Point(177, 215);
+            this.okgomb.MaximumSize = new System.Drawing.Size(500, 51);
+            this.okgomb.MinimumSize = new System.Drawing.Size(0, 51);
+            this.okgomb.Name = "okgomb";
+            this.okgomb.Size = new System.Drawing.Size(119, 51);
+            this.okgomb.TabIndex = 53;
+            this.okgomb.Text = "Ok";
+            this.okgomb.UseVisualStyleBackColor = true;
+            this.okgomb.Click += new System.EventHandler(this.okgomb_Click);
+            // 
+            // gomb513
+            // 
+            this.gomb513.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("gomb513.BackgroundImage")));
+            this.gomb513.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.gomb513.ForeColor = System.Drawing.Color.White;
+            this.gomb513.Location = new System.Drawing.Point(339, 215);
+            this.gomb513.MaximumSize = new System.Drawing.Size(500, 51);
+            this.gomb513.MinimumSize = new System.Drawing.Size(0, 51);
+            this.gomb513.Name = "gomb513";
+            this.gomb513.Size = new System.Drawing.Size(119, 51);
+            this.gomb513.TabIndex = 54;
+            this.gomb513.Text = "Mégsem";
+            this.gomb513.UseVisualStyleBackColor = true;
+            this.gomb513.Click += new System.EventHandler(this.gomb513_Click);
+            // 
+            // szamlazztimer
+            // 
+            this.szamlazztimer.Interval = 500;
+            this.szamlazztimer.Tick += new System.EventHandler(this.szamlazztimer_Tick);
+            // 
+            // szamlazzhu
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.SystemColors.ControlDark;
+            this.ClientSize = new System.Drawing.Size(487, 288);
+            this.ControlBox = false;
+            this.Controls.Add(this.gomb513);
+            this.Controls.Add(this.okgomb);
+            this.Controls.Add(this.gomb511);
+            this.Controls.Add(this.eszamla);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.premail);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.prcim);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.prvaros);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.prira);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.prnev);
+            this.Controls.Add(this.extramodosf);
+            this.Controls.Add(this.prado);
+            this.DoubleBuffered = true;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.Name = "szamlazzhu";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.Text = "szamlazzhu";
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.modositovalaszt_Paint);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
