@@ -1,6 +1,5 @@
 using HtmlAgilityPack;
 using MySql.Data.MySqlClient;
-using MySql.Data.MySqlClient.Memcached;
 using System;
 using System.Collections.Generic;
 using System.Linq;

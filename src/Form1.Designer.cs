@@ -1,0 +1,90 @@
+namespace RalnoBex
+{
+    partial class Form1
+    {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.MenuStrip menu;
+        private System.Windows.Forms.ToolStripMenuItem beallitasmenu;
+        private System.Windows.Forms.StatusStrip statusz;
+        private System.Windows.Forms.ToolStripStatusLabel szinkronido;
+        public System.Windows.Forms.ToolStripStatusLabel nyomihiba;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.menu = new System.Windows.Forms.MenuStrip();
+            this.beallitasmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.statusz = new System.Windows.Forms.StatusStrip();
+            this.szinkronido = new System.Windows.Forms.ToolStripStatusLabel();
+            this.nyomihiba = new System.Windows.Forms.ToolStripStatusLabel();
+            this.menu.SuspendLayout();
+            this.statusz.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menu
+            // 
+            this.menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.beallitasmenu});
+            this.menu.Location = new System.Drawing.Point(0, 0);
+            this.menu.Name = "menu";
+            this.menu.Size = new System.Drawing.Size(1024, 24);
+            this.menu.TabIndex = 0;
+            // 
+            // beallitasmenu
+            // 
+            this.beallitasmenu.Name = "beallitasmenu";
+            this.beallitasmenu.Size = new System.Drawing.Size(77, 20);
+            this.beallitasmenu.Text = "Beállítások";
+            // 
+            // statusz
+            // 
+            this.statusz.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.szinkronido,
+            this.nyomihiba});
+            this.statusz.Location = new System.Drawing.Point(0, 746);
+            this.statusz.Name = "statusz";
+            this.statusz.Size = new System.Drawing.Size(1024, 22);
+            this.statusz.TabIndex = 1;
+            // 
+            // szinkronido
+            // 
+            this.szinkronido.Name = "szinkronido";
+            this.szinkronido.Size = new System.Drawing.Size(0, 17);
+            // 
+            // nyomihiba
+            // 
+            this.nyomihiba.ForeColor = System.Drawing.Color.Red;
+            this.nyomihiba.Name = "nyomihiba";
+            this.nyomihiba.Size = new System.Drawing.Size(0, 17);
+            this.nyomihiba.Visible = false;
+            // 
+            // Form1
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1024, 768);
+            this.Controls.Add(this.statusz);
+            this.Controls.Add(this.menu);
+            this.IsMdiContainer = true;
+            this.MainMenuStrip = this.menu;
+            this.Name = "Form1";
+            this.Text = "RalnoBex";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Load += new System.EventHandler(this.Form1_Load);
+            this.menu.ResumeLayout(false);
+            this.menu.PerformLayout();
+            this.statusz.ResumeLayout(false);
+            this.statusz.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

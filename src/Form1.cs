@@ -1,0 +1,300 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+
+namespace RalnoBex
+{
+    public partial class Form1 : Form
+    {
+        public string DBdstring = "";
+        public string myConnectionString = "";
+        public string DBstring;
+        public Dictionary<string, string> beallitas = new Dictionary<string, string>();
+        public etteremtipus[] etteremlista;
+        public List<etteremtipus> netpincerlist;
+        public List<etteremtipus> ehenhaloklist;
+        public List<etteremtipus> honlaplist;
+        public long gepid;
+        public long userid = 0;
+        public long aktetteremid;
+        public int jogszint;
+        public int nyelvek = 0;
+        public int szlanyelvek = 0;
+        public string alappenznem = "";
+        public int alappenzkerek = 0;
+        public int mennyiido = 30;
+        public double futardijafa = 27;
+        public mysqlsync sync;
+        public nyomtatassor nyom;
+        private Dictionary<long, long> munkanapok = new Dictionary<long, long>();
+        private object hibazar = new object();
+
+        // The counter columns of raktar_ettermek: one id counter a table for each restaurant.
+        private static readonly string[] szamlalok = { "rendeles", "asztal_rendeles", "rendeles_szamlak", "asztal_rendeles_szamlak",
+            "rendeles_kifizetes", "errorlog", "hazhoz_netpincer", "hazhoz_ehenhalok", "hazhoz_honlap", "hazhoz_stornoblokk", "hazhoz_futartranzakcio" };
+
+        // The settings file's rows when it is created.
+        private static readonly string[,] alapbeallitasok = { { "gepid", "1" }, { "ip", "" }, { "port", "3306" }, { "user", "" }, { "pwd", "" }, { "dbname", "" },
+            { "dbip", "localhost" }, { "dbport", "3306" }, { "dbuser", "root" }, { "dbpwd", "" }, { "alapetterem", "-100" }, { "alapetteremvalodi", "1" },
+            { "futardij", "0" }, { "alapprofil", "-1" }, { "frendelesoszlop", "111111111" }, { "modositas", "0" } };
+
+        public Form1()
+        {
+            InitializeComponent();
+            nyom = new nyomtatassor(this);
+            DBstring = "Data Source=" + Path.Combine(Application.StartupPath, "settings.sqlite") + ";Version=3;";
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            szinkronindit();
+            uservalasztas uv = new uservalasztas(this);
+            uv.ShowDialog();
+            if (uv.exitt == 1 || userid == 0)
+            {
+                Close();
+                return;
+            }
+            munkanapbetolt();
+        }
+
+        /// <summary>Reads the settings and starts the sync, whose constructor runs the first sync.</summary>
+        public void szinkronindit()
+        {
+            beallitasok();
+            sync = new mysqlsync(beallitas["ip"], beallitas["port"], beallitas["user"], beallitas["pwd"], beallitas["dbname"], this);
+        }
+
+        /// <summary>
+        /// Reads the settings file (created with its rows when missing) and the id counters of the local
+        /// raktar_ettermek into beallitas: key column name + ettermekid, "-1" for NULL.
+        /// </summary>
+        public void beallitasok()
+        {
+            using (SQLiteConnection conn = new SQLiteConnection(DBstring))
+            {
+                conn.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand("CREATE TABLE IF NOT EXISTS settings (var TEXT PRIMARY KEY, value TEXT)", conn))
+                    cmd.ExecuteNonQuery();
+                for (int i = 0; i < alapbeallitasok.GetLength(0); i++)
+                {
+                    using (SQLiteCommand cmd = new SQLiteCommand("INSERT OR IGNORE INTO settings (var, value) VALUES (@var, @value)", conn))
+                    {
+                        cmd.Parameters.AddWithValue("@var", alapbeallitasok[i, 0]);
+                        cmd.Parameters.AddWithValue("@value", alapbeallitasok[i, 1]);
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+                using (SQLiteCommand cmd = new SQLiteCommand("SELECT var, value FROM settings", conn))
+                using (SQLiteDataReader reader = cmd.ExecuteReader())
+                {
+                    while (reader.Read())
+                        beallitas[reader["var"].ToString()] = reader["value"].ToString();
+                }
+            }
+            gepid = Convert.ToInt64(beallitas["gepid"]);
+            DBdstring = "Server=" + beallitas["dbip"] + ";Port=" + beallitas["dbport"] + ";uid=" + beallitas["dbuser"] + ";pwd=" + beallitas["dbpwd"] +
+                ";database=hazhozszallitas;Allow User Variables=True;Connection Timeout=15;default command timeout=15;convert zero datetime=True";
+            try
+            {
+                using (MySqlConnection conn = new MySqlConnection(DBdstring.Replace("database=hazhozszallitas;", "")))
+                {
+                    conn.Open();
+                    using (MySqlCommand cmd = new MySqlCommand("CREATE DATABASE IF NOT EXISTS hazhozszallitas DEFAULT CHARACTER SET latin1", conn))
+                        cmd.ExecuteNonQuery();
+                    conn.ChangeDatabase("hazhozszallitas");
+                    using (MySqlCommand cmd = new MySqlCommand("SELECT * FROM raktar_ettermek", conn))
+                    using (MySqlDataReader reader = cmd.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            foreach (string szamlalo in szamlalok)
+                            {
+                                if (!HasColumn(reader, szamlalo)) continue;
+                                beallitas[szamlalo + reader["ettermekid"].ToString()] = reader[szamlalo] == DBNull.Value ? "-1" : reader[szamlalo].ToString();
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Before the first sync the local raktar_ettermek does not exist yet.
+            }
+        }
+
+        private static bool HasColumn(MySqlDataReader reader, string oszlop)
+        {
+            for (int i = 0; i < reader.FieldCount; i++)
+                if (reader.GetName(i) == oszlop) return true;
+            return false;
+        }
+
+        /// <summary>Writes the text into the local errorlog the way the sync does. Callable from any thread; never throws.</summary>
+        public void hiba(string szoveg)
+        {
+            lock (hibazar)
+            {
+                try
+                {
+                    beallitas["errorlog1"] = (Convert.ToInt64(beallitas["errorlog1"]) + 1).ToString();
+                    using (MySqlConnection conn = new MySqlConnection(DBdstring))
+                    {
+                        conn.Open();
+                        using (MySqlCommand cmd = new MySqlCommand("UPDATE raktar_ettermek SET errorlog = @errorlog WHERE ettermekid = '1'", conn))
+                        {
+                            cmd.Parameters.AddWithValue("@errorlog", beallitas["errorlog1"]);
+                            cmd.ExecuteNonQuery();
+                        }
+                        using (MySqlCommand cmd = new MySqlCommand("INSERT INTO errorlog (errorlog, szoveg, ido, gepid) VALUES (@errorlog, @szoveg, @ido, @gepid)", conn))
+                        {
+                            cmd.Parameters.AddWithValue("@errorlog", beallitas["errorlog1"]);
+                            cmd.Parameters.AddWithValue("@szoveg", szoveg);
+                            cmd.Parameters.AddWithValue("@ido", curtime());
+                            cmd.Parameters.AddWithValue("@gepid", gepid);
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        public void dbdiras(string sql)
+        {
+            try
+            {
+                using (MySqlConnection conn = new MySqlConnection(DBdstring))
+                {
+                    conn.Open();
+                    using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+                        cmd.ExecuteNonQuery();
+                }
+            }
+            catch (Exception ex)
+            {
+                hiba(ex.Message + " " + ex.StackTrace);
+            }
+        }
+
+        public string curtime()
+        {
+            return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+        }
+
+        /// <summary>Reloads the open working day (munkanap without an end) of every restaurant.</summary>
+        public void munkanapbetolt()
+        {
+            Dictionary<long, long> uj = new Dictionary<long, long>();
+            try
+            {
+                using (MySqlConnection conn = new MySqlConnection(DBdstring))
+                {
+                    conn.Open();
+                    using (MySqlCommand cmd = new MySqlCommand("SELECT munkanapid, munkanap_etteremid FROM munkanap WHERE vege IS NULL ORDER BY munkanapid", conn))
+                    using (MySqlDataReader reader = cmd.ExecuteReader())
+                    {
+                        while (reader.Read())
+                            uj[Convert.ToInt64(reader["munkanap_etteremid"])] = Convert.ToInt64(reader["munkanapid"]);
+                    }
+                }
+                munkanapok = uj;
+            }
+            catch (Exception ex)
+            {
+                hiba(ex.Message + " " + ex.StackTrace);
+            }
+        }
+
+        public long aktmunkanap(long etteremid)
+        {
+            long munkanapid;
+            return munkanapok.TryGetValue(etteremid, out munkanapid) ? munkanapid : -1;
+        }
+
+        /// <summary>Word-wraps the text into lines of at most szelesseg characters.</summary>
+        public string[] darabolas(string szoveg, int szelesseg)
+        {
+            List<string> sorok = new List<string>();
+            string sor = "";
+            foreach (string szo in (szoveg ?? "").Split(' '))
+            {
+                string maradek = szo;
+                while (maradek.Length > szelesseg)
+                {
+                    if (sor != "") sorok.Add(sor);
+                    sor = "";
+                    sorok.Add(maradek.Substring(0, szelesseg));
+                    maradek = maradek.Substring(szelesseg);
+                }
+                if (sor == "") sor = maradek;
+                else if (sor.Length + 1 + maradek.Length <= szelesseg) sor += " " + maradek;
+                else
+                {
+                    sorok.Add(sor);
+                    sor = maradek;
+                }
+            }
+            sorok.Add(sor);
+            return sorok.ToArray();
+        }
+
+        // Opens a single-instance MDI child window, or brings it forward when it is open.
+        private T megnyit<T>(T ablak, Func<T> uj) where T : Form
+        {
+            if (ablak == null)
+            {
+                ablak = uj();
+                ablak.MdiParent = this;
+                ablak.Show();
+            }
+            else ablak.Activate();
+            return ablak;
+        }
+
+        // The settings windows need the right hazhoz_beall.
+        private bool beallitasjog()
+        {
+            if (jogos.hazhoz_beall == 1) return true;
+            MessageBox.Show(Program.szavak[nyelvek]["nincsjoga"]);
+            return false;
+        }
+
+        // The sync calls these from its own threads: the work goes to the UI thread.
+        private void uiszal(Action munka)
+        {
+            if (IsHandleCreated && !IsDisposed) BeginInvoke(munka);
+        }
+
+        public void nyomtatascheck()
+        {
+            if (nyom.status == 0) new Thread(nyom.nyomtatascheck) { IsBackground = true }.Start();
+        }
+
+        public void idofrissit(string ms)
+        {
+            uiszal(delegate { szinkronido.Text = ms + " ms"; });
+        }
+
+        public void frendelesfrissit() { }
+
+        public void futarfrissit() { }
+
+        public void zartrendelesfrissit() { }
+
+        public void rovancsfrissit() { }
+
+        // The platform order windows are not in this build: nothing lists their pending orders.
+        public void netpincerfeltolt() { }
+
+        public void ehenfeltolt() { }
+
+        public void honlapfeltolt() { }
+    }
+}

@@ -1,0 +1,19 @@
+#!/bin/bash
+# Starts the program against the stand-ins: MariaDB on this machine with the central database
+# (stubs/central), and a settings file that points every server at this machine.
+# Usage: bash stubs/start.sh [--fresh]   (--fresh reloads the central database and empties the local one)
+set -e
+root=$(cd "$(dirname "$0")/.." && pwd)
+mysqladmin -uroot status >/dev/null 2>&1 || service mariadb start
+if [ "$1" = "--fresh" ] || ! mysql -uroot -e "USE fruit_1" 2>/dev/null; then
+  bash "$root/stubs/central/load.sh" fruit_1
+fi
+dotnet build "$root/src/RalnoBex.csproj" -v q -nologo
+out="$root/src/bin/Debug/net48"
+sqlite3 "$out/settings.sqlite" "CREATE TABLE IF NOT EXISTS settings (var TEXT PRIMARY KEY, value TEXT);
+INSERT OR REPLACE INTO settings (var, value) VALUES ('gepid','1'),('ip','localhost'),('port','3306'),('user','ralnobex'),
+('pwd','ralnobex'),('dbname','fruit_1'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex');"
+cd "$out"
+export MONO_IOMAP=all
+if [ -n "$DISPLAY" ]; then exec mono RalnoBex.exe /noupdate; fi
+exec xvfb-run -a -s "-screen 0 1280x1024x24" mono RalnoBex.exe /noupdate

@@ -1,0 +1,67 @@
+using System;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RalnoBex.Tests
+{
+    // The stand-in central database (stubs/central) and a main window whose settings point at this machine.
+    static class Kornyezet
+    {
+        public static string Gyoker
+        {
+            get
+            {
+                string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+                return dir;
+            }
+        }
+
+        /// <summary>Reloads the central database, empties the local one, starts the sync of a new main window.</summary>
+        public static Form1 Indit()
+        {
+            Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Gyoker, "stubs", "central", "load.sh") + " fruit_1") { UseShellExecute = false });
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+            Form1 fm = new Form1();
+            string fajl = Path.Combine(Path.GetTempPath(), "ralnobex-teszt.sqlite");
+            File.Delete(fajl);
+            fm.DBstring = "Data Source=" + fajl + ";Version=3;";
+            using (SQLiteConnection conn = new SQLiteConnection(fm.DBstring))
+            {
+                conn.Open();
+                new SQLiteCommand("CREATE TABLE settings (var TEXT PRIMARY KEY, value TEXT); INSERT INTO settings VALUES ('ip','localhost'), ('user','ralnobex'), ('pwd','ralnobex'), " +
+                    "('dbname','fruit_1'), ('dbuser','ralnobex'), ('dbpwd','ralnobex')", conn).ExecuteNonQuery();
+            }
+            fm.szinkronindit();
+            fm.sync.timer1.Stop();
+            fm.munkanapbetolt();
+            return fm;
+        }
+
+        public static object Ertek(Form1 fm, string sql)
+        {
+            using (MySqlConnection conn = new MySqlConnection(fm.DBdstring))
+            {
+                conn.Open();
+                return new MySqlCommand(sql, conn).ExecuteScalar();
+            }
+        }
+
+        public static T Mezo<T>(object o, string nev)
+        {
+            return (T)o.GetType().GetField(nev, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        public static object Hiv(object o, string nev, params object[] parameterek)
+        {
+            return o.GetType().GetMethod(nev, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, parameterek);
+        }
+    }
+}
