@@ -296,5 +296,16 @@ namespace RalnoBex
         public void ehenfeltolt() { }
 
         public void honlapfeltolt() { }
+
+        // "Új rendelés": a new order window (termek) for the user's restaurant; several can be open at once.
+        private void ujrendelesmenu_Click(object sender, EventArgs e)
+        {
+            termek ujrendeles = new termek(this, -1, aktetteremid);
+            ujrendeles.MdiParent = this;
+            ujrendeles.Show();
+        }
+
+        // Geocoding comes with its own issue; the order window already asks for it.
+        public void koordinataletolt(string cim, long cimekid) { }
     }
 }

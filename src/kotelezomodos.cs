@@ -141,15 +141,16 @@ namespace RalnoBex
                     else
                     {
 
-                        // At the limit a pick only swaps: an active option with the same score is
-                        // switched off, so aktpont does not change. If no such option exists, the
-                        // click does nothing.
+                        // At the limit a pick only swaps: the first active option with the same
+                        // score is switched off, so aktpont does not change. If no such option
+                        // exists, the click does nothing.
                         for (int i = 0; i < kotmod.Count; i++)
                         {
                             if ((kotmod[tagk].pontszam == kotmod[i].pontszam) && (gombok[i].aktiv == 1))
                             {
                                 gombok[i].aktiv = 0;
                                 gomb.aktiv = 1;
+                                break;
                             }
                         }
                     }

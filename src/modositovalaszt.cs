@@ -218,10 +218,11 @@ namespace RalnoBex
                     {
                         // sorrend is a constant 0, so ungrouped options sort by lowercase name
                         // alone.
-                        updatestr = "SELECT modositoid, modosito_nev, modosito_pontszam, IFNULL(felar, 0) as felar, 0 as sorrend, lower(modosito_nev) as loo, 0 as kotmod FROM modositok WHERE (invalid IS NULL OR invalid = '')   AND modositoid IN (" + modositok + ") ORDER BY sorrend, loo";
+                        updatestr = "SELECT modositoid, modosito_nev, modosito_pontszam, IFNULL(felar, 0) as felar, 0 as sorrend, lower(modosito_nev) as loo, 0 as kotmod FROM modositok WHERE (invalid IS NULL OR invalid = '') AND (modositok_etteremid = -100 OR modositok_etteremid = @etteremid) AND modositoid IN (" + modositok + ") ORDER BY sorrend, loo";
                         int ujcsoport = 0;
                         using (var command = new MySqlCommand(updatestr, dbCon))
                         {
+                            command.Parameters.AddWithValue("@etteremid", etteremid);
                             using (var dr = command.ExecuteReader())
                             {
                                 while (dr.Read())

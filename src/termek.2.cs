@@ -327,7 +327,7 @@ namespace RalnoBex
         /// Two passes are made: a COUNT sizes termeklista, then the rows fill it. Both queries must
         /// keep identical filters, or the fill loop will index past the array or leave empty slots.
         /// The fill query adds a non-null price condition that the count lacks, so the count can
-        /// only be equal or larger.
+        /// only be equal or larger; termeklista is then cut to the rows read.
         /// </summary>
         private void termekkereses()
         {
@@ -438,6 +438,7 @@ namespace RalnoBex
 
                             }
 
+                            if (jelen2 < termekdb) Array.Resize(ref termeklista, jelen2);
                             rekordok.Close();
                         }
                     }
@@ -583,8 +584,8 @@ namespace RalnoBex
 
                     // The first discount whose category matches the product's category applies its
                     // percentage to the base price, the modifier price and their sum. For example,
-                    // 1000 plus 200 at 10% gives 1080. If no discount matches, the price cells
-                    // stay empty. If the discount loop throws, undiscounted prices are written.
+                    // 1000 plus 200 at 10% gives 1080. If no discount matches, or the discount loop
+                    // throws, undiscounted prices are written.
                     if (aktkedvezmeny != null)
                     {
                         try
@@ -605,6 +606,12 @@ namespace RalnoBex
 
                                 }
 
+                            }
+                            if (siker1 == 0)
+                            {
+                                rendeleslista.Rows[rendeleslista.RowCount - 1].Cells["fizetar"].Value = ter2.kiszar[0];
+                                rendeleslista.Rows[rendeleslista.RowCount - 1].Cells["fizetarmodossal"].Value = ter2.kiszar[0] + modosar1;
+                                rendeleslista.Rows[rendeleslista.RowCount - 1].Cells["modositoar"].Value = modosar1;
                             }
                         }
                         catch (Exception)

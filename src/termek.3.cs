@@ -97,6 +97,8 @@ namespace RalnoBex
                                 // pages, exactly 100 give 2. With no rows, -1 / 50 truncates to 0
                                 // in C#, so an empty result still shows one page.
                                 maxoldal = ((Convert.ToInt32(dr["darab"]) - 1) / 50) + 1;
+                                if (oldal > maxoldal)
+                                    oldal = 1;
                                 dr.Close();
                             }
                         }

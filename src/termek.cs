@@ -500,7 +500,7 @@ namespace RalnoBex
                                 myCommand.Parameters.AddWithValue("@asztal_rendeles_megjegyzes", printing.ekezetconvert_vissza(this.extra.Text));
 
                                 if (kerszamla.Checked)
-                                    myCommand.Parameters.AddWithValue("@hazszcim", szamlacim.Text);
+                                    myCommand.Parameters.AddWithValue("@hazszcim", printing.ekezetconvert_vissza(szamlacim.Text));
                                 else
                                     myCommand.Parameters.AddWithValue("@hazszcim", "");
 

@@ -183,9 +183,8 @@ namespace RalnoBex
                                     rendeleslista.Rows[rendeleslista.RowCount - 1].Cells["termekar"].Value = Convert.ToDouble(rdr["termek_ar"]);
                                     // The stored paid price already includes the modifier total,
                                     // so that total is subtracted to get the base item price. The
-                                    // discounted modifier surcharge is added back in
-                                    // fizetarmodossal further down. For example, 1500 paid with
-                                    // 300 of modifiers gives 1200.
+                                    // modifier total is added back in fizetarmodossal further
+                                    // down. For example, 1500 paid with 300 of modifiers gives 1200.
                                     rendeleslista.Rows[rendeleslista.RowCount - 1].Cells["fizetar"].Value = Convert.ToDouble(rdr["fizetett_ar"]) - Convert.ToDouble(rdr["modosito_osszeg"]);
                                     rendeleslista.Rows[rendeleslista.RowCount - 1].Cells["mis"].Value = 0;
                                     rendeleslista.Rows[rendeleslista.RowCount - 1].Cells["modositokm"].Value = rdr["modositok"].ToString();
@@ -329,9 +328,10 @@ namespace RalnoBex
                                     modositonevek += "   " + rendeleslista.Rows[ii].Cells["extramodos"].Value.ToString();
                                 }
 
-                                // The shown line price is the base price plus the discounted
-                                // surcharge. teljesmodositoar keeps the undiscounted surcharge.
-                                rendeleslista.Rows[ii].Cells["fizetarmodossal"].Value = Math.Round(termekmodarr2 + Convert.ToDouble(rendeleslista.Rows[ii].Cells["fizetar"].Value), fm.alappenzkerek);
+                                // The shown line price is the base price plus the full surcharge it
+                                // was reduced by, the stored paid price. teljesmodositoar keeps the
+                                // undiscounted surcharge.
+                                rendeleslista.Rows[ii].Cells["fizetarmodossal"].Value = Math.Round(termekmodarr + Convert.ToDouble(rendeleslista.Rows[ii].Cells["fizetar"].Value), fm.alappenzkerek);
                                 rendeleslista.Rows[ii].Cells["modositoar"].Value = termekmodarr2;
                                 rendeleslista.Rows[ii].Cells["teljesmodositoar"].Value = termekmodarr;
                                 rendeleslista.Rows[ii].Cells["modositokm"].Value = jj;
