@@ -104,13 +104,13 @@ namespace RalnoBex
                                         // These address and customer tables are shared by all
                                         // restaurants, so they are never filtered by restaurant.
                                         if (raktaradatbazis == 0 ||
-                                            (tablak[j, 0] != "hazhoz_szallitas_profil_tetelek"
-                                            && tablak[j, 0] != "hazhoz_szallitasi_profil"
-                                            && tablak[j, 0] != "hazhoz_cimek"
-                                            && tablak[j, 0] != "hazhoz_ugyfel"
-                                            && tablak[j, 0] != "hazhoz_varos"
-                                            && tablak[j, 0] != "hazhoz_utca"
-                                            && tablak[j, 0] != "hazhoz_utca_iranyitoszam"
+                                            (tablak[j, 0] == "hazhoz_szallitas_profil_tetelek"
+                                            || tablak[j, 0] == "hazhoz_szallitasi_profil"
+                                            || tablak[j, 0] == "hazhoz_cimek"
+                                            || tablak[j, 0] == "hazhoz_ugyfel"
+                                            || tablak[j, 0] == "hazhoz_varos"
+                                            || tablak[j, 0] == "hazhoz_utca"
+                                            || tablak[j, 0] == "hazhoz_utca_iranyitoszam"
                                             )
                                             || tablak[j, 0] == "raktar_ettermek")
                                         {
@@ -1536,13 +1536,13 @@ namespace RalnoBex
                                             {
 
                                                 if (raktaradatbazis == 0 ||
-                                                    (tablak[j, 0] != "hazhoz_szallitas_profil_tetelek"
-                                                && tablak[j, 0] != "hazhoz_szallitasi_profil"
-                                                && tablak[j, 0] != "hazhoz_cimek"
-                                                && tablak[j, 0] != "hazhoz_ugyfel"
-                                                && tablak[j, 0] != "hazhoz_varos"
-                                                && tablak[j, 0] != "hazhoz_utca"
-                                                && tablak[j, 0] != "hazhoz_utca_iranyitoszam"
+                                                    (tablak[j, 0] == "hazhoz_szallitas_profil_tetelek"
+                                                || tablak[j, 0] == "hazhoz_szallitasi_profil"
+                                                || tablak[j, 0] == "hazhoz_cimek"
+                                                || tablak[j, 0] == "hazhoz_ugyfel"
+                                                || tablak[j, 0] == "hazhoz_varos"
+                                                || tablak[j, 0] == "hazhoz_utca"
+                                                || tablak[j, 0] == "hazhoz_utca_iranyitoszam"
                                                 )
                                                 || tablak[j, 0] == "raktar_ettermek")
                                                 {

@@ -1,0 +1,46 @@
+-- Seed data for the stand-in central database (load with --default-character-set=latin1).
+
+-- a) login: restaurant, terminal, rights level, user, base currency, open working day
+
+INSERT INTO raktar_ettermek (ettermekid, etteremnev, maxgep) VALUES (1, 'Próba Étterem', 1);
+
+INSERT INTO gep (gepid, gep_etteremid, modositasle) VALUES (1, 1, 0);
+
+INSERT INTO jog_szintek (jogszintekid, jog_szintek_etteremid, rank) VALUES (1, 1, 1);
+
+INSERT INTO user (userid, user_etteremid, nev, password, kep, jogok, jog_szint_id, valid)
+VALUES (1, 1, 'Teszt Elek', '1234', 1, '11111111111111111111111111111111111111111111111111111111111', 1, 1);
+
+INSERT INTO fizetoeszkoz (fizetoeszkozid, fizetoeszkoz_etteremid, hosszunev, rnev, rovidnev, leadoba)
+VALUES (0, 1, 'Készpénz', 'Ft', 'Ft', 0);
+
+INSERT INTO munkanap (munkanapid, munkanap_etteremid, kezdet, vege) VALUES (1, 1, '2024-01-01 08:00:00', NULL);
+
+-- b) ordering master data: VAT, category, packagings, products, courier, card payment, address lists
+
+INSERT INTO afa (afaid, afa_etteremid, afa_nev, afa_ertek) VALUES (1, 1, '27%', 27);
+
+INSERT INTO kategoria (kategoriaid, kategoria_etteremid, kategorianev, kategoriaszulo) VALUES (1, 1, 'Ételek', 0);
+
+INSERT INTO kiszereles (kiszerelesid, kiszereles_etteremid, kiszerelesnev) VALUES
+(1, 1, 'adag'),
+(2, 1, 'db');
+
+INSERT INTO termek (termekid, termek_etteremid, nev, leiras, szulo, afa_id, pult_lat16, kapkedvez) VALUES
+(1, 1, 'Gulyásleves', 'gulyasleves', 1, 1, 1, 1),
+(2, 1, 'Margherita pizza', 'margherita pizza', 1, 1, 1, 1);
+
+INSERT INTO termek_kiszereles (termekkiszerelesid, termek_kiszereles_etteremid, termek_id, kiszereles_id, alapkisz, pult_ar_1) VALUES
+(1, 1, 1, 1, 1, 1490),
+(2, 1, 2, 2, 1, 2590);
+
+INSERT INTO hazhoz_futar (futarid, hazhoz_futar_etteremid, futarnev) VALUES (1, 1, 'Futár Feri');
+
+INSERT INTO fizetoeszkoz (fizetoeszkozid, fizetoeszkoz_etteremid, hosszunev, rnev, rovidnev, leadoba)
+VALUES (1, 1, 'Bankkártya', 'Ft', 'Ft', 0);
+
+INSERT INTO hazhoz_varos (varosid, varosnev) VALUES (1, 'Budapest');
+
+INSERT INTO hazhoz_utca (utcaid, varosid, utcanev) VALUES (1, 1, 'Fő utca');
+
+INSERT INTO hazhoz_utca_iranyitoszam (utcairanyid, utca_id, iranyitoszam) VALUES (1, 1, '1011');
