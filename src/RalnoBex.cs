@@ -81,6 +81,12 @@ namespace RalnoBex
 
     public class MyButtonCell : DataGridViewCell
     {
+        // Mono's base cell paints its text with the cell's own style, which exists only once Style is read.
+        public MyButtonCell()
+        {
+            Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
+        }
+
         protected override void Paint(Graphics graphics,
     Rectangle clipBounds, Rectangle cellBounds, int rowIndex,
     DataGridViewElementStates cellState, object value,

@@ -139,7 +139,7 @@ namespace RalnoBex
         private int aktivcell = 0;
         private int elozo_aktivcell = 0;
         // Characters the product search lets through, each with the letter it is typed as.
-        private int[,] engedchar = new int[0, 2];
+        private int[,] engedchar;
         // The packaging buttons of the selected line, slots 1 to 3.
         private Button[] kisz;
         // 1 = customer and address view, 2 = product view.
@@ -200,6 +200,8 @@ namespace RalnoBex
                 etteremlista.DisplayMember = "etteremnev";
                 etteremlista.SelectedIndex = valasztott;
                 etteremlista.SelectedIndexChanged += etteremlista_SelectedIndexChanged;
+                // A stored order stays in its restaurant: the save addresses its rows by the selected one.
+                etteremlista.Enabled = asztalrendelesid == -1;
                 etteremlista_SelectedIndexChanged(this, null);
 
                 nezett(1);

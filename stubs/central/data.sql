@@ -44,3 +44,15 @@ INSERT INTO hazhoz_varos (varosid, varosnev) VALUES (1, 'Budapest');
 INSERT INTO hazhoz_utca (utcaid, varosid, utcanev) VALUES (1, 1, 'Fő utca');
 
 INSERT INTO hazhoz_utca_iranyitoszam (utcairanyid, utca_id, iranyitoszam) VALUES (1, 1, '1011');
+
+-- c) discounts for the order window: one within the user's rank (rank 1), one above it (rank 0)
+
+INSERT INTO jog_szintek (jogszintekid, jog_szintek_etteremid, rank) VALUES (2, 1, 0);
+
+INSERT INTO kedvezmeny (kedvezmenyid, kedvezmeny_etteremid, kedvezmeny_nev, szazalek, kedv_jogosultsag_szint, valid) VALUES
+(1, 1, 'Törzsvendég', 10, 1, 1),
+(2, 1, 'Tulajdonosi', 50, 2, 1);
+
+INSERT INTO kedvezmeny_kategoria (kedvezmenykategoriaid, kedvezmeny_kategoria_etteremid, kedvezmeny_id, kategoria_id, kedvezmeny_szazalek) VALUES
+(1, 1, 1, 1, 10),
+(2, 1, 2, 1, 50);

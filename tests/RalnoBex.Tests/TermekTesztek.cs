@@ -1,0 +1,223 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RalnoBex.Tests
+{
+    // The order window (termek): a new order, its edit, the required fields, the discount's rank.
+    public class TermekTesztek
+    {
+        // The central stand-in, a logged-in user (rank 1) and a new order window opened from the main window's menu.
+        static termek UjRendeles(out Form1 fm)
+        {
+            fm = Kornyezet.Indit();
+            uservalasztas uv = new uservalasztas(fm);
+            uv.Show();
+            Kornyezet.Mezo<TextBox>(uv, "jelszofield").Text = "1234";
+            Kornyezet.Hiv(uv, "gomb511_Click", uv, EventArgs.Empty);
+            // The main window shown (its MDI children load only then) without its Load, which would start the sync and the login again.
+            fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
+            fm.Show();
+            Kornyezet.Hiv(fm, "ujrendelesmenu_Click", fm, EventArgs.Empty);
+            return fm.MdiChildren.OfType<termek>().Last();
+        }
+
+        static void Mezok(termek t, string nev, string telefon2, string telefon, string varos, string utca)
+        {
+            Kornyezet.Mezo<TextBox>(t, "ugyfelnev").Text = nev;
+            Kornyezet.Mezo<TextBox>(t, "telefonszam2").Text = telefon2;
+            Kornyezet.Mezo<TextBox>(t, "telefonszam").Text = telefon;
+            Kornyezet.Mezo<TextBox>(t, "iranyszam").Text = "1011";
+            Kornyezet.Mezo<TextBox>(t, "varos").Text = varos;
+            Kornyezet.Mezo<TextBox>(t, "utca").Text = utca;
+            Kornyezet.Mezo<TextBox>(t, "hazszam").Text = "1";
+        }
+
+        // A click on the product button in the row and column of the product grid.
+        static void Felut(termek t, int sor, int oszlop)
+        {
+            Kornyezet.Hiv(t, "termektabla_CellContentClick", t, new DataGridViewCellEventArgs(oszlop, sor));
+        }
+
+        static DataGridView Tetelek(termek t)
+        {
+            return Kornyezet.Mezo<DataGridView>(t, "rendeleslista");
+        }
+
+        // Runs the work on the first open form of type T as soon as the message loop of a modal window turns;
+        // what it throws is kept in hibak, since an exception there would only end the modal loop.
+        static string hibak;
+        static void Modalisan<T>(Action<T> munka) where T : Form
+        {
+            Timer ora = new Timer { Interval = 100 };
+            ora.Tick += delegate
+            {
+                T ablak = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (ablak == null) return;
+                ora.Stop();
+                try { munka(ablak); } catch (Exception ex) { hibak += ex.ToString(); }
+            };
+            ora.Start();
+        }
+
+        // Closes the next message box and counts it (under Mono a message box is a form of its own).
+        static int uzenetek;
+        static void UzenetetBezar()
+        {
+            Timer ora = new Timer { Interval = 100 };
+            ora.Tick += delegate
+            {
+                Form doboz = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (doboz == null) return;
+                ora.Stop();
+                uzenetek++;
+                doboz.Close();
+            };
+            ora.Start();
+        }
+
+        static long Szam(Form1 fm, string sql)
+        {
+            return Convert.ToInt64(Kornyezet.Ertek(fm, sql));
+        }
+
+        // Gulyásleves twice (a second click within a second raises the quantity), a pizza, courier, card, 500 fee.
+        static void UjRendelesMentese(out Form1 fm)
+        {
+            termek t = UjRendeles(out fm);
+            Mezok(t, "Kovács Anna", "30", "1234567", "Budapest", "Fő utca");
+            Kornyezet.Hiv(t, "ugyfelok_Click", t, EventArgs.Empty);
+            Felut(t, 0, 0);
+            Felut(t, 0, 0);
+            Felut(t, 0, 1);
+            Kornyezet.Mezo<TextBox>(t, "futardij").Text = "500";
+            Kornyezet.Mezo<ComboBox>(t, "futar").SelectedIndex = 0;
+            Kornyezet.Mezo<ComboBox>(t, "penznem").SelectedIndex = 1;
+            Assert.StartsWith("6070 ", Kornyezet.Mezo<Label>(t, "vegosszeg").Text);
+            Kornyezet.Hiv(t, "elkuldes", t, EventArgs.Empty);
+            Assert.True(t.IsDisposed);
+        }
+
+        [Fact]
+        public void Uj_rendeles_mentese_a_tetelekkel_es_vegosszeggel()
+        {
+            Form1 fm;
+            UjRendelesMentese(out fm);
+            Assert.Equal(1, Szam(fm, "SELECT asztal_rendeles FROM raktar_ettermek WHERE ettermekid = 1"));
+            Assert.Equal(5570, Szam(fm, "SELECT zaras_osszeg FROM asztal_rendeles WHERE asztalrendelesid = 1 AND asztal_rendeles_etteremid = 1"));
+            Assert.Equal(0, Szam(fm, "SELECT zaras_kedvezmeny FROM asztal_rendeles WHERE asztalrendelesid = 1"));
+            Assert.Equal("500|1|1|1", Kornyezet.Ertek(fm, "SELECT CONCAT_WS('|', hazhoz_futardij, hazhozfutar_id, elonyugta_penznem, munkanap_id) FROM asztal_rendeles WHERE asztalrendelesid = 1"));
+            Assert.Equal(DBNull.Value, Kornyezet.Ertek(fm, "SELECT status FROM asztal_rendeles WHERE asztalrendelesid = 1"));
+            Assert.Equal("1:2:1490,2:1:2590", Kornyezet.Ertek(fm, "SELECT GROUP_CONCAT(CONCAT_WS(':', termek_id, termek_db, fizetett_ar) ORDER BY rendelesid) FROM rendeles WHERE asztal_rendeles_id = 1"));
+            Assert.Equal(2, Szam(fm, "SELECT rendeles FROM raktar_ettermek WHERE ettermekid = 1"));
+            Assert.Equal(1, Szam(fm, "SELECT COUNT(*) FROM asztal_rendeles JOIN hazhoz_cimek ON hazhozcim_id = cimekid JOIN hazhoz_ugyfel ON ugyfelid = ugyfel_id " +
+                "WHERE telefonszam = '1234567' AND telefonszam2 = '30' AND utcaleiras = 'Fo utca' AND leiras = 'Kovacs Anna'"));
+        }
+
+        [Fact]
+        public void Modositaskor_a_torolt_tetel_stornozva_a_mennyiseg_atirva()
+        {
+            Form1 fm;
+            UjRendelesMentese(out fm);
+            termek t = new termek(fm, 1, 1) { MdiParent = fm };
+            t.Show();
+            DataGridView tetelek = Tetelek(t);
+            Assert.Equal(2, tetelek.Rows.Count);
+            Assert.Equal("Kovács Anna", Kornyezet.Mezo<TextBox>(t, "ugyfelnev").Text);
+            Assert.Equal(0, Kornyezet.Mezo<ComboBox>(t, "futar").SelectedIndex);
+
+            tetelek.ClearSelection();
+            tetelek.Rows[1].Selected = true;
+            Kornyezet.Hiv(t, "torles_Click", t, EventArgs.Empty);
+            tetelek.ClearSelection();
+            tetelek.Rows[0].Selected = true;
+            Kornyezet.Mezo<TextBox>(t, "darabmezo").Text = "3";
+            Kornyezet.Hiv(t, "elkuldes", t, EventArgs.Empty);
+
+            Assert.True(t.IsDisposed);
+            Assert.Equal("1:3:,2:1:1", Kornyezet.Ertek(fm, "SELECT GROUP_CONCAT(CONCAT_WS(':', termek_id, termek_db, IFNULL(storno_id, '')) ORDER BY rendelesid) FROM rendeles WHERE asztal_rendeles_id = 1"));
+            Assert.Equal(4470, Szam(fm, "SELECT zaras_osszeg FROM asztal_rendeles WHERE asztalrendelesid = 1"));
+            Assert.Equal(1, Szam(fm, "SELECT COUNT(*) FROM asztal_rendeles"));
+        }
+
+        [Fact]
+        public void Hianyzo_kotelezo_adattal_nem_ment()
+        {
+            Form1 fm;
+            termek t = UjRendeles(out fm);
+            uzenetek = 0;
+            Mezok(t, "Kovács Anna", "30", "1234567", "Budapest", "Fő utca");
+            UzenetetBezar();
+            Kornyezet.Hiv(t, "elkuldes", t, EventArgs.Empty);
+
+            Felut(t, 0, 0);
+            foreach (string mezo in new[] { "ugyfelnev", "telefonszam2", "utca" })
+            {
+                TextBox doboz = Kornyezet.Mezo<TextBox>(t, mezo);
+                string eredeti = doboz.Text;
+                doboz.Text = "";
+                UzenetetBezar();
+                Kornyezet.Hiv(t, "elkuldes", t, EventArgs.Empty);
+                doboz.Text = eredeti;
+            }
+
+            Assert.Equal(4, uzenetek);
+            Assert.False(t.IsDisposed);
+            Assert.Equal(0, Szam(fm, "SELECT COUNT(*) FROM asztal_rendeles"));
+            Assert.Equal(0, Szam(fm, "SELECT COUNT(*) FROM hazhoz_ugyfel"));
+        }
+
+        [Fact]
+        public void Rangon_feluli_kedvezmeny_elutasitva_a_megengedett_araz()
+        {
+            Form1 fm;
+            termek t = UjRendeles(out fm);
+            uzenetek = 0;
+            hibak = "";
+            Kornyezet.Hiv(t, "ugyfelok_Click", t, EventArgs.Empty);
+            Felut(t, 0, 0);
+            Modalisan<kedvezmenyvalasztas>(kv =>
+            {
+                DataGridView lista = Kornyezet.Mezo<DataGridView>(kv, "kedvezmenylista");
+                foreach (string nev in new[] { "Tulajdonosi", "Törzsvendég" })
+                {
+                    lista.ClearSelection();
+                    lista.Rows.Cast<DataGridViewRow>().First(r => r.Cells["kedvezmeny_nev"].Value.ToString() == nev).Selected = true;
+                    if (nev == "Tulajdonosi") UzenetetBezar();
+                    Kornyezet.Hiv(kv, "kedvezmenyok_Click", kv, EventArgs.Empty);
+                    if (nev == "Tulajdonosi") Assert.Equal(0, t.kedvezmenyid);
+                }
+            });
+            Kornyezet.Hiv(t, "kedvezmeny_Click", t, EventArgs.Empty);
+
+            Assert.Equal("", hibak);
+            Assert.Equal(1, uzenetek);
+            Assert.Equal(1, t.kedvezmenyid);
+            Assert.Equal(1341.0, Convert.ToDouble(Tetelek(t).Rows[0].Cells["fizetarmodossal"].Value), 6);
+            Felut(t, 0, 1);
+            Assert.Equal(2331.0, Convert.ToDouble(Tetelek(t).Rows[1].Cells["fizetarmodossal"].Value), 6);
+        }
+
+        [Fact]
+        public void Ugyfel_keresese_nevre_es_kivalasztasa()
+        {
+            Form1 fm;
+            UjRendelesMentese(out fm);
+            Kornyezet.Hiv(fm, "ujrendelesmenu_Click", fm, EventArgs.Empty);
+            termek t = fm.MdiChildren.OfType<termek>().Last();
+            Kornyezet.Mezo<TextBox>(t, "ugyfelnev").Text = "kovacs";
+            Kornyezet.Hiv(t, "timer1_Tick", t, EventArgs.Empty);
+
+            DataGridView cimek = Kornyezet.Mezo<DataGridView>(t, "cimek");
+            Assert.Equal(1, cimek.Rows.Count);
+            Assert.Equal("1/1", Kornyezet.Mezo<Label>(t, "oldalszam").Text);
+            cimek.Rows[0].Selected = true;
+            Kornyezet.Hiv(t, "cimek_Click", t, EventArgs.Empty);
+            Assert.Equal("Kovács Anna", Kornyezet.Mezo<TextBox>(t, "ugyfelnev").Text);
+            Assert.Equal("1234567", Kornyezet.Mezo<TextBox>(t, "telefonszam").Text);
+            Assert.Equal("30", Kornyezet.Mezo<TextBox>(t, "telefonszam2").Text);
+            Assert.Equal("Fő utca", Kornyezet.Mezo<TextBox>(t, "utca").Text);
+        }
+    }
+}
