@@ -673,9 +673,9 @@ namespace RalnoBex
         private void fokategoriak_KeyDown(object sender, KeyEventArgs e) { termektabla_KeyDown(sender, e); }
 
         // Enter moves to the next box while no address row is selected; from the phone box always.
-        private void telefonszam2_KeyUp(object sender, KeyEventArgs e)
+        private void tovabb(KeyEventArgs e, Control kovetkezo)
         {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) telefonszam.Focus();
+            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) kovetkezo.Focus();
         }
 
         private void telefonszam_KeyUp(object sender, KeyEventArgs e)
@@ -683,59 +683,18 @@ namespace RalnoBex
             if (e.KeyCode == Keys.Return) ugyfelnev.Focus();
         }
 
-        private void ugyfelnev_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) varos.Focus();
-        }
-
-        private void varos_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) iranyszam.Focus();
-        }
-
-        private void iranyszam_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) szamlacim.Focus();
-        }
-
-        private void szamlacim_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) utca.Focus();
-        }
-
-        private void utca_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) hazszam.Focus();
-        }
-
-        private void hazszam_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) emelet.Focus();
-        }
-
-        private void emelet_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) ajto.Focus();
-        }
-
-        private void ajto_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) kapucsengo.Focus();
-        }
-
-        private void kapucsengo_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) megjegy1.Focus();
-        }
-
-        private void megjegy1_KeyUp(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return && cimek.SelectedRows.Count == 0) megjegy2.Focus();
-        }
-
-        private void megjegy2_KeyUp(object sender, KeyEventArgs e)
-        {
-        }
+        private void telefonszam2_KeyUp(object sender, KeyEventArgs e) { tovabb(e, telefonszam); }
+        private void ugyfelnev_KeyUp(object sender, KeyEventArgs e) { tovabb(e, varos); }
+        private void varos_KeyUp(object sender, KeyEventArgs e) { tovabb(e, iranyszam); }
+        private void iranyszam_KeyUp(object sender, KeyEventArgs e) { tovabb(e, szamlacim); }
+        private void szamlacim_KeyUp(object sender, KeyEventArgs e) { tovabb(e, utca); }
+        private void utca_KeyUp(object sender, KeyEventArgs e) { tovabb(e, hazszam); }
+        private void hazszam_KeyUp(object sender, KeyEventArgs e) { tovabb(e, emelet); }
+        private void emelet_KeyUp(object sender, KeyEventArgs e) { tovabb(e, ajto); }
+        private void ajto_KeyUp(object sender, KeyEventArgs e) { tovabb(e, kapucsengo); }
+        private void kapucsengo_KeyUp(object sender, KeyEventArgs e) { tovabb(e, megjegy1); }
+        private void megjegy1_KeyUp(object sender, KeyEventArgs e) { tovabb(e, megjegy2); }
+        private void megjegy2_KeyUp(object sender, KeyEventArgs e) { }
 
         // In the product view the fee and the courier keep their keys (termek_KeyDown); Enter goes fee, courier, search.
         private void futardij_KeyUp(object sender, KeyEventArgs e)

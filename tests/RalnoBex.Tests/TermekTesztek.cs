@@ -11,6 +11,8 @@ namespace RalnoBex.Tests
         // The central stand-in, a logged-in user (rank 1) and a new order window opened from the main window's menu.
         static termek UjRendeles(out Form1 fm)
         {
+            uzenetek = 0;
+            hibak = "";
             fm = Kornyezet.Indit();
             uservalasztas uv = new uservalasztas(fm);
             uv.Show();
@@ -45,15 +47,15 @@ namespace RalnoBex.Tests
             return Kornyezet.Mezo<DataGridView>(t, "rendeleslista");
         }
 
-        // Runs the work on the first open form of type T as soon as the message loop of a modal window turns;
+        // Runs the work on the first open form that fits as soon as the message loop of a modal window turns;
         // what it throws is kept in hibak, since an exception there would only end the modal loop.
         static string hibak;
-        static void Modalisan<T>(Action<T> munka) where T : Form
+        static void Modalisan(Func<Form, bool> melyik, Action<Form> munka)
         {
             Timer ora = new Timer { Interval = 100 };
             ora.Tick += delegate
             {
-                T ablak = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                Form ablak = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && melyik(f));
                 if (ablak == null) return;
                 ora.Stop();
                 try { munka(ablak); } catch (Exception ex) { hibak += ex.ToString(); }
@@ -65,16 +67,7 @@ namespace RalnoBex.Tests
         static int uzenetek;
         static void UzenetetBezar()
         {
-            Timer ora = new Timer { Interval = 100 };
-            ora.Tick += delegate
-            {
-                Form doboz = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (doboz == null) return;
-                ora.Stop();
-                uzenetek++;
-                doboz.Close();
-            };
-            ora.Start();
+            Modalisan(f => f.GetType().Name.Contains("MessageBox"), f => { uzenetek++; f.Close(); });
         }
 
         static long Szam(Form1 fm, string sql)
@@ -146,7 +139,6 @@ namespace RalnoBex.Tests
         {
             Form1 fm;
             termek t = UjRendeles(out fm);
-            uzenetek = 0;
             Mezok(t, "Kovács Anna", "30", "1234567", "Budapest", "Fő utca");
             UzenetetBezar();
             Kornyezet.Hiv(t, "elkuldes", t, EventArgs.Empty);
@@ -162,6 +154,7 @@ namespace RalnoBex.Tests
                 doboz.Text = eredeti;
             }
 
+            Assert.Equal("", hibak);
             Assert.Equal(4, uzenetek);
             Assert.False(t.IsDisposed);
             Assert.Equal(0, Szam(fm, "SELECT COUNT(*) FROM asztal_rendeles"));
@@ -173,11 +166,9 @@ namespace RalnoBex.Tests
         {
             Form1 fm;
             termek t = UjRendeles(out fm);
-            uzenetek = 0;
-            hibak = "";
             Kornyezet.Hiv(t, "ugyfelok_Click", t, EventArgs.Empty);
             Felut(t, 0, 0);
-            Modalisan<kedvezmenyvalasztas>(kv =>
+            Modalisan(f => f is kedvezmenyvalasztas, kv =>
             {
                 DataGridView lista = Kornyezet.Mezo<DataGridView>(kv, "kedvezmenylista");
                 foreach (string nev in new[] { "Tulajdonosi", "Törzsvendég" })
