@@ -5,6 +5,7 @@ namespace RalnoBex
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.MenuStrip menu;
         private System.Windows.Forms.ToolStripMenuItem beallitasmenu;
+        private System.Windows.Forms.ToolStripMenuItem rendelesekmenu;
         private System.Windows.Forms.StatusStrip statusz;
         private System.Windows.Forms.ToolStripStatusLabel szinkronido;
         public System.Windows.Forms.ToolStripStatusLabel nyomihiba;
@@ -22,6 +23,7 @@ namespace RalnoBex
         {
             this.menu = new System.Windows.Forms.MenuStrip();
             this.beallitasmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.rendelesekmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.statusz = new System.Windows.Forms.StatusStrip();
             this.szinkronido = new System.Windows.Forms.ToolStripStatusLabel();
             this.nyomihiba = new System.Windows.Forms.ToolStripStatusLabel();
@@ -32,6 +34,7 @@ namespace RalnoBex
             // menu
             // 
             this.menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.rendelesekmenu,
             this.beallitasmenu});
             this.menu.Location = new System.Drawing.Point(0, 0);
             this.menu.Name = "menu";
@@ -43,6 +46,13 @@ namespace RalnoBex
             this.beallitasmenu.Name = "beallitasmenu";
             this.beallitasmenu.Size = new System.Drawing.Size(77, 20);
             this.beallitasmenu.Text = "Beállítások";
+            // 
+            // rendelesekmenu
+            // 
+            this.rendelesekmenu.Name = "rendelesekmenu";
+            this.rendelesekmenu.Size = new System.Drawing.Size(77, 20);
+            this.rendelesekmenu.Text = "Rendelések";
+            this.rendelesekmenu.Click += new System.EventHandler(this.rendelesekmenu_Click);
             // 
             // statusz
             // 

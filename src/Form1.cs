@@ -60,6 +60,7 @@ namespace RalnoBex
                 return;
             }
             munkanapbetolt();
+            rendelesekmenu_Click(this, EventArgs.Empty);
         }
 
         /// <summary>Reads the settings and starts the sync, whose constructor runs the first sync.</summary>
@@ -282,11 +283,12 @@ namespace RalnoBex
             uiszal(delegate { szinkronido.Text = ms + " ms"; });
         }
 
-        public void frendelesfrissit() { }
+        public void frendelesfrissit() { uiszal(delegate { if (rendelesekform != null) rendelesekform.rendelesfrissit(); }); }
 
-        public void futarfrissit() { }
+        public void futarfrissit() { uiszal(delegate { if (rendelesekform != null) rendelesekform.futarfrissit(); }); }
 
-        public void zartrendelesfrissit() { }
+        // A closed order synced: it leaves the pending list.
+        public void zartrendelesfrissit() { uiszal(delegate { if (rendelesekform != null) rendelesekform.rendelesfrissit(); }); }
 
         public void rovancsfrissit() { }
 
@@ -296,5 +298,59 @@ namespace RalnoBex
         public void ehenfeltolt() { }
 
         public void honlapfeltolt() { }
+
+        public rendelesek rendelesekform;
+
+        private void rendelesekmenu_Click(object sender, EventArgs e)
+        {
+            rendelesekform = megnyit(rendelesekform, () => new rendelesek());
+        }
+
+        /// <summary>
+        /// Closes the order's bill: a bill (rendeles_szamlak), its link to the order
+        /// (asztal_rendeles_szamlak, whose x_rendeles_szamlak_id the receipt prints) and its payment
+        /// (rendeles_kifizetes), with the next ids of the restaurant's counters. An order that has
+        /// its bill already keeps it.
+        /// </summary>
+        public void asztrendzaras(long asztalrendelesid, long etteremid)
+        {
+            using (MySqlConnection conn = new MySqlConnection(DBdstring))
+            {
+                conn.Open();
+                using (MySqlCommand cmd = new MySqlCommand("SELECT COUNT(*) FROM asztal_rendeles_szamlak WHERE asztal_rendeles_szamlak_etteremid = @etteremid AND x_asztal_rendeles_id = @asztalrendelesid", conn))
+                {
+                    cmd.Parameters.AddWithValue("@etteremid", etteremid);
+                    cmd.Parameters.AddWithValue("@asztalrendelesid", asztalrendelesid);
+                    if (Convert.ToInt64(cmd.ExecuteScalar()) > 0) return;
+                }
+                long szamlakid = Convert.ToInt64(beallitas["rendeles_szamlak" + etteremid]) + 1;
+                long asztrend_szamlak = Convert.ToInt64(beallitas["asztal_rendeles_szamlak" + etteremid]) + 1;
+                long rendkifid = Convert.ToInt64(beallitas["rendeles_kifizetes" + etteremid]) + 1;
+                string[] sqlek = {
+                    "INSERT INTO rendeles_szamlak (szamlakid, rendeles_szamlak_etteremid) VALUES (@szamlakid, @etteremid)",
+                    "INSERT INTO asztal_rendeles_szamlak (asztrend_szamlak, asztal_rendeles_szamlak_etteremid, x_asztal_rendeles_id, x_rendeles_szamlak_id) VALUES (@asztrend_szamlak, @etteremid, @asztalrendelesid, @szamlakid)",
+                    "INSERT INTO rendeles_kifizetes (rendkifid, rendeles_kifizetes_etteremid, asztal_rendeles_id) VALUES (@rendkifid, @etteremid, @asztalrendelesid)",
+                    "UPDATE raktar_ettermek SET rendeles_szamlak = @szamlakid, asztal_rendeles_szamlak = @asztrend_szamlak, rendeles_kifizetes = @rendkifid WHERE ettermekid = @etteremid" };
+                using (MySqlTransaction tran = conn.BeginTransaction())
+                {
+                    foreach (string sql in sqlek)
+                    {
+                        using (MySqlCommand cmd = new MySqlCommand(sql, conn, tran))
+                        {
+                            cmd.Parameters.AddWithValue("@szamlakid", szamlakid);
+                            cmd.Parameters.AddWithValue("@asztrend_szamlak", asztrend_szamlak);
+                            cmd.Parameters.AddWithValue("@rendkifid", rendkifid);
+                            cmd.Parameters.AddWithValue("@etteremid", etteremid);
+                            cmd.Parameters.AddWithValue("@asztalrendelesid", asztalrendelesid);
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
+                    tran.Commit();
+                }
+                beallitas["rendeles_szamlak" + etteremid] = szamlakid.ToString();
+                beallitas["asztal_rendeles_szamlak" + etteremid] = asztrend_szamlak.ToString();
+                beallitas["rendeles_kifizetes" + etteremid] = rendkifid.ToString();
+            }
+        }
     }
 }

@@ -24,10 +24,8 @@ namespace RalnoBex
 
                     // The loop collapses the selection to a single value: psailapot becomes -1
                     // when the selected rows differ in status, and pettermekid becomes -1 when
-                    // they belong to different restaurants. The loop stops early once the status
-                    // is mixed, so pettermekid can stay at the first row's value even if a later
-                    // row differs.
-                    for (int i = 0; i < fuggorendeles.SelectedRows.Count && psailapot != -1; i++)
+                    // they belong to different restaurants.
+                    for (int i = 0; i < fuggorendeles.SelectedRows.Count; i++)
                     {
                         if (psailapot != Convert.ToInt32(fuggorendeles.SelectedRows[i].Cells["status"].Value))
                             psailapot = -1;
@@ -629,9 +627,9 @@ namespace RalnoBex
                 torles.Top = szamlaujranyom.Bottom + 10;
                 torles.Left = zaras.Left;
 
-                // fogadas and rendujra share terkep's position. All three occupy the same spot.
+                // fogadas sits in the middle of rendujra's row, above zaras.
                 fogadas.Top = modositas.Top;
-                fogadas.Left = rendeleslista.Left;
+                fogadas.Left = zaras.Left;
                 rendujra.Top = modositas.Top;
                 rendujra.Left = rendeleslista.Left;
                 this.Invalidate();
@@ -769,11 +767,11 @@ namespace RalnoBex
                         j += 1;
                         break;
                     case 337: //ő  
-                        nem[j] = Convert.ToByte(147);
+                        nem[j] = Convert.ToByte(139);
                         j += 1;
                         break;
                     case 336: //Ő   
-                        nem[j] = Convert.ToByte(226);
+                        nem[j] = Convert.ToByte(138);
                         j += 1;
                         break;
                     case 246: //ö  
@@ -801,12 +799,11 @@ namespace RalnoBex
                         j += 1;
                         break;
                     case 369: //ű   
-                        nem[j] = Convert.ToByte(150);
+                        nem[j] = Convert.ToByte(251);
                         j += 1;
                         break;
                     case 368: //Ű   
-                        // Ű shares its byte with Ü.
-                        nem[j] = Convert.ToByte(154);
+                        nem[j] = Convert.ToByte(235);
                         j += 1;
                         break;
                     default:

@@ -49,9 +49,8 @@ namespace RalnoBex
                             cmd.Parameters.AddWithValue("@gepid", fm.gepid.ToString());
                             using (var Reader1 = cmd.ExecuteReader())
                             {
-                                // With no printer row the return leaves the whole method, not just
-                                // this order. The remaining selected orders are skipped and
-                                // fm.nyomtatascheck is not reached.
+                                // With no printer row this order is skipped; the remaining
+                                // selected orders are still printed.
                                 if (Reader1.HasRows)
                                 {
                                     Reader1.Read();
@@ -82,7 +81,7 @@ namespace RalnoBex
 
 
                                 }
-                                else return;
+                                else continue;
 
                             }
                         }
@@ -274,8 +273,8 @@ namespace RalnoBex
                                     szamlainfo = Reader1["szamlainfo"].ToString();
                                     lablec = Reader1["lablec"].ToString();
                                     // The layout setting is one entry per line. An empty string
-                                    // still splits into one element, so rendezeslist.Length is 1,
-                                    // not 0, in that case.
+                                    // still splits into one element, so the blocks below test the
+                                    // length of the first line.
                                     rendezeslist = Reader1["szamlarendez"].ToString().Split('\n');
                                     //változók:
                                     fejlec = fejlec.Replace("!:vipegy:!", "");
@@ -384,16 +383,16 @@ namespace RalnoBex
                         {
 
 
-                            if (rendezeslist.Length == 0)
+                            if (rendezeslist[0].Length < 1)
                             {
                                 tkod = tkod + vezerlokod_bal;
                             }
                             else
                             {
 
-                                // The first character of the layout line aligns fejlec. This
-                                // assumes the first line has at least four characters, since later
-                                // blocks read indices 1 to 3.
+                                // The first character of the layout line aligns fejlec; the
+                                // later blocks read characters 1 to 3, each left-aligned when the
+                                // line is too short for it.
                                 if (rendezeslist[0][0] == '2') tkod = tkod + vezerlokod_koz;
                                 else if (rendezeslist[0][0] == '3') tkod = tkod + vezerlokod_jobb;
                                 else tkod = tkod + vezerlokod_bal;
@@ -407,7 +406,7 @@ namespace RalnoBex
                         tkod = tkod + vezerlokod_koz + vezerlokod_logo + vezerlokod_bal;
                         if (fejlec2 != "")
                         {
-                            if (rendezeslist.Length == 0)
+                            if (rendezeslist[0].Length < 2)
                             {
                                 tkod = tkod + vezerlokod_bal;
                             }
@@ -795,11 +794,11 @@ namespace RalnoBex
                         // Payment method 3 for this restaurant supplies the foreign-currency rate.
                         // euroar goes to the Windows printer path even when this line is not
                         // printed.
-                        for (int i = 0; i < penznemlist.Count; i++)
-                            if (3 == penznemlist[i].fizetoeszkozid && etteremid == penznemlist[i].etteremid)
+                        for (int i = 0; i < penznemgrid.Count; i++)
+                            if (3 == penznemgrid[i].fizetoeszkozid && etteremid == penznemgrid[i].etteremid)
                             {
                                 euroindex = i;
-                                euroar = penznemlist[euroindex].arfolyam;
+                                euroar = penznemgrid[euroindex].arfolyam;
                             }
 
                         // The foreign total is shown only when the UI language index is 0 and the
@@ -808,10 +807,10 @@ namespace RalnoBex
                         if (fm.nyelvek == 0 && euroindex != -1)
                         {
 
-                            if (penznemlist[euroindex].arfolyam != 1)
+                            if (penznemgrid[euroindex].arfolyam != 1)
                             {
 
-                                sor = Math.Round(vegforintok / penznemlist[euroindex].arfolyam, 2).ToString() + " " + penznemlist[euroindex].rnev;
+                                sor = Math.Round(vegforintok / penznemgrid[euroindex].arfolyam, 2).ToString() + " " + penznemgrid[euroindex].rnev;
                                 s = (Program.szavak[1]["vegosszeg"]);
 
                                 for (int i = s.Length + euroinkiemel * sor.Length; i < p.karakterszam; i++) s = s + " ";
@@ -841,7 +840,7 @@ namespace RalnoBex
                         //számlainfó
                         if (szamlainfo != "")
                         {
-                            if (rendezeslist.Length == 0)
+                            if (rendezeslist[0].Length < 3)
                             {
                                 tkod = tkod + vezerlokod_bal;
                             }
@@ -861,7 +860,7 @@ namespace RalnoBex
 
                         if (lablec != "")
                         {
-                            if (rendezeslist.Length == 0)
+                            if (rendezeslist[0].Length < 4)
                             {
                                 tkod = tkod + vezerlokod_bal;
                             }

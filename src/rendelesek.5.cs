@@ -15,10 +15,6 @@ using HtmlAgilityPack;
 using System.Net.NetworkInformation;
 
 using System.Xml.XPath;
-using Google.Maps;
-using Google.Maps.Geocoding;
-using Microsoft.Maps.MapControl.WPF;
-using Location = Google.Maps.Location;
 using Keys = System.Windows.Forms.Keys;
 using Font = System.Drawing.Font;
 using FontStyle = System.Drawing.FontStyle;
@@ -114,8 +110,8 @@ namespace RalnoBex
                         q = "";
                         long asztrendid = 0, earetteremid = 0, ettid = 0;
                         // All updates share one transaction. Any failure rolls back every status
-                        // change made in this batch. The grid cells set inside the loop are not
-                        // reverted, though.
+                        // change made in this batch; the list is then reloaded and nothing is
+                        // printed.
                         using (var transaction = conn.BeginTransaction())
                         {
                             try
@@ -162,6 +158,7 @@ namespace RalnoBex
                             }
                         }
                         conn.Close();
+                        if (hiba == 1) { rendelesfrissit(); return; }
                     }
                 }
                 szamlanyomtatas();
@@ -313,7 +310,7 @@ namespace RalnoBex
             }
             else
             {
-                htmlszavak hs;
+                htmlszavak hs = new htmlszavak();
                 hs.szo = HttpUtility.HtmlDecode(node.InnerText);
                 hs.kezd = 0;
                 hs.hossz = 0;
@@ -395,6 +392,73 @@ namespace RalnoBex
                 if (futarszuro.SelectedIndex != 0) rendelesfrissit();
             }
             catch (Exception ex) { fm.hiba("rendelesek " + ex.Message + " " + ex.StackTrace); }
+        }
+
+        /// <summary>
+        /// Writes one column of every selected order, one update per row, with modo and the
+        /// syncfel rule of the other writes.
+        /// </summary>
+        private void kijeloltiras(string oszlop, object ertek)
+        {
+            using (var conn = new MySqlConnection(fm.DBdstring))
+            {
+                conn.Open();
+                for (int i = 0; i < fuggorendeles.SelectedRows.Count; i++)
+                {
+                    string q = "UPDATE asztal_rendeles SET modo = @modo, " + oszlop + " = @ertek, " +
+                        " syncfel =  CASE WHEN syncfel = 2 THEN 2 WHEN syncfel is null  THEN  null WHEN syncfel = 1 THEN 2 END " +
+                        "WHERE asztal_rendeles_etteremid = @etteremid AND asztalrendelesid = @asztalrendelesid";
+                    using (MySqlCommand cmd = new MySqlCommand(q, conn))
+                    {
+                        cmd.Parameters.AddWithValue("@modo", fm.gepid.ToString());
+                        cmd.Parameters.AddWithValue("@ertek", ertek);
+                        cmd.Parameters.AddWithValue("@etteremid", fuggorendeles.SelectedRows[i].Cells["etteremid"].Value.ToString());
+                        cmd.Parameters.AddWithValue("@asztalrendelesid", fuggorendeles.SelectedRows[i].Cells["asztalrendelesid"].Value.ToString());
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The chosen payment method becomes the selected orders' elonyugta_penznem; "Futár
+        /// indítás" needs it.
+        /// </summary>
+        private void penznem_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (penznem.SelectedIndex == -1) return;
+                penznemtype pn = (penznemtype)penznem.SelectedItem;
+                kijeloltiras("elonyugta_penznem", pn.fizetoeszkozid);
+                for (int i = 0; i < fuggorendeles.SelectedRows.Count; i++)
+                {
+                    fuggorendeles.SelectedRows[i].Cells["penznemm"].Value = pn.hosszunev;
+                    fuggorendeles.SelectedRows[i].Cells["fizetoeszkozid"].Value = pn.fizetoeszkozid;
+                }
+                if (penznemszuro.SelectedIndex != 0) rendelesfrissit();
+            }
+            catch (Exception ex) { fm.hiba("rendelesek " + ex.Message + " " + ex.StackTrace); }
+        }
+
+        /// <summary>
+        /// The typed delivery fee becomes the selected orders' hazhoz_futardij (an empty box
+        /// clears it); the list reloads to show the new totals.
+        /// </summary>
+        private void futardij_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                kijeloltiras("hazhoz_futardij", uresnull(futardij.Text));
+                rendelesfrissit();
+            }
+            catch (Exception ex) { fm.hiba("rendelesek " + ex.Message + " " + ex.StackTrace); }
+        }
+
+        private void futardij_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // Digits and control keys (backspace) only.
+            if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar)) e.Handled = true;
         }
     }
 }

@@ -56,6 +56,20 @@ public partial class rendelesek : Form
                 {
                     conn.Open();
 
+                 // nem az alapétteremben az asztalrendelés állapota dönti el a konyhanyomtatást
+                        if (etteremid.ToString() != fm.beallitas["alapetteremvalodi"])
+                        {
+                            // This runs before the transaction, so it sees the status the order
+                            // had before the delete.
+                            var fullstring = "SELECT IFNULL(status, 0) as status FROM asztal_rendeles WHERE asztalrendelesid = @arid AND asztal_rendeles_etteremid = @etteremid";
+                            using (MySqlCommand UCM = new MySqlCommand(fullstring, conn))
+                            {
+                                UCM.Parameters.AddWithValue("@arid", arid.ToString());
+                                UCM.Parameters.AddWithValue("@etteremid", etteremid.ToString());
+                                konyhanyomtatos = Convert.ToInt32(UCM.ExecuteScalar());
+                            }
+                        }
+
                     using (var tran = conn.BeginTransaction())
                     {
                         try
@@ -107,20 +121,6 @@ public partial class rendelesek : Form
 
               }
 
-
-                 // nem az alapétteremben az asztalrendelés állapota dönti el a konyhanyomtatást
-                        if (etteremid.ToString() != fm.beallitas["alapetteremvalodi"])
-                        {
-                            // This runs after the transaction has ended and without it, so it sees
-                            // the row as the commit or rollback left it.
-                            var fullstring = "SELECT IFNULL(status, 0) as status FROM asztal_rendeles WHERE asztalrendelesid = @arid AND asztal_rendeles_etteremid = @etteremid";
-                            using (MySqlCommand UCM = new MySqlCommand(fullstring, conn))
-                            {
-                                UCM.Parameters.AddWithValue("@arid", arid.ToString());
-                                UCM.Parameters.AddWithValue("@etteremid", etteremid.ToString());
-                                konyhanyomtatos = Convert.ToInt32(UCM.ExecuteScalar());
-                            }
-                        }
 
                 }
 
@@ -531,6 +531,141 @@ public partial class rendelesek : Form
     private void timer1_Tick(object sender, EventArgs e)
     {
         rendelesfrissit2();
+    }
+
+    private void futarszuro_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        rendelesfrissit();
+    }
+
+    private void penznemszuro_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        rendelesfrissit();
+    }
+
+    private void allapotszuro_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        rendelesfrissit();
+    }
+
+    /// <summary>
+    /// "Zárás": the selected orders, all out with the courier (status 1), are closed with status
+    /// 2 and leave the list.
+    /// </summary>
+    private void nonFocusButton1_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            if (fuggorendeles.SelectedRows.Count == 0) return;
+            kijeloltiras("status", 2);
+            rendelesfrissit();
+        }
+        catch (Exception exc)
+        {
+            fm.hiba("rendelesek " + exc.Message + " " + exc.StackTrace);
+        }
+    }
+
+    /// <summary>"Módosítás" opens the order window on the first selected order.</summary>
+    private void modositas_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            if (fuggorendeles.SelectedRows.Count == 0) return;
+            long asztalrendelesid = Convert.ToInt64(fuggorendeles.SelectedRows[0].Cells["asztalrendelesid"].Value);
+            long etteremid = Convert.ToInt64(fuggorendeles.SelectedRows[0].Cells["etteremid"].Value);
+            // termek is not in this build yet; at merge the next line is restored (uncommented):
+            // new termek(fm, asztalrendelesid, etteremid) { MdiParent = fm }.Show();
+        }
+        catch (Exception exc)
+        {
+            fm.hiba("rendelesek " + exc.Message + " " + exc.StackTrace);
+        }
+    }
+
+    /// <summary>
+    /// "Térkép" shows the selected orders' addresses that have coordinates (hazhoz_cimek
+    /// kord1/kord2) on the map, each pin named after the customer.
+    /// </summary>
+    private void terkep_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            List<terkepkordinataclass> pontok = new List<terkepkordinataclass>();
+            using (MySqlConnection conn = new MySqlConnection(fm.DBdstring))
+            {
+                conn.Open();
+                for (int i = 0; i < fuggorendeles.SelectedRows.Count; i++)
+                {
+                    string sql = "SELECT IFNULL(futarnev, '') as futarnev, nev, kord1, kord2 FROM asztal_rendeles JOIN hazhoz_cimek ON hazhozcim_id = cimekid JOIN hazhoz_ugyfel ON ugyfelid = ugyfel_id " +
+                        " LEFT JOIN hazhoz_futar ON futarid = hazhozfutar_id AND hazhoz_futar_etteremid = asztal_rendeles_etteremid " +
+                        " WHERE kord1 is not null AND kord2 is not null AND asztal_rendeles_etteremid = @etteremid AND asztalrendelesid = @asztalrendelesid";
+                    using (MySqlCommand cmd = new MySqlCommand(sql, conn))
+                    {
+                        cmd.Parameters.AddWithValue("@etteremid", fuggorendeles.SelectedRows[i].Cells["etteremid"].Value.ToString());
+                        cmd.Parameters.AddWithValue("@asztalrendelesid", fuggorendeles.SelectedRows[i].Cells["asztalrendelesid"].Value.ToString());
+                        using (MySqlDataReader reader = cmd.ExecuteReader())
+                        {
+                            while (reader.Read())
+                            {
+                                terkepkordinataclass pont = new terkepkordinataclass();
+                                pont.fnev = printing.ekezetconvert(reader["futarnev"].ToString());
+                                pont.nev = printing.ekezetconvert(reader["nev"].ToString());
+                                pont.kord1 = Convert.ToDouble(reader["kord1"]);
+                                pont.kord2 = Convert.ToDouble(reader["kord2"]);
+                                pontok.Add(pont);
+                            }
+                        }
+                    }
+                }
+            }
+            if (pontok.Count == 0) return;
+            string[] fnevek = new string[pontok.Count];
+            string[] nevek = new string[pontok.Count];
+            double[,] kordinatak = new double[pontok.Count, 2];
+            for (int i = 0; i < pontok.Count; i++)
+            {
+                fnevek[i] = pontok[i].fnev;
+                nevek[i] = pontok[i].nev;
+                kordinatak[i, 0] = pontok[i].kord1;
+                kordinatak[i, 1] = pontok[i].kord2;
+            }
+            // terkep (the map window) is not in this build; its issue restores (uncomments) the next line:
+            // new terkep(fnevek, nevek, kordinatak).Show();
+        }
+        catch (Exception exc)
+        {
+            fm.hiba("rendelesek " + exc.Message + " " + exc.StackTrace);
+        }
+    }
+
+    private void rendeleslista_SelectionChanged(object sender, EventArgs e)
+    {
+        // The item lines are only shown, not picked.
+        rendeleslista.ClearSelection();
+    }
+
+    private void rendelesek_ResizeEnd(object sender, EventArgs e)
+    {
+        szurorendez(1);
+    }
+
+    /// <summary>
+    /// Two translucent rounded rectangles form the window frame; white panels sit behind the
+    /// filter and order list, and behind the item list with its fields and buttons.
+    /// </summary>
+    private void rendelesek_Paint(object sender, PaintEventArgs e)
+    {
+        this.SuspendLayout();
+        int margo = 5;
+        Graphics g = e.Graphics;
+        g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+        g.FillRoundedRectangle(new SolidBrush(Color.FromArgb(100, 170, 170, 170)), margo, margo, ClientSize.Width - 2 * margo, ClientSize.Height - 2 * margo, 10);
+        g.FillRoundedRectangle(new SolidBrush(Color.FromArgb(100, 170, 170, 170)), margo + 2, margo + 2, ClientSize.Width - 4 - 2 * margo, ClientSize.Height - 4 - 2 * margo, 10);
+        g.DrawRoundedRectangle(new Pen(ControlPaint.Light(SystemColors.InactiveBorder, 0f)), margo + 2, margo + 2, ClientSize.Width - 4 - 2 * margo, ClientSize.Height - 4 - 2 * margo, 10);
+        g.FillRoundedRectangle(new SolidBrush(Color.White), szuro.Left - 10, szuro.Top - 10, fuggorendeles.Right + 20 - szuro.Left, fuggorendeles.Bottom + 20 - szuro.Top, 5);
+        g.FillRoundedRectangle(new SolidBrush(Color.White), rendeleslista.Left - 10, rendeleslista.Top - 10, rendeleslista.Right + 20 - rendeleslista.Left, szamla.Bottom + 20 - rendeleslista.Top, 5);
+        this.ResumeLayout();
     }
 
     protected override void Dispose(bool disposing)

@@ -11,7 +11,7 @@ namespace RalnoBex
     public partial class rendelesek : Form
     {
         /// <summary>
-        /// Designer layout; the contextMenuStrip1 and c9 items are never wired to a grid.
+        /// Designer layout; contextMenuStrip1 is attached to the grid's header cells at Load.
         /// </summary>
         private void InitializeComponent()
         {
@@ -215,6 +215,8 @@ namespace RalnoBex
             this.c9.Name = "c9";
             this.c9.Size = new System.Drawing.Size(139, 22);
             this.c9.Text = "Név";
+            this.c9.Click += new System.EventHandler(this.almaToolStripMenuItem_Click);
+            this.c9.MouseDown += new System.Windows.Forms.MouseEventHandler(this.almaToolStripMenuItem_MouseDown);
             // 
             // c4
             // 
@@ -465,7 +467,6 @@ namespace RalnoBex
             this.fogadas.TabIndex = 46;
             this.fogadas.Text = "Fogadás";
             this.fogadas.UseVisualStyleBackColor = true;
-            this.fogadas.Visible = false;
             this.fogadas.Click += new System.EventHandler(this.fogadas_Click);
             // 
             // szamlaujranyom
