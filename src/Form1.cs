@@ -60,7 +60,8 @@ namespace RalnoBex
                 return;
             }
             munkanapbetolt();
-            rendelesekmenu_Click(this, EventArgs.Empty);
+            // Opened once the main window shows: an MDI child shown before its parent stays hidden under Mono.
+            uiszal(delegate { rendelesekmenu_Click(this, EventArgs.Empty); });
         }
 
         /// <summary>Reads the settings and starts the sync, whose constructor runs the first sync.</summary>

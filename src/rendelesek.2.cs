@@ -627,8 +627,9 @@ namespace RalnoBex
                 torles.Top = szamlaujranyom.Bottom + 10;
                 torles.Left = zaras.Left;
 
-                // fogadas sits in the middle of rendujra's row, above zaras.
-                fogadas.Top = modositas.Top;
+                // rendujra sits left of torles and modositas; fogadas in the free middle of
+                // szamlaujranyom's row.
+                fogadas.Top = szamlaujranyom.Top;
                 fogadas.Left = zaras.Left;
                 rendujra.Top = modositas.Top;
                 rendujra.Left = rendeleslista.Left;
