@@ -5,6 +5,8 @@ namespace RalnoBex
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.MenuStrip menu;
         private System.Windows.Forms.ToolStripMenuItem beallitasmenu;
+        private System.Windows.Forms.ToolStripMenuItem ugyfelmenu;
+        private System.Windows.Forms.ToolStripMenuItem szallitasprofilmenu;
         private System.Windows.Forms.StatusStrip statusz;
         private System.Windows.Forms.ToolStripStatusLabel szinkronido;
         public System.Windows.Forms.ToolStripStatusLabel nyomihiba;
@@ -22,6 +24,8 @@ namespace RalnoBex
         {
             this.menu = new System.Windows.Forms.MenuStrip();
             this.beallitasmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ugyfelmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.szallitasprofilmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.statusz = new System.Windows.Forms.StatusStrip();
             this.szinkronido = new System.Windows.Forms.ToolStripStatusLabel();
             this.nyomihiba = new System.Windows.Forms.ToolStripStatusLabel();
@@ -32,6 +36,7 @@ namespace RalnoBex
             // menu
             // 
             this.menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ugyfelmenu,
             this.beallitasmenu});
             this.menu.Location = new System.Drawing.Point(0, 0);
             this.menu.Name = "menu";
@@ -43,6 +48,22 @@ namespace RalnoBex
             this.beallitasmenu.Name = "beallitasmenu";
             this.beallitasmenu.Size = new System.Drawing.Size(77, 20);
             this.beallitasmenu.Text = "Beállítások";
+            this.beallitasmenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.szallitasprofilmenu});
+            // 
+            // ugyfelmenu
+            // 
+            this.ugyfelmenu.Name = "ugyfelmenu";
+            this.ugyfelmenu.Size = new System.Drawing.Size(66, 20);
+            this.ugyfelmenu.Text = "Ügyfelek";
+            this.ugyfelmenu.Click += new System.EventHandler(this.ugyfelmenu_Click);
+            // 
+            // szallitasprofilmenu
+            // 
+            this.szallitasprofilmenu.Name = "szallitasprofilmenu";
+            this.szallitasprofilmenu.Size = new System.Drawing.Size(180, 22);
+            this.szallitasprofilmenu.Text = "Szállítási profilok";
+            this.szallitasprofilmenu.Click += new System.EventHandler(this.szallitasprofilmenu_Click);
             // 
             // statusz
             // 

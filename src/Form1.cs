@@ -296,5 +296,35 @@ namespace RalnoBex
         public void ehenfeltolt() { }
 
         public void honlapfeltolt() { }
+
+        public ugyfel ugyfelform;
+        public szalitasiprofil szallitasprofilform;
+
+        private void ugyfelmenu_Click(object sender, EventArgs e)
+        {
+            ugyfelform = megnyit(ugyfelform, () => new ugyfel());
+        }
+
+        private void szallitasprofilmenu_Click(object sender, EventArgs e)
+        {
+            if (beallitasjog()) szallitasprofilform = megnyit(szallitasprofilform, () => new szalitasiprofil());
+        }
+
+        // A customer edit shows in the pending-orders list, which lists the customers' names, phones and addresses.
+        public void ugyfelfrissit()
+        {
+            frendelesfrissit();
+        }
+
+        // Looks the address up in the background; koordinata writes kord1, kord2 of the hazhoz_cimek row.
+        public void koordinataletolt(string cim, long cimekid)
+        {
+            new Thread(new koordinata(cim, cimekid, this).letolt2) { IsBackground = true }.Start();
+        }
+
+        public void koordinataletolt(string varos, string iranyszam, string utcahazszam, long cimekid)
+        {
+            koordinataletolt(iranyszam + " " + varos + " " + utcahazszam, cimekid);
+        }
     }
 }

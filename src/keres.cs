@@ -28,7 +28,10 @@ namespace RalnoBex
         {
             try
             {
-                string url = "https://maps.googleapis.com/maps/api/geocode/xml?address=" + System.Web.HttpUtility.UrlEncode(cim) + "&sensor=false"+ "&key=YOUR_GOOGLE_API_KEY";
+                // The setting geocodeurl points the lookup at another geocoding server (stubs/geocode).
+                string geocodeurl;
+                if (!fm.beallitas.TryGetValue("geocodeurl", out geocodeurl)) geocodeurl = "https://maps.googleapis.com/maps/api/geocode/xml";
+                string url = geocodeurl + "?address=" + System.Web.HttpUtility.UrlEncode(cim) + "&sensor=false"+ "&key=YOUR_GOOGLE_API_KEY";
                 HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
                 request.Method = "GET";
                 request.ContentType = "application/xml";

@@ -528,7 +528,27 @@ namespace RalnoBex
 
         private void gomb521_Click(object sender, EventArgs e)
         {
-
+            if (hazhozprofil.SelectedRows.Count == 0) return;
+            try
+            {
+                // Soft delete: szpinvalid = 1 hides the profile from profilfeltolt, and syncfel
+                // follows the same CASE rule as the save.
+                string Sqlva = "UPDATE hazhoz_szallitasi_profil SET szpinvalid = 1, syncfel =  CASE WHEN syncfel = 2 THEN 2 WHEN syncfel is null  THEN  null WHEN syncfel = 1 THEN 2 END WHERE szallitasprofilid = @profilid";
+                using (MySqlConnection sqlconn = new MySqlConnection(fm.DBdstring))
+                {
+                    sqlconn.Open();
+                    using (MySqlCommand sqlcomm = new MySqlCommand(Sqlva, sqlconn))
+                    {
+                        sqlcomm.Parameters.AddWithValue("@profilid", hazhozprofil.SelectedRows[0].Cells["profilid"].Value.ToString());
+                        sqlcomm.ExecuteNonQuery();
+                    }
+                }
+                profilfeltolt(-1);
+            }
+            catch (Exception ex)
+            {
+                fm.hiba("szalitasprofil" + ex.Message + ex.StackTrace);
+            }
         }
 
         private void szalitasiprofil_Paint(object sender, PaintEventArgs e)

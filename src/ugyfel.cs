@@ -248,7 +248,7 @@ namespace RalnoBex
                     // matches no row and drops out of the search.
                     string wherestring = " WHERE invalid is null AND cinvalid is null ";
                     if ((iranyszam.Text != "" || varos.Text != "" || ugyfelnev.Text != "" || telefonszam.Text != "")
-                       || telefonszam2.Text != "")
+                       || telefonszam2.Text != "" || utca.Text != "")
                     {
                         if (varos.Text.ToLower() != "")
                         {
@@ -543,7 +543,7 @@ namespace RalnoBex
                 utca.TextChanged += telefonszam2_TextChanged;
                 telefonszam.TextChanged += telefonszam2_TextChanged;
                 telefonszam2.TextChanged += telefonszam2_TextChanged;
-                iranyszam.TextChanged -= telefonszam2_TextChanged;
+                iranyszam.TextChanged += telefonszam2_TextChanged;
                 megjegy1.Text = cimek.Rows[cimek.SelectedRows[0].Index].Cells["megjegyzesszamlam"].Value.ToString();
                 megjegy2.Text = cimek.Rows[cimek.SelectedRows[0].Index].Cells["megjegyzesblokkm"].Value.ToString();
                 szamlacim.Text = cimek.Rows[cimek.SelectedRows[0].Index].Cells["szamlacimm"].Value.ToString();
@@ -578,7 +578,7 @@ namespace RalnoBex
                 utca.TextChanged += telefonszam2_TextChanged;
                 telefonszam.TextChanged += telefonszam2_TextChanged;
                 telefonszam2.TextChanged += telefonszam2_TextChanged;
-                iranyszam.TextChanged -= telefonszam2_TextChanged;
+                iranyszam.TextChanged += telefonszam2_TextChanged;
                 megjegy1.Text = "";
                 megjegy2.Text = "";
                 szamlacim.Text = "";
@@ -685,7 +685,7 @@ namespace RalnoBex
                 utca.TextChanged += telefonszam2_TextChanged;
                 telefonszam.TextChanged += telefonszam2_TextChanged;
                 telefonszam2.TextChanged += telefonszam2_TextChanged;
-                iranyszam.TextChanged -= telefonszam2_TextChanged;
+                iranyszam.TextChanged += telefonszam2_TextChanged;
             }
             else
             {
@@ -714,7 +714,7 @@ namespace RalnoBex
                 utca.TextChanged += telefonszam2_TextChanged;
                 telefonszam.TextChanged += telefonszam2_TextChanged;
                 telefonszam2.TextChanged += telefonszam2_TextChanged;
-                iranyszam.TextChanged -= telefonszam2_TextChanged;
+                iranyszam.TextChanged += telefonszam2_TextChanged;
             }
         }
 
@@ -1030,6 +1030,9 @@ namespace RalnoBex
                             // committed or rolled back together.
                             myTrans.Commit();
                             adatbazis.Close();
+                            // The saved address lost its coordinates above: they are looked up again.
+                            if (cimek2.SelectedRows.Count == 1)
+                                fm.koordinataletolt(iranyszam.Text + " " + varos.Text + " " + utca.Text + " " + hazszam.Text, Convert.ToInt64(cimek2.SelectedRows[0].Cells["cimekidm"].Value));
                         }
                         catch (Exception ex)
                         {

@@ -12,7 +12,10 @@ dotnet build "$root/src/RalnoBex.csproj" -v q -nologo
 out="$root/src/bin/Debug/net48"
 sqlite3 "$out/settings.sqlite" "CREATE TABLE IF NOT EXISTS settings (var TEXT PRIMARY KEY, value TEXT);
 INSERT OR REPLACE INTO settings (var, value) VALUES ('gepid','1'),('ip','localhost'),('port','3306'),('user','ralnobex'),
-('pwd','ralnobex'),('dbname','fruit_1'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex');"
+('pwd','ralnobex'),('dbname','fruit_1'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex'),
+('geocodeurl','http://127.0.0.1:8931/maps/api/geocode/xml');"
+# the geocoding stand-in (stubs/geocode); when one is already serving the port this one just exits
+python3 "$root/stubs/geocode/geocode.py" 8931 >/dev/null 2>&1 &
 cd "$out"
 export MONO_IOMAP=all
 if [ -n "$DISPLAY" ]; then exec mono RalnoBex.exe /noupdate; fi
