@@ -614,6 +614,8 @@ namespace RalnoBex
                         {
                             using (MySqlDataReader reader = sqlcommand.ExecuteReader())
                             {
+                                // Under Mono Rows.Add raises SelectionChanged before the new row has its values.
+                                cimek2.SelectionChanged -= cimek2_SelectionChanged;
                                 cimek2.Rows.Clear();
                                 while (reader.Read())
                                 {
@@ -631,6 +633,7 @@ namespace RalnoBex
                                         );
                                 }
                                 reader.Close();
+                                cimek2.SelectionChanged += cimek2_SelectionChanged;
                                 cimek2.ClearSelection();
                             }
                         }

@@ -34,7 +34,7 @@ namespace RalnoBex.Tests
     public class UgyfelTesztek : IClassFixture<GeokodoloAllas>
     {
         // Runs one statement with its values as @p0, @p1, ... on the local database.
-        internal static void Sql(Form1 fm, string sql, params object[] ertekek)
+        static void Sql(Form1 fm, string sql, params object[] ertekek)
         {
             using (MySqlConnection conn = new MySqlConnection(fm.DBdstring))
             {
@@ -54,9 +54,12 @@ namespace RalnoBex.Tests
                 ugyfelid, irsz, printing.ekezetconvert_vissza(varos), printing.ekezetcsere(varos), printing.ekezetconvert_vissza(utca), printing.ekezetcsere(utca), hazszam);
         }
 
-        static Form1 Indit()
+        // The main window shown (its child windows load only then) without its Load, which starts the sync and the login again.
+        internal static Form1 Indit()
         {
             Form1 fm = Kornyezet.Indit();
+            fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
+            fm.Show();
             fm.beallitas["geocodeurl"] = GeokodoloAllas.Cim;
             return fm;
         }
@@ -135,6 +138,7 @@ namespace RalnoBex.Tests
             cimek.Rows[0].Selected = true;
             Kornyezet.Hiv(u, "cimek_Click", u, EventArgs.Empty);
             cimek2.Rows[0].Selected = true;
+            Assert.Equal("5", Kornyezet.Mezo<TextBox>(u, "hazszam").Text);
 
             Kornyezet.Mezo<TextBox>(u, "ugyfelnev").Text = "Kiss Anikó";
             Kornyezet.Mezo<TextBox>(u, "megjegy1").Text = "kapukód 12";
@@ -174,14 +178,11 @@ namespace RalnoBex.Tests
         [Fact]
         public void A_profil_iranyitoszam_hozzarendelese_tarolodik_es_a_profil_torolheto()
         {
-            Form1 fm = Kornyezet.Indit();
+            Form1 fm = UgyfelTesztek.Indit();
             uservalasztas uv = new uservalasztas(fm);
             uv.Show();
             Kornyezet.Mezo<TextBox>(uv, "jelszofield").Text = "1234";
             Kornyezet.Hiv(uv, "gomb511_Click", uv, EventArgs.Empty);
-            UgyfelTesztek.Sql(fm, "INSERT INTO hazhoz_varos (varosid, varosnev) VALUES (900001, 'Szeged')");
-            UgyfelTesztek.Sql(fm, "INSERT INTO hazhoz_utca (utcaid, varosid) VALUES (900001, 900001)");
-            UgyfelTesztek.Sql(fm, "INSERT INTO hazhoz_utca_iranyitoszam (utcairanyid, utca_id, iranyitoszam) VALUES (900001, 900001, '6720')");
             Kornyezet.Hiv(fm, "szallitasprofilmenu_Click", fm, EventArgs.Empty);
             szalitasiprofil sz = fm.szallitasprofilform;
             DataGridView profilok = Kornyezet.Mezo<DataGridView>(sz, "hazhozprofil");
@@ -189,13 +190,13 @@ namespace RalnoBex.Tests
 
             tetelek.ClearSelection();
             foreach (DataGridViewRow sor in tetelek.Rows)
-                if (sor.Cells["iranyitoszam"].Value.ToString() == "6720") sor.Selected = true;
+                if (sor.Cells["iranyitoszam"].Value.ToString() == "1011") sor.Selected = true;
             Kornyezet.Mezo<TextBox>(sz, "profilnevv").Text = "Belváros";
             Kornyezet.Hiv(sz, "etteremlista_SelectedIndexChanged", sz, EventArgs.Empty);
             Kornyezet.Hiv(sz, "szalprofment_Click", sz, EventArgs.Empty);
 
             Assert.Equal("Belváros", Kornyezet.Ertek(fm, "SELECT szallitasprofilnev FROM hazhoz_szallitasi_profil WHERE szallitasprofilid = 1"));
-            Assert.Equal("1", Kornyezet.Ertek(fm, "SELECT etterem_id FROM hazhoz_szallitas_profil_tetelek WHERE szallitasprofil_id = 1 AND iranyitoszam = '6720'").ToString());
+            Assert.Equal("1", Kornyezet.Ertek(fm, "SELECT etterem_id FROM hazhoz_szallitas_profil_tetelek WHERE szallitasprofil_id = 1 AND iranyitoszam = '1011'").ToString());
             Assert.Equal(1, profilok.SelectedRows.Count);
 
             Kornyezet.Hiv(sz, "gomb521_Click", sz, EventArgs.Empty);
