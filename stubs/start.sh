@@ -14,9 +14,10 @@ sqlite3 "$out/settings.sqlite" "CREATE TABLE IF NOT EXISTS settings (var TEXT PR
 INSERT OR REPLACE INTO settings (var, value) VALUES ('gepid','1'),('ip','localhost'),('port','3306'),('user','ralnobex'),
 ('pwd','ralnobex'),('dbname','fruit_1'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex'),
 ('geocodeurl','http://127.0.0.1:8931/maps/api/geocode/xml');"
-# the geocoding stand-in (stubs/geocode); when one is already serving the port this one just exits
+# the geocoding stand-in (stubs/geocode), for as long as the program runs
 python3 "$root/stubs/geocode/geocode.py" 8931 >/dev/null 2>&1 &
+trap "kill $!" EXIT
 cd "$out"
 export MONO_IOMAP=all
-if [ -n "$DISPLAY" ]; then exec mono RalnoBex.exe /noupdate; fi
-exec xvfb-run -a -s "-screen 0 1280x1024x24" mono RalnoBex.exe /noupdate
+if [ -n "$DISPLAY" ]; then mono RalnoBex.exe /noupdate; exit; fi
+xvfb-run -a -s "-screen 0 1280x1024x24" mono RalnoBex.exe /noupdate
