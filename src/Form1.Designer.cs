@@ -5,6 +5,9 @@ namespace RalnoBex
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.MenuStrip menu;
         private System.Windows.Forms.ToolStripMenuItem beallitasmenu;
+        private System.Windows.Forms.ToolStripMenuItem rendelesekmenu;
+        private System.Windows.Forms.ToolStripMenuItem ugyfelmenu;
+        private System.Windows.Forms.ToolStripMenuItem szallitasprofilmenu;
         private System.Windows.Forms.ToolStripMenuItem ujrendelesmenu;
         private System.Windows.Forms.StatusStrip statusz;
         private System.Windows.Forms.ToolStripStatusLabel szinkronido;
@@ -23,6 +26,9 @@ namespace RalnoBex
         {
             this.menu = new System.Windows.Forms.MenuStrip();
             this.beallitasmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.rendelesekmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ugyfelmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.szallitasprofilmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ujrendelesmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.statusz = new System.Windows.Forms.StatusStrip();
             this.szinkronido = new System.Windows.Forms.ToolStripStatusLabel();
@@ -35,6 +41,8 @@ namespace RalnoBex
             // 
             this.menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ujrendelesmenu,
+            this.rendelesekmenu,
+            this.ugyfelmenu,
             this.beallitasmenu});
             this.menu.Location = new System.Drawing.Point(0, 0);
             this.menu.Name = "menu";
@@ -46,6 +54,29 @@ namespace RalnoBex
             this.beallitasmenu.Name = "beallitasmenu";
             this.beallitasmenu.Size = new System.Drawing.Size(77, 20);
             this.beallitasmenu.Text = "Beállítások";
+            this.beallitasmenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.szallitasprofilmenu});
+            // 
+            // ugyfelmenu
+            // 
+            this.ugyfelmenu.Name = "ugyfelmenu";
+            this.ugyfelmenu.Size = new System.Drawing.Size(66, 20);
+            this.ugyfelmenu.Text = "Ügyfelek";
+            this.ugyfelmenu.Click += new System.EventHandler(this.ugyfelmenu_Click);
+            // 
+            // szallitasprofilmenu
+            // 
+            this.szallitasprofilmenu.Name = "szallitasprofilmenu";
+            this.szallitasprofilmenu.Size = new System.Drawing.Size(180, 22);
+            this.szallitasprofilmenu.Text = "Szállítási profilok";
+            this.szallitasprofilmenu.Click += new System.EventHandler(this.szallitasprofilmenu_Click);
+            // 
+            // rendelesekmenu
+            // 
+            this.rendelesekmenu.Name = "rendelesekmenu";
+            this.rendelesekmenu.Size = new System.Drawing.Size(77, 20);
+            this.rendelesekmenu.Text = "Rendelések";
+            this.rendelesekmenu.Click += new System.EventHandler(this.rendelesekmenu_Click);
             // 
             // ujrendelesmenu
             // 
