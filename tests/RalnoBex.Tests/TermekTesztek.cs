@@ -21,6 +21,8 @@ namespace RalnoBex.Tests
             // The main window shown (its MDI children load only then) without its Load, which would start the sync and the login again.
             fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
             fm.Show();
+            // Saving asks for the address's coordinates: a closed port of this machine, not the code's default server.
+            fm.beallitas["geocodeurl"] = "http://127.0.0.1:1/maps/api/geocode/xml";
             Kornyezet.Hiv(fm, "ujrendelesmenu_Click", fm, EventArgs.Empty);
             return fm.MdiChildren.OfType<termek>().Last();
         }
@@ -113,8 +115,12 @@ namespace RalnoBex.Tests
         {
             Form1 fm;
             UjRendelesMentese(out fm);
-            termek t = new termek(fm, 1, 1) { MdiParent = fm };
-            t.Show();
+            // "Módosítás" of the pending-orders window opens the stored order.
+            Kornyezet.Hiv(fm, "rendelesekmenu_Click", fm, EventArgs.Empty);
+            Kornyezet.Hiv(fm.rendelesekform, "rendelesfrissit2");
+            Kornyezet.Mezo<DataGridView>(fm.rendelesekform, "fuggorendeles").Rows[0].Selected = true;
+            Kornyezet.Hiv(fm.rendelesekform, "modositas_Click", fm, EventArgs.Empty);
+            termek t = fm.MdiChildren.OfType<termek>().Last();
             DataGridView tetelek = Tetelek(t);
             Assert.Equal(2, tetelek.Rows.Count);
             Assert.Equal("Kovács Anna", Kornyezet.Mezo<TextBox>(t, "ugyfelnev").Text);
