@@ -197,6 +197,36 @@ namespace RalnoBex.Tests
         }
 
         [Fact]
+        public void Modosito_a_csoport_minimumaig_elutasitva_utana_felarral_mentve()
+        {
+            Form1 fm;
+            termek t = UjRendeles(out fm);
+            // The pizza gets a mandatory group (exactly one of two toppings).
+            Kornyezet.Ertek(fm, "INSERT INTO modcsoport (modcsoportid, modcsoport_etteremid, modcsoportnev, mindarab, maxdarab) VALUES (1, 1, 'Feltet', 1, 1); " +
+                "INSERT INTO modositok (modositoid, modositok_etteremid, modosito_nev, felar) VALUES (1, 1, 'Extra sajt', 200), (2, 1, 'Sonka', 300); " +
+                "INSERT INTO modcsoport_modositok (modcsoportmodid, modcsoport_modositok_etteremid, modcsoport_id, modositok_id) VALUES (1, 1, 1, 1), (2, 1, 1, 2); " +
+                "UPDATE termek SET termek_mod_kot = '1' WHERE termekid = 2");
+            Kornyezet.Hiv(t, "termekfeltolt");
+            Mezok(t, "Kovács Anna", "30", "1234567", "Budapest", "Fő utca");
+            Kornyezet.Hiv(t, "ugyfelok_Click", t, EventArgs.Empty);
+            Modalisan(f => f is modositovalaszt, mv =>
+            {
+                UzenetetBezar();
+                Kornyezet.Hiv(mv, "kedvezmenyok_Click", mv, EventArgs.Empty);
+                Kornyezet.Hiv(mv, "modositolista_CellContentClick", mv, new DataGridViewCellEventArgs(4, 0));
+                Kornyezet.Hiv(mv, "kedvezmenyok_Click", mv, EventArgs.Empty);
+            });
+            Felut(t, 0, 1);
+
+            Assert.Equal("", hibak);
+            Assert.Equal(1, uzenetek);
+            Assert.Equal("Margherita pizza\n  - Extra sajt (1x200)", Tetelek(t).Rows[0].Cells["termeknevmodossal"].Value);
+            Kornyezet.Hiv(t, "elkuldes", t, EventArgs.Empty);
+            Assert.Equal("1\n1|200|2790", Kornyezet.Ertek(fm, "SELECT CONCAT_WS('|', modositok, modosito_osszeg, fizetett_ar) FROM rendeles"));
+            Assert.Equal(2790, Szam(fm, "SELECT zaras_osszeg FROM asztal_rendeles"));
+        }
+
+        [Fact]
         public void Ugyfel_keresese_nevre_es_kivalasztasa()
         {
             Form1 fm;
