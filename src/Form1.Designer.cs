@@ -5,6 +5,9 @@ namespace RalnoBex
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.MenuStrip menu;
         private System.Windows.Forms.ToolStripMenuItem beallitasmenu;
+        private System.Windows.Forms.ToolStripMenuItem nyomtatokmenu;
+        private System.Windows.Forms.ToolStripMenuItem szamlanyomtatasmenu;
+        private System.Windows.Forms.ToolStripMenuItem profiltarsitasmenu;
         private System.Windows.Forms.StatusStrip statusz;
         private System.Windows.Forms.ToolStripStatusLabel szinkronido;
         public System.Windows.Forms.ToolStripStatusLabel nyomihiba;
@@ -22,6 +25,9 @@ namespace RalnoBex
         {
             this.menu = new System.Windows.Forms.MenuStrip();
             this.beallitasmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.nyomtatokmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.szamlanyomtatasmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.profiltarsitasmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.statusz = new System.Windows.Forms.StatusStrip();
             this.szinkronido = new System.Windows.Forms.ToolStripStatusLabel();
             this.nyomihiba = new System.Windows.Forms.ToolStripStatusLabel();
@@ -43,6 +49,28 @@ namespace RalnoBex
             this.beallitasmenu.Name = "beallitasmenu";
             this.beallitasmenu.Size = new System.Drawing.Size(77, 20);
             this.beallitasmenu.Text = "Beállítások";
+            this.beallitasmenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.nyomtatokmenu,
+            this.szamlanyomtatasmenu,
+            this.profiltarsitasmenu});
+            // 
+            // nyomtatokmenu
+            // 
+            this.nyomtatokmenu.Name = "nyomtatokmenu";
+            this.nyomtatokmenu.Text = "Nyomtatók";
+            this.nyomtatokmenu.Click += new System.EventHandler(this.nyomtatokmenu_Click);
+            // 
+            // szamlanyomtatasmenu
+            // 
+            this.szamlanyomtatasmenu.Name = "szamlanyomtatasmenu";
+            this.szamlanyomtatasmenu.Text = "Számla nyomtatás";
+            this.szamlanyomtatasmenu.Click += new System.EventHandler(this.szamlanyomtatasmenu_Click);
+            // 
+            // profiltarsitasmenu
+            // 
+            this.profiltarsitasmenu.Name = "profiltarsitasmenu";
+            this.profiltarsitasmenu.Text = "Profil társítás";
+            this.profiltarsitasmenu.Click += new System.EventHandler(this.profiltarsitasmenu_Click);
             // 
             // statusz
             // 

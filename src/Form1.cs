@@ -296,5 +296,24 @@ namespace RalnoBex
         public void ehenfeltolt() { }
 
         public void honlapfeltolt() { }
+
+        public printerform nyomform;
+        public szamlanyomtatas szamlanyomform;
+        public profiltarsitas profiltarsitasform;
+
+        private void nyomtatokmenu_Click(object sender, EventArgs e)
+        {
+            if (beallitasjog()) nyomform = megnyit(nyomform, () => new printerform());
+        }
+
+        private void szamlanyomtatasmenu_Click(object sender, EventArgs e)
+        {
+            if (beallitasjog()) szamlanyomform = megnyit(szamlanyomform, () => new szamlanyomtatas());
+        }
+
+        private void profiltarsitasmenu_Click(object sender, EventArgs e)
+        {
+            if (beallitasjog()) profiltarsitasform = megnyit(profiltarsitasform, () => new profiltarsitas());
+        }
     }
 }

@@ -29,24 +29,28 @@ namespace RalnoBex
           uint dwFlagsAndAttributes, IntPtr hTemplateFile
         );
         public int status = 0;
+        // Retries the jobs left in the queue: it ticks on the UI thread, and Form1 runs the pass on
+        // a background thread.
+        private Timer timer2 = new Timer { Interval = 10000 };
         public nyomtatassor(Form1 fm)
         {
             this.fm = fm;
             nyomtatassr = new List<nyomtatas>();
-            
+            timer2.Tick += timer2_Tick;
+            timer2.Start();
         }
 
         private void timer2_Tick(object sender, EventArgs e)
         {
-            nyomtatascheck();
+            fm.nyomtatascheck();
         }
        
 
         public void nyomtatascheck()
         {
             // status is 1 while a pass runs and goes back to 0 at the end, even after an error,
-            // because the outer catch does not rethrow.
-            status = 1;
+            // because the outer catch does not rethrow. A pass started while another runs returns.
+            if (System.Threading.Interlocked.Exchange(ref status, 1) == 1) return;
             int veglep = 3;
             try
             {
@@ -132,7 +136,7 @@ namespace RalnoBex
                                     try
                                     {
                                         bool b = false;
-                                        SafeFileHandle printerHandle = CreateFile("LPT1:", FileAccess.Write
+                                        SafeFileHandle printerHandle = CreateFile(np1.ip + ":", FileAccess.Write
                                           , 0, IntPtr.Zero, FileMode.OpenOrCreate, 0, IntPtr.Zero);
                                         // If the handle cannot be opened, the job is left pending
                                         // without any error report.

@@ -181,6 +181,12 @@ namespace RalnoBex
                 processed[i] = buff[i];
             return processed;
         }
+        /// <summary>First letter capital, the rest small: "BUDAPEST" -&gt; "Budapest".</summary>
+        public static string elsonagy(string szoveg)
+        {
+            if (string.IsNullOrEmpty(szoveg)) return szoveg;
+            return szoveg.Substring(0, 1).ToUpper() + szoveg.Substring(1).ToLower();
+        }
         public static string Base64Encode(string plainText)
         {
             var plainTextBytes = System.Text.Encoding.UTF8.GetBytes(plainText);
@@ -586,7 +592,7 @@ namespace RalnoBex
                                     reader.Read();
                                     for (int i = 0; i < sablonoklist.GetLength(0); i++)
                                     {
-                                        sablonoklist[i].printer_id = Convert.ToInt32(reader["printer_id"]);
+                                        sablonoklist[i].printer_id = Convert.ToInt64(reader["printer_id"]);
                                     }
 
                                     printerlist = new printerek[1];
@@ -1902,8 +1908,8 @@ namespace RalnoBex
                         else if (htmlsor[i].param.IndexOf('8') != -1) myFont = new Font("Calibri", 88);
                         else myFont = new Font("Calibri", 11);
                         if (htmlsor[i].param.IndexOf('b') != -1) myFont = new Font(myFont, FontStyle.Bold);
-                        // The 'u' flag selects italic.
-                        if (htmlsor[i].param.IndexOf('u') != -1) myFont = new Font(myFont, FontStyle.Italic);
+                        if (htmlsor[i].param.IndexOf('u') != -1) myFont = new Font(myFont, myFont.Style | FontStyle.Underline);
+                        if (htmlsor[i].param.IndexOf('i') != -1) myFont = new Font(myFont, myFont.Style | FontStyle.Italic);
 
                         StringFormat drawFormat = new StringFormat();
                         if (rendez == 2)

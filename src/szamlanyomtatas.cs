@@ -320,11 +320,12 @@ namespace RalnoBex
                 }
                 else
                 {
-                    // With no terminal selected, only printerlist is cleared here.
+                    // With no terminal selected, both printer lists are cleared here.
                     printerlist.SelectedIndexChanged -= printerlist_SelectedIndexChanged;
                     printerlist2.SelectedIndexChanged -= printerlist2_SelectedIndexChanged;
 
                     printerlist.SelectedIndex = -1;
+                    printerlist2.SelectedIndex = -1;
                     printerlist.SelectedIndexChanged += printerlist_SelectedIndexChanged;
                     printerlist2.SelectedIndexChanged += printerlist2_SelectedIndexChanged;
                 }
