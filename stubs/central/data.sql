@@ -44,3 +44,7 @@ INSERT INTO hazhoz_varos (varosid, varosnev) VALUES (1, 'Budapest');
 INSERT INTO hazhoz_utca (utcaid, varosid, utcanev) VALUES (1, 1, 'Fő utca');
 
 INSERT INTO hazhoz_utca_iranyitoszam (utcairanyid, utca_id, iranyitoszam) VALUES (1, 1, '1011');
+
+-- c) printing: a print profile for the kitchen (the program links it to a terminal and a printer, it does not edit it)
+
+INSERT INTO printer_sablon (printersablonid, printer_sablon_etteremid, sablonnev, termek_id, peldany) VALUES (1, 1, 'Konyha', '1,2', 1);
