@@ -5,6 +5,9 @@ namespace RalnoBex
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.MenuStrip menu;
         private System.Windows.Forms.ToolStripMenuItem beallitasmenu;
+        private System.Windows.Forms.ToolStripMenuItem rendelesekmenu;
+        private System.Windows.Forms.ToolStripMenuItem ugyfelmenu;
+        private System.Windows.Forms.ToolStripMenuItem szallitasprofilmenu;
         private System.Windows.Forms.ToolStripMenuItem nyomtatokmenu;
         private System.Windows.Forms.ToolStripMenuItem szamlanyomtatasmenu;
         private System.Windows.Forms.ToolStripMenuItem profiltarsitasmenu;
@@ -25,6 +28,9 @@ namespace RalnoBex
         {
             this.menu = new System.Windows.Forms.MenuStrip();
             this.beallitasmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.rendelesekmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ugyfelmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.szallitasprofilmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.nyomtatokmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.szamlanyomtatasmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.profiltarsitasmenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -38,6 +44,8 @@ namespace RalnoBex
             // menu
             // 
             this.menu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.rendelesekmenu,
+            this.ugyfelmenu,
             this.beallitasmenu});
             this.menu.Location = new System.Drawing.Point(0, 0);
             this.menu.Name = "menu";
@@ -50,9 +58,31 @@ namespace RalnoBex
             this.beallitasmenu.Size = new System.Drawing.Size(77, 20);
             this.beallitasmenu.Text = "Beállítások";
             this.beallitasmenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.szallitasprofilmenu,
             this.nyomtatokmenu,
             this.szamlanyomtatasmenu,
             this.profiltarsitasmenu});
+            // 
+            // ugyfelmenu
+            // 
+            this.ugyfelmenu.Name = "ugyfelmenu";
+            this.ugyfelmenu.Size = new System.Drawing.Size(66, 20);
+            this.ugyfelmenu.Text = "Ügyfelek";
+            this.ugyfelmenu.Click += new System.EventHandler(this.ugyfelmenu_Click);
+            // 
+            // szallitasprofilmenu
+            // 
+            this.szallitasprofilmenu.Name = "szallitasprofilmenu";
+            this.szallitasprofilmenu.Size = new System.Drawing.Size(180, 22);
+            this.szallitasprofilmenu.Text = "Szállítási profilok";
+            this.szallitasprofilmenu.Click += new System.EventHandler(this.szallitasprofilmenu_Click);
+            // 
+            // rendelesekmenu
+            // 
+            this.rendelesekmenu.Name = "rendelesekmenu";
+            this.rendelesekmenu.Size = new System.Drawing.Size(77, 20);
+            this.rendelesekmenu.Text = "Rendelések";
+            this.rendelesekmenu.Click += new System.EventHandler(this.rendelesekmenu_Click);
             // 
             // nyomtatokmenu
             // 

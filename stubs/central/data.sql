@@ -47,4 +47,4 @@ INSERT INTO hazhoz_utca_iranyitoszam (utcairanyid, utca_id, iranyitoszam) VALUES
 
 -- c) printing: a print profile for the kitchen (the program links it to a terminal and a printer, it does not edit it)
 
-INSERT INTO printer_sablon (printersablonid, printer_sablon_etteremid, sablonnev, termek_id, peldany) VALUES (1, 1, 'Konyha', '1,2', 1);
+INSERT INTO printer_sablon (printersablonid, printer_sablon_etteremid, sablonnev, termek_id, peldany) VALUES (2, 1, 'Konyha', '1,2', 1);

@@ -12,7 +12,8 @@ namespace RalnoBex.Tests
 {
     public class NyomtatasTesztek
     {
-        // A main window with the seed user logged in: the user may open the settings windows.
+        // The main window with the seed user logged in (the user may open the settings windows), shown
+        // without its Load (sync, login), which ran above: under Mono MDI children load only in a shown main window.
         static Form1 Fofelulet()
         {
             Form1 fm = Kornyezet.Indit();
@@ -20,16 +21,15 @@ namespace RalnoBex.Tests
             uv.Show();
             Kornyezet.Mezo<TextBox>(uv, "jelszofield").Text = "1234";
             Katt(uv, "gomb511_Click");
-            IntPtr ablak = fm.Handle;
+            fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
+            fm.Show();
             return fm;
         }
 
-        // Opens a settings window from the main window's menu. The main window is not shown here, so
-        // the MDI child is not created and its Load is called as Show would call it.
+        // Opens a settings window from the main window's menu.
         static T Megnyit<T>(Form1 fm, string menu, Func<T> ablak) where T : Form
         {
             Katt(fm, menu);
-            Katt(ablak(), typeof(T).Name + "_Load");
             return ablak();
         }
 
@@ -77,7 +77,7 @@ namespace RalnoBex.Tests
         static void KonyhaiRendeles(Form1 fm, int port)
         {
             Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip, eleje_sor_szam, vege_sor_szam, karakterszam) VALUES (1, 1, 'Konyha', 2, '127.0.0.1:" + port + "', 0, 2, 42)");
-            Kornyezet.Ertek(fm, "INSERT INTO printer_sablon_tarsitas (tarsitasid, printer_sablon_tarsitas_etteremid, gep_id, sablon_id, printer_id) VALUES (1, 1, 1, 1, 1)");
+            Kornyezet.Ertek(fm, "INSERT INTO printer_sablon_tarsitas (tarsitasid, printer_sablon_tarsitas_etteremid, gep_id, sablon_id, printer_id) VALUES (1, 1, 1, 2, 1)");
             Kornyezet.Ertek(fm, "INSERT INTO hazhoz_ugyfel (ugyfelid, nev, leiras, telefonszam, telefonszam2, megjegyzesblokk) VALUES (1, 'Kiss Anna', 'kiss anna', '301234567', '06', 'Csengessen')");
             Kornyezet.Ertek(fm, "INSERT INTO hazhoz_cimek (cimekid, ugyfel_id, iranyitoszam, varos, varosleiras, utca, utcaleiras, hazszam) VALUES (1, 1, '1011', 'Budapest', 'budapest', 'Fo utca', 'fo utca', '5')");
             Kornyezet.Ertek(fm, "INSERT INTO asztal_rendeles (asztal_rendeles_etteremid, asztalrendelesid, munkanap_id, gep_id, hazhozcim_id, kezdoido, status) VALUES (1, 1, 1, 1, 1, '2024-01-01 12:00:00', NULL)");
@@ -111,6 +111,9 @@ namespace RalnoBex.Tests
             Katt(pf, "torlesprinter_Click");
             Assert.Equal(1, Convert.ToInt32(Kornyezet.Ertek(fm, "SELECT invalid FROM printer WHERE printerid = 1")));
             Assert.Empty(Mezo<ListBox>(pf, "printerlist").Items);
+
+            pf.Close();
+            Assert.Null(fm.nyomform);
         }
 
         [Fact]
@@ -137,7 +140,7 @@ namespace RalnoBex.Tests
             Mezo<ListBox>(pt, "profillist").SelectedIndex = 0;
             Mezo<ListBox>(pt, "printerlist").SelectedIndex = 0;
             Katt(pt, "mentesprofil_Click");
-            Assert.Equal("1 1 1 1", Kornyezet.Ertek(fm, "SELECT CONCAT_WS(' ', tarsitasid, gep_id, sablon_id, printer_id) FROM printer_sablon_tarsitas WHERE valid IS NULL"));
+            Assert.Equal("1 1 2 1", Kornyezet.Ertek(fm, "SELECT CONCAT_WS(' ', tarsitasid, gep_id, sablon_id, printer_id) FROM printer_sablon_tarsitas WHERE valid IS NULL"));
             DataGridView grid = Mezo<DataGridView>(pt, "profiltarsitasok");
             Assert.Equal("Konyha Pult", grid.Rows[0].Cells["profil"].Value + " " + grid.Rows[0].Cells["nyomtato"].Value);
         }
@@ -181,7 +184,7 @@ namespace RalnoBex.Tests
 
             printing.konyhanyomtato(1, "", 0, 1, fm);
             Var(() => fm.nyomihiba.Text == "1");
-            Assert.True(fm.nyomihiba.Available);
+            Assert.True(fm.nyomihiba.Visible);
             Assert.Single(fm.nyom.nyomtatassr);
 
             Process nyomtato = Nyomtato(port, mappa);
@@ -189,7 +192,7 @@ namespace RalnoBex.Tests
             {
                 // The retry timer's tick.
                 Kornyezet.Hiv(fm.nyom, "timer2_Tick", null, EventArgs.Empty);
-                Var(() => File.Exists(Path.Combine(mappa, "job-1.bin")) && !fm.nyomihiba.Available);
+                Var(() => File.Exists(Path.Combine(mappa, "job-1.bin")) && !fm.nyomihiba.Visible);
                 Assert.Empty(fm.nyom.nyomtatassr);
             }
             finally
