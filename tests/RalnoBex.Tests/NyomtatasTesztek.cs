@@ -26,13 +26,6 @@ namespace RalnoBex.Tests
             return fm;
         }
 
-        // Opens a settings window from the main window's menu.
-        static T Megnyit<T>(Form1 fm, string menu, Func<T> ablak) where T : Form
-        {
-            Katt(fm, menu);
-            return ablak();
-        }
-
         static T Mezo<T>(object o, string nev)
         {
             return Kornyezet.Mezo<T>(o, nev);
@@ -89,7 +82,8 @@ namespace RalnoBex.Tests
         public void A_nyomtatoablakban_felvett_nyomtato_a_printer_tablaba_kerul_modosithato_es_torolheto()
         {
             Form1 fm = Fofelulet();
-            printerform pf = Megnyit(fm, "nyomtatokmenu_Click", () => fm.nyomform);
+            Katt(fm, "nyomtatokmenu_Click");
+            printerform pf = fm.nyomform;
             Mezo<RadioButton>(pf, "radioButton2").Checked = true;
             Mezo<TextBox>(pf, "ipcim").Text = "127.0.0.1:9100";
             Mezo<TextBox>(pf, "karakterszam").Text = "42";
@@ -121,7 +115,8 @@ namespace RalnoBex.Tests
         {
             Form1 fm = Fofelulet();
             Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip) VALUES (1, 1, 'Pult', 2, '127.0.0.1:9100'), (2, 1, 'Cimke', 1, NULL)");
-            szamlanyomtatas sz = Megnyit(fm, "szamlanyomtatasmenu_Click", () => fm.szamlanyomform);
+            Katt(fm, "szamlanyomtatasmenu_Click");
+            szamlanyomtatas sz = fm.szamlanyomform;
             // This machine's terminal is selected when the window opens.
             Assert.Equal(1, ((szamlanyomstruct)Mezo<ListBox>(sz, "terminallist").SelectedItem).gepid);
             Mezo<ListBox>(sz, "printerlist").SelectedIndex = 0;
@@ -135,7 +130,8 @@ namespace RalnoBex.Tests
         {
             Form1 fm = Fofelulet();
             Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip) VALUES (1, 1, 'Pult', 2, '127.0.0.1:9100')");
-            profiltarsitas pt = Megnyit(fm, "profiltarsitasmenu_Click", () => fm.profiltarsitasform);
+            Katt(fm, "profiltarsitasmenu_Click");
+            profiltarsitas pt = fm.profiltarsitasform;
             Mezo<ListBox>(pt, "terminallist").SelectedIndex = 0;
             Mezo<ListBox>(pt, "profillist").SelectedIndex = 0;
             Mezo<ListBox>(pt, "printerlist").SelectedIndex = 0;
