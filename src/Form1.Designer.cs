@@ -9,6 +9,9 @@ namespace RalnoBex
         private System.Windows.Forms.ToolStripMenuItem ugyfelmenu;
         private System.Windows.Forms.ToolStripMenuItem szallitasprofilmenu;
         private System.Windows.Forms.ToolStripMenuItem ujrendelesmenu;
+        private System.Windows.Forms.ToolStripMenuItem nyomtatokmenu;
+        private System.Windows.Forms.ToolStripMenuItem szamlanyomtatasmenu;
+        private System.Windows.Forms.ToolStripMenuItem profiltarsitasmenu;
         private System.Windows.Forms.StatusStrip statusz;
         private System.Windows.Forms.ToolStripStatusLabel szinkronido;
         public System.Windows.Forms.ToolStripStatusLabel nyomihiba;
@@ -30,6 +33,9 @@ namespace RalnoBex
             this.ugyfelmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.szallitasprofilmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ujrendelesmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.nyomtatokmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.szamlanyomtatasmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.profiltarsitasmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.statusz = new System.Windows.Forms.StatusStrip();
             this.szinkronido = new System.Windows.Forms.ToolStripStatusLabel();
             this.nyomihiba = new System.Windows.Forms.ToolStripStatusLabel();
@@ -55,7 +61,10 @@ namespace RalnoBex
             this.beallitasmenu.Size = new System.Drawing.Size(77, 20);
             this.beallitasmenu.Text = "Beállítások";
             this.beallitasmenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.szallitasprofilmenu});
+            this.szallitasprofilmenu,
+            this.nyomtatokmenu,
+            this.szamlanyomtatasmenu,
+            this.profiltarsitasmenu});
             // 
             // ugyfelmenu
             // 
@@ -84,6 +93,23 @@ namespace RalnoBex
             this.ujrendelesmenu.Size = new System.Drawing.Size(86, 20);
             this.ujrendelesmenu.Text = "Új rendelés";
             this.ujrendelesmenu.Click += new System.EventHandler(this.ujrendelesmenu_Click);
+            // nyomtatokmenu
+            // 
+            this.nyomtatokmenu.Name = "nyomtatokmenu";
+            this.nyomtatokmenu.Text = "Nyomtatók";
+            this.nyomtatokmenu.Click += new System.EventHandler(this.nyomtatokmenu_Click);
+            // 
+            // szamlanyomtatasmenu
+            // 
+            this.szamlanyomtatasmenu.Name = "szamlanyomtatasmenu";
+            this.szamlanyomtatasmenu.Text = "Számla nyomtatás";
+            this.szamlanyomtatasmenu.Click += new System.EventHandler(this.szamlanyomtatasmenu_Click);
+            // 
+            // profiltarsitasmenu
+            // 
+            this.profiltarsitasmenu.Name = "profiltarsitasmenu";
+            this.profiltarsitasmenu.Text = "Profil társítás";
+            this.profiltarsitasmenu.Click += new System.EventHandler(this.profiltarsitasmenu_Click);
             // 
             // statusz
             // 

@@ -56,3 +56,7 @@ INSERT INTO kedvezmeny (kedvezmenyid, kedvezmeny_etteremid, kedvezmeny_nev, szaz
 INSERT INTO kedvezmeny_kategoria (kedvezmenykategoriaid, kedvezmeny_kategoria_etteremid, kedvezmeny_id, kategoria_id, kedvezmeny_szazalek) VALUES
 (1, 1, 1, 1, 10),
 (2, 1, 2, 1, 50);
+
+-- d) printing: a print profile for the kitchen (the program links it to a terminal and a printer, it does not edit it)
+
+INSERT INTO printer_sablon (printersablonid, printer_sablon_etteremid, sablonnev, termek_id, peldany) VALUES (2, 1, 'Konyha', '1,2', 1);
