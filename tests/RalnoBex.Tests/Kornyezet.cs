@@ -45,6 +45,22 @@ namespace RalnoBex.Tests
             return fm;
         }
 
+        /// <summary>
+        /// Indit, then the seed user logs in, and the main window is shown without its Load (sync and login ran
+        /// above): under Mono MDI children load only in a shown main window.
+        /// </summary>
+        public static Form1 Belep()
+        {
+            Form1 fm = Indit();
+            uservalasztas uv = new uservalasztas(fm);
+            uv.Show();
+            Mezo<System.Windows.Forms.TextBox>(uv, "jelszofield").Text = "1234";
+            Hiv(uv, "gomb511_Click", uv, EventArgs.Empty);
+            fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
+            fm.Show();
+            return fm;
+        }
+
         public static object Ertek(Form1 fm, string sql)
         {
             using (MySqlConnection conn = new MySqlConnection(fm.DBdstring))

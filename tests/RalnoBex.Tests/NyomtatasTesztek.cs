@@ -12,20 +12,6 @@ namespace RalnoBex.Tests
 {
     public class NyomtatasTesztek
     {
-        // The main window with the seed user logged in (the user may open the settings windows), shown
-        // without its Load (sync, login), which ran above: under Mono MDI children load only in a shown main window.
-        static Form1 Fofelulet()
-        {
-            Form1 fm = Kornyezet.Indit();
-            uservalasztas uv = new uservalasztas(fm);
-            uv.Show();
-            Kornyezet.Mezo<TextBox>(uv, "jelszofield").Text = "1234";
-            Katt(uv, "gomb511_Click");
-            fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
-            fm.Show();
-            return fm;
-        }
-
         static T Mezo<T>(object o, string nev)
         {
             return Kornyezet.Mezo<T>(o, nev);
@@ -81,7 +67,7 @@ namespace RalnoBex.Tests
         [Fact]
         public void A_nyomtatoablakban_felvett_nyomtato_a_printer_tablaba_kerul_modosithato_es_torolheto()
         {
-            Form1 fm = Fofelulet();
+            Form1 fm = Kornyezet.Belep();
             Katt(fm, "nyomtatokmenu_Click");
             printerform pf = fm.nyomform;
             Mezo<RadioButton>(pf, "radioButton2").Checked = true;
@@ -113,7 +99,7 @@ namespace RalnoBex.Tests
         [Fact]
         public void A_terminal_szamla_es_cimkenyomtatoja_mentheto()
         {
-            Form1 fm = Fofelulet();
+            Form1 fm = Kornyezet.Belep();
             Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip) VALUES (1, 1, 'Pult', 2, '127.0.0.1:9100'), (2, 1, 'Cimke', 1, NULL)");
             Katt(fm, "szamlanyomtatasmenu_Click");
             szamlanyomtatas sz = fm.szamlanyomform;
@@ -128,7 +114,7 @@ namespace RalnoBex.Tests
         [Fact]
         public void Terminal_profil_es_nyomtato_tarsithato()
         {
-            Form1 fm = Fofelulet();
+            Form1 fm = Kornyezet.Belep();
             Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip) VALUES (1, 1, 'Pult', 2, '127.0.0.1:9100')");
             Katt(fm, "profiltarsitasmenu_Click");
             profiltarsitas pt = fm.profiltarsitasform;
@@ -144,7 +130,7 @@ namespace RalnoBex.Tests
         [Fact]
         public void A_tarolt_rendeles_konyhai_blokkja_a_rendeles_soraival_a_nyomtatohoz_er()
         {
-            Form1 fm = Fofelulet();
+            Form1 fm = Kornyezet.Belep();
             int port = SzabadPort();
             string mappa = Path.Combine(Path.GetTempPath(), "ralnobex-nyomtato-" + port);
             KonyhaiRendeles(fm, port);
@@ -173,7 +159,7 @@ namespace RalnoBex.Tests
         [Fact]
         public void A_nem_valaszolo_nyomtato_blokkja_sorban_marad_es_kimegy_amikor_valaszol()
         {
-            Form1 fm = Fofelulet();
+            Form1 fm = Kornyezet.Belep();
             int port = SzabadPort();
             string mappa = Path.Combine(Path.GetTempPath(), "ralnobex-nyomtato-" + port);
             KonyhaiRendeles(fm, port);

@@ -21,11 +21,7 @@ namespace RalnoBex.Tests
 
         private void Indit()
         {
-            fm = Kornyezet.Indit();
-            uservalasztas uv = new uservalasztas(fm);
-            uv.Show();
-            Kornyezet.Mezo<TextBox>(uv, "jelszofield").Text = "1234";
-            Kornyezet.Hiv(uv, "gomb511_Click", uv, EventArgs.Empty);
+            fm = Kornyezet.Belep();
             nyomtato = new TcpListener(IPAddress.Loopback, 0);
             nyomtato.Start();
             Ir("INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip, karakterszam) VALUES (1, 1, 'Pult', 2, @p1, 42)",
@@ -36,9 +32,6 @@ namespace RalnoBex.Tests
             Ir("INSERT INTO modositok (modositoid, modositok_etteremid, modosito_nev, felar) VALUES (1, 1, 'Extra sajt', 200)");
             Ir("INSERT INTO hazhoz_ugyfel (ugyfelid, nev, telefonszam, telefonszam2) VALUES (1, 'Kiss Anna', '1234567', '30')");
             Ir("INSERT INTO hazhoz_cimek (cimekid, ugyfel_id, varos, utca, hazszam) VALUES (1, 1, 'Budapest', @p1, '1')", printing.ekezetconvert_vissza("Fő utca"));
-            // Under Mono an MDI child shows (and loads) only in a shown main window; its Load (sync, login) already ran above.
-            fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
-            fm.Show();
             Kornyezet.Hiv(fm, "rendelesekmenu_Click", fm, EventArgs.Empty);
             ablak = fm.rendelesekform;
         }

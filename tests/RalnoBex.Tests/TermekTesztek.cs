@@ -13,14 +13,7 @@ namespace RalnoBex.Tests
         {
             uzenetek = 0;
             hibak = "";
-            fm = Kornyezet.Indit();
-            uservalasztas uv = new uservalasztas(fm);
-            uv.Show();
-            Kornyezet.Mezo<TextBox>(uv, "jelszofield").Text = "1234";
-            Kornyezet.Hiv(uv, "gomb511_Click", uv, EventArgs.Empty);
-            // The main window shown (its MDI children load only then) without its Load, which would start the sync and the login again.
-            fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
-            fm.Show();
+            fm = Kornyezet.Belep();
             // Saving asks for the address's coordinates: a closed port of this machine, not the code's default server.
             fm.beallitas["geocodeurl"] = "http://127.0.0.1:1/maps/api/geocode/xml";
             Kornyezet.Hiv(fm, "ujrendelesmenu_Click", fm, EventArgs.Empty);

@@ -54,12 +54,10 @@ namespace RalnoBex.Tests
                 ugyfelid, irsz, printing.ekezetconvert_vissza(varos), printing.ekezetcsere(varos), printing.ekezetconvert_vissza(utca), printing.ekezetcsere(utca), hazszam);
         }
 
-        // The main window shown (its child windows load only then) without its Load, which starts the sync and the login again.
+        // The logged-in main window, its geocoding address at the stand-in.
         internal static Form1 Indit()
         {
-            Form1 fm = Kornyezet.Indit();
-            fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
-            fm.Show();
+            Form1 fm = Kornyezet.Belep();
             fm.beallitas["geocodeurl"] = GeokodoloAllas.Cim;
             return fm;
         }
