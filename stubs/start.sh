@@ -16,7 +16,10 @@ INSERT OR REPLACE INTO settings (var, value) VALUES ('gepid','1'),('ip','localho
 ('geocodeurl','http://127.0.0.1:8931/maps/api/geocode/xml');"
 # the geocoding stand-in (stubs/geocode), for as long as the program runs
 python3 "$root/stubs/geocode/geocode.py" 8931 >/dev/null 2>&1 &
-trap "kill $!" EXIT
+geokod=$!
+# the network printer stand-in (stubs/printer): a printer row with ip 127.0.0.1:9100 prints into nyomtato/ beside the program
+python3 "$root/stubs/printer/printer.py" 9100 "$out/nyomtato" >/dev/null 2>&1 &
+trap "kill $geokod $!" EXIT
 cd "$out"
 export MONO_IOMAP=all
 if [ -n "$DISPLAY" ]; then mono RalnoBex.exe /noupdate; exit; fi

@@ -1,8 +1,8 @@
 -- Seed data for the stand-in central database (load with --default-character-set=latin1).
 
--- a) login: restaurant, terminal, rights level, user, base currency, open working day
+-- a) login: restaurant (its name unaccented: the program shows restaurant names as stored, unconverted), terminal, rights level, user, base currency, open working day
 
-INSERT INTO raktar_ettermek (ettermekid, etteremnev, maxgep) VALUES (1, 'Próba Étterem', 1);
+INSERT INTO raktar_ettermek (ettermekid, etteremnev, maxgep) VALUES (1, 'Proba Etterem', 1);
 
 INSERT INTO gep (gepid, gep_etteremid, modositasle) VALUES (1, 1, 0);
 

@@ -74,6 +74,8 @@ namespace RalnoBex.Tests
         static void UjRendelesMentese(out Form1 fm)
         {
             termek t = UjRendeles(out fm);
+            Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip, karakterszam) VALUES (1, 1, 'Konyha', 2, '127.0.0.1:1', 42)");
+            Kornyezet.Ertek(fm, "INSERT INTO printer_sablon_tarsitas (tarsitasid, printer_sablon_tarsitas_etteremid, gep_id, sablon_id, printer_id) VALUES (1, 1, 1, 2, 1)");
             Mezok(t, "Kovács Anna", "30", "1234567", "Budapest", "Fő utca");
             Kornyezet.Hiv(t, "ugyfelok_Click", t, EventArgs.Empty);
             Felut(t, 0, 0);
@@ -92,6 +94,8 @@ namespace RalnoBex.Tests
         {
             Form1 fm;
             UjRendelesMentese(out fm);
+            // The kitchen profile of the central data goes to a printer (down): the ticket waits in the queue.
+            Assert.Contains("Margherita pizza", new string(fm.nyom.nyomtatassr.Single().parama.Select(b => (char)b).ToArray()));
             Assert.Equal(1, Szam(fm, "SELECT asztal_rendeles FROM raktar_ettermek WHERE ettermekid = 1"));
             Assert.Equal(5570, Szam(fm, "SELECT zaras_osszeg FROM asztal_rendeles WHERE asztalrendelesid = 1 AND asztal_rendeles_etteremid = 1"));
             Assert.Equal(0, Szam(fm, "SELECT zaras_kedvezmeny FROM asztal_rendeles WHERE asztalrendelesid = 1"));
@@ -138,6 +142,8 @@ namespace RalnoBex.Tests
         {
             Form1 fm;
             termek t = UjRendeles(out fm);
+            Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip, karakterszam) VALUES (1, 1, 'Konyha', 2, '127.0.0.1:1', 42)");
+            Kornyezet.Ertek(fm, "INSERT INTO printer_sablon_tarsitas (tarsitasid, printer_sablon_tarsitas_etteremid, gep_id, sablon_id, printer_id) VALUES (1, 1, 1, 2, 1)");
             Mezok(t, "Kovács Anna", "30", "1234567", "Budapest", "Fő utca");
             UzenetetBezar();
             Kornyezet.Hiv(t, "elkuldes", t, EventArgs.Empty);
