@@ -291,6 +291,7 @@ namespace RalnoBex
         // A closed order synced: it leaves the pending list.
         public void zartrendelesfrissit() { uiszal(delegate { if (rendelesekform != null) rendelesekform.rendelesfrissit(); }); }
 
+        // No window in this code shows the couriers' cash count.
         public void rovancsfrissit() { }
 
         // The platform order windows are not in this build: nothing lists their pending orders.
