@@ -629,8 +629,8 @@ public partial class rendelesek : Form
                 kordinatak[i, 0] = pontok[i].kord1;
                 kordinatak[i, 1] = pontok[i].kord2;
             }
-            // terkep (the map window) is not in this build; its issue restores (uncomments) the next line:
-            // new terkep(fnevek, nevek, kordinatak).Show();
+            // Made in a delegate: where WPF can't load, the map window's type then fails inside this try.
+            ((Action)(() => new terkep(fnevek, nevek, kordinatak).Show()))();
         }
         catch (Exception exc)
         {

@@ -61,8 +61,8 @@ namespace RalnoBex
                 rect = new LocationRect(lc);
                 rect.East = rect.East + 0.03;
                 rect.West = rect.West - 0.03;
-                rect.North = rect.North - 0.03;
-                rect.South = rect.South + 0.03;
+                rect.North = rect.North + 0.03;
+                rect.South = rect.South - 0.03;
 
                 this.bingmaps.Map.Loaded += Map_Loaded;
             }
