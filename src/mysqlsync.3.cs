@@ -324,7 +324,8 @@ namespace RalnoBex
                                             " maxhonlap, " +
 
                                           "IFNULL((select max(hazhozstornoid) from hazhoz_stornoblokk where  hazhozstornoid >= " + ((fm.gepid - 1) * 100000000).ToString() + " and hazhozstornoid < " + (fm.gepid) * 100000000 + "), " + ((fm.gepid - 1) * 100000000).ToString() + ") as" +
-                                            " maxhazhozstornoid";
+                                            " maxhazhozstornoid, " +
+                                            "IFNULL((select max(futartranzakcioid) from hazhoz_futartranzakcio where  futartranzakcioid >= " + ((fm.gepid - 1) * 100000000).ToString() + " and futartranzakcioid < " + (fm.gepid) * 100000000 + "), " + ((fm.gepid - 1) * 100000000).ToString() + ") as maxhazhozfutartranzakcioid";
                                     }
                                     using (MySqlCommand cmd = new MySqlCommand(sql, mysqlconn))
                                     {

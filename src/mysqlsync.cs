@@ -36,8 +36,7 @@ namespace RalnoBex
         
 
         /// <summary>
-        /// raktaradatbazis must be set before tablaksync() runs, because it decides whether tablak
-        /// gets 35 or 38 rows. A dbname such as "fruit_12" sets it to 1. If the part after "fruit_"
+        /// A dbname such as "fruit_12" sets raktaradatbazis to 1. If the part after "fruit_"
         /// is not a number, Convert throws, the empty catch swallows it, and the flag stays 0.
         /// </summary>
         public mysqlsync(string ip, string port, string user, string pwd, string dbname, Form1 fm)
@@ -190,15 +189,12 @@ namespace RalnoBex
         /// <summary>
         /// Each tablak row holds the table name, its key column and a "1"/"0" flag. Every row up to
         /// the array length must be filled, because later loops read all rows. Row 24 is set out of
-        /// order but still fills its slot. Rows 35–37 exist only for the raktar database.
+        /// order but still fills its slot. Rows 35–37 are read by the order window in both kinds.
         /// </summary>
         private void tablaksync()
         {
             // sync lista
-            if (raktaradatbazis == 1)
-                tablak = new string[38, 3]; //a kiszolgáló mysql szerver táblái
-            else
-                tablak = new string[35, 3]; //a kiszolgáló mysql szerver táblái
+            tablak = new string[38, 3]; //a kiszolgáló mysql szerver táblái
 
 
             // The per-table field caches have one slot per tablak row, so their indexes line up
@@ -362,7 +358,6 @@ namespace RalnoBex
             tablak[34, 1] = "modcsoportmodid";
             tablak[34, 2] = "1";
 
-            if (raktaradatbazis == 1)
             {
                 tablak[35, 0] = "kategoria_pult_lat";
                 tablak[35, 1] = "kategoriapultlatid";
@@ -606,7 +601,7 @@ namespace RalnoBex
                             myDB.Open();
                             try
                             {
-                                string queryddl = "CREATE TABLE IF NOT EXISTS raktar_ettermek (ettermekid INTEGER NOT NULL, etteremnev VARCHAR(50) NULL, rendeles BIGINT, asztal_rendeles BIGINT, rendeles_kifizetes BIGINT, rendeles_szamlak BIGINT, asztal_rendeles_szamlak BIGINT, errorlog BIGINT, hazhoz_netpincer BIGINT, hazhoz_stornoblokk BIGINT, netpincerapi VARCHAR(50), maxgep INTEGER,  syncfel TINYINT)";
+                                string queryddl = "CREATE TABLE IF NOT EXISTS raktar_ettermek (ettermekid INTEGER NOT NULL, etteremnev VARCHAR(50) NULL, rendeles BIGINT, asztal_rendeles BIGINT, rendeles_kifizetes BIGINT, rendeles_szamlak BIGINT, asztal_rendeles_szamlak BIGINT, errorlog BIGINT, hazhoz_netpincer BIGINT, hazhoz_ehenhalok BIGINT, hazhoz_honlap BIGINT, hazhoz_stornoblokk BIGINT, hazhoz_futartranzakcio BIGINT, netpincerapi VARCHAR(50), ehenhalokapi VARCHAR(50), honlapapi VARCHAR(200), maxgep INTEGER,  syncfel TINYINT)";
                                 using (MySqlCommand cmdddl = new MySqlCommand(queryddl, myDB))
                                 {
                                     cmdddl.ExecuteNonQuery();

@@ -1,18 +1,21 @@
 #!/bin/bash
 # Starts the program against the stand-ins: MariaDB on this machine with the central database
 # (stubs/central), and a settings file that points every server at this machine.
-# Usage: bash stubs/start.sh [--fresh]   (--fresh reloads the central database and empties the local one)
+# Usage: bash stubs/start.sh [--fresh] [DB]   (--fresh reloads the central database and empties the local one;
+# DB names the central database, default fruit_1; a name not of the form fruit_<n> is the single-restaurant kind)
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
+db=fruit_1
+for a in "$@"; do if [ "$a" = "--fresh" ]; then fresh=1; else db=$a; fi; done
 mysqladmin -uroot status >/dev/null 2>&1 || service mariadb start
-if [ "$1" = "--fresh" ] || ! mysql -uroot -e "USE fruit_1" 2>/dev/null; then
-  bash "$root/stubs/central/load.sh" fruit_1
+if [ -n "$fresh" ] || ! mysql -uroot -e "USE $db" 2>/dev/null; then
+  bash "$root/stubs/central/load.sh" "$db"
 fi
 dotnet build "$root/src/RalnoBex.csproj" -v q -nologo
 out="$root/src/bin/Debug/net48"
 sqlite3 "$out/settings.sqlite" "CREATE TABLE IF NOT EXISTS settings (var TEXT PRIMARY KEY, value TEXT);
 INSERT OR REPLACE INTO settings (var, value) VALUES ('gepid','1'),('ip','localhost'),('port','3306'),('user','ralnobex'),
-('pwd','ralnobex'),('dbname','fruit_1'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex'),
+('pwd','ralnobex'),('dbname','$db'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex'),
 ('geocodeurl','http://127.0.0.1:8931/maps/api/geocode/xml');"
 # the geocoding stand-in (stubs/geocode), for as long as the program runs
 python3 "$root/stubs/geocode/geocode.py" 8931 >/dev/null 2>&1 &

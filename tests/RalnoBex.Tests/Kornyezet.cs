@@ -24,9 +24,9 @@ namespace RalnoBex.Tests
         }
 
         /// <summary>Reloads the central database, empties the local one, starts the sync of a new main window.</summary>
-        public static Form1 Indit()
+        public static Form1 Indit(string adatbazis = "fruit_1")
         {
-            Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Gyoker, "stubs", "central", "load.sh") + " fruit_1") { UseShellExecute = false });
+            Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Gyoker, "stubs", "central", "load.sh") + " " + adatbazis) { UseShellExecute = false });
             p.WaitForExit();
             Assert.Equal(0, p.ExitCode);
             Form1 fm = new Form1();
@@ -37,7 +37,7 @@ namespace RalnoBex.Tests
             {
                 conn.Open();
                 new SQLiteCommand("CREATE TABLE settings (var TEXT PRIMARY KEY, value TEXT); INSERT INTO settings VALUES ('ip','localhost'), ('user','ralnobex'), ('pwd','ralnobex'), " +
-                    "('dbname','fruit_1'), ('dbuser','ralnobex'), ('dbpwd','ralnobex')", conn).ExecuteNonQuery();
+                    "('dbname','" + adatbazis + "'), ('dbuser','ralnobex'), ('dbpwd','ralnobex')", conn).ExecuteNonQuery();
             }
             fm.szinkronindit();
             fm.sync.timer1.Stop();
@@ -49,9 +49,9 @@ namespace RalnoBex.Tests
         /// Indit, then the seed user logs in, and the main window is shown without its Load (sync and login ran
         /// above): under Mono MDI children load only in a shown main window.
         /// </summary>
-        public static Form1 Belep()
+        public static Form1 Belep(string adatbazis = "fruit_1")
         {
-            Form1 fm = Indit();
+            Form1 fm = Indit(adatbazis);
             uservalasztas uv = new uservalasztas(fm);
             uv.Show();
             Mezo<System.Windows.Forms.TextBox>(uv, "jelszofield").Text = "1234";

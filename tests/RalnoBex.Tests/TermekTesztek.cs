@@ -9,11 +9,11 @@ namespace RalnoBex.Tests
     public class TermekTesztek
     {
         // The central stand-in, a logged-in user (rank 1) and a new order window opened from the main window's menu.
-        static termek UjRendeles(out Form1 fm)
+        static termek UjRendeles(out Form1 fm, string adatbazis = "fruit_1")
         {
             uzenetek = 0;
             hibak = "";
-            fm = Kornyezet.Belep();
+            fm = Kornyezet.Belep(adatbazis);
             // Saving asks for the address's coordinates: a closed port of this machine, not the code's default server.
             fm.beallitas["geocodeurl"] = "http://127.0.0.1:1/maps/api/geocode/xml";
             Kornyezet.Hiv(fm, "ujrendelesmenu_Click", fm, EventArgs.Empty);
@@ -71,9 +71,9 @@ namespace RalnoBex.Tests
         }
 
         // Gulyásleves twice (a second click within a second raises the quantity), a pizza, courier, card, 500 fee.
-        static void UjRendelesMentese(out Form1 fm)
+        internal static void UjRendelesMentese(out Form1 fm, string adatbazis = "fruit_1")
         {
-            termek t = UjRendeles(out fm);
+            termek t = UjRendeles(out fm, adatbazis);
             Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip, karakterszam) VALUES (1, 1, 'Konyha', 2, '127.0.0.1:1', 42)");
             Kornyezet.Ertek(fm, "INSERT INTO printer_sablon_tarsitas (tarsitasid, printer_sablon_tarsitas_etteremid, gep_id, sablon_id, printer_id) VALUES (1, 1, 1, 2, 1)");
             Mezok(t, "Kovács Anna", "30", "1234567", "Budapest", "Fő utca");
