@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -45,9 +46,18 @@ namespace RalnoBex
                 ablak.Show();
                 Application.DoEvents();
 
+                // The setting updateurl (settings.sqlite beside the exe) points the check at another update server (stubs/update).
+                string link = updatelink;
+                if (File.Exists(exeDir + "settings.sqlite"))
+                    using (var conn = new SQLiteConnection("Data Source=" + exeDir + "settings.sqlite;Version=3;"))
+                    {
+                        conn.Open();
+                        link = new SQLiteCommand("SELECT value FROM settings WHERE var = 'updateurl'", conn).ExecuteScalar() as string ?? updatelink;
+                    }
+
                 string manifest;
                 using (var wc = new IdokorlatosWebClient { idokorlat = manifestidokorlat, Encoding = Encoding.UTF8 })
-                    manifest = wc.DownloadString(updatelink + md5fajl);
+                    manifest = wc.DownloadString(link + md5fajl);
 
                 var eltero = new List<manifestsor>();
                 foreach (manifestsor s in manifestbeolvas(manifest))
@@ -88,7 +98,7 @@ namespace RalnoBex
 
                         string helyi = tmpDir + eltero[i].utvonal;
                         Directory.CreateDirectory(Path.GetDirectoryName(helyi));
-                        string innen = updatelink + string.Join("/", eltero[i].utvonal.Split('\\').Select(Uri.EscapeDataString));
+                        string innen = link + string.Join("/", eltero[i].utvonal.Split('\\').Select(Uri.EscapeDataString));
                         wc.DownloadFile(innen, helyi);
 
                         if (fajlmd5(helyi) != eltero[i].md5)
@@ -115,7 +125,7 @@ namespace RalnoBex
 
                 var psi = new ProcessStartInfo();
                 psi.FileName = exeDir + frissitoexe;
-                psi.WorkingDirectory = exeDir;
+                psi.WorkingDirectory = exeDir.TrimEnd('\\'); // Mono starts no process in a folder given with a closing backslash
                 psi.UseShellExecute = false;
                 Process.Start(psi);
                 ablak.Close();

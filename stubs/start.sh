@@ -1,11 +1,12 @@
 #!/bin/bash
 # Starts the program against the stand-ins: MariaDB on this machine with the central database
 # (stubs/central), and a settings file that points every server at this machine.
-# Usage: bash stubs/start.sh [--fresh]   (--fresh reloads the central database and empties the local one)
+# Usage: bash stubs/start.sh [--fresh] [--update]   (--fresh reloads the central database and empties the local one;
+# --update checks for updates at start, against the update stand-in)
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 mysqladmin -uroot status >/dev/null 2>&1 || service mariadb start
-if [ "$1" = "--fresh" ] || ! mysql -uroot -e "USE fruit_1" 2>/dev/null; then
+if [[ " $* " = *" --fresh "* ]] || ! mysql -uroot -e "USE fruit_1" 2>/dev/null; then
   bash "$root/stubs/central/load.sh" fruit_1
 fi
 dotnet build "$root/src/RalnoBex.csproj" -v q -nologo
@@ -13,14 +14,26 @@ out="$root/src/bin/Debug/net48"
 sqlite3 "$out/settings.sqlite" "CREATE TABLE IF NOT EXISTS settings (var TEXT PRIMARY KEY, value TEXT);
 INSERT OR REPLACE INTO settings (var, value) VALUES ('gepid','1'),('ip','localhost'),('port','3306'),('user','ralnobex'),
 ('pwd','ralnobex'),('dbname','fruit_1'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex'),
-('geocodeurl','http://127.0.0.1:8931/maps/api/geocode/xml');"
+('geocodeurl','http://127.0.0.1:8931/maps/api/geocode/xml'),('updateurl','http://127.0.0.1:8935/');"
 # the geocoding stand-in (stubs/geocode), for as long as the program runs
 python3 "$root/stubs/geocode/geocode.py" 8931 >/dev/null 2>&1 &
 geokod=$!
+# on --update: the update stand-in (stubs/update) serves src/bin/Debug/frissites, which gets its updater, and the
+# program checks for updates at start (no /noupdate)
+kapcsolo=/noupdate
+if [[ " $* " = *" --update "* ]]; then
+  kiadas="$root/src/bin/Debug/frissites"
+  mkdir -p "$kiadas"
+  [ -f "$kiadas/FruitDeliveryUpd.exe" ] || mcs -out:"$kiadas/FruitDeliveryUpd.exe" "$root/stubs/update/FruitDeliveryUpd.cs"
+  python3 "$root/stubs/update/update.py" 8935 "$kiadas" >/dev/null 2>&1 &
+  frissito=$!
+  sleep 1
+  kapcsolo=
+fi
 # the network printer stand-in (stubs/printer): a printer row with ip 127.0.0.1:9100 prints into nyomtato/ beside the program
 python3 "$root/stubs/printer/printer.py" 9100 "$out/nyomtato" >/dev/null 2>&1 &
-trap "kill $geokod $!" EXIT
+trap "kill $geokod $! $frissito" EXIT
 cd "$out"
 export MONO_IOMAP=all
-if [ -n "$DISPLAY" ]; then mono RalnoBex.exe /noupdate; exit; fi
-xvfb-run -a -s "-screen 0 1280x1024x24" mono RalnoBex.exe /noupdate
+if [ -n "$DISPLAY" ]; then mono RalnoBex.exe $kapcsolo; exit; fi
+xvfb-run -a -s "-screen 0 1280x1024x24" mono RalnoBex.exe $kapcsolo
