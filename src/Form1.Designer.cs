@@ -15,6 +15,7 @@ namespace RalnoBex
         private System.Windows.Forms.StatusStrip statusz;
         private System.Windows.Forms.ToolStripStatusLabel szinkronido;
         public System.Windows.Forms.ToolStripStatusLabel nyomihiba;
+        private System.Windows.Forms.ListBox platformlista;
 
         protected override void Dispose(bool disposing)
         {
@@ -39,6 +40,7 @@ namespace RalnoBex
             this.statusz = new System.Windows.Forms.StatusStrip();
             this.szinkronido = new System.Windows.Forms.ToolStripStatusLabel();
             this.nyomihiba = new System.Windows.Forms.ToolStripStatusLabel();
+            this.platformlista = new System.Windows.Forms.ListBox();
             this.menu.SuspendLayout();
             this.statusz.SuspendLayout();
             this.SuspendLayout();
@@ -133,11 +135,20 @@ namespace RalnoBex
             this.nyomihiba.Size = new System.Drawing.Size(0, 17);
             this.nyomihiba.Visible = false;
             // 
+            // platformlista: the pending platform orders
+            // 
+            this.platformlista.Dock = System.Windows.Forms.DockStyle.Right;
+            this.platformlista.Name = "platformlista";
+            this.platformlista.Size = new System.Drawing.Size(220, 700);
+            this.platformlista.TabIndex = 2;
+            this.platformlista.DoubleClick += new System.EventHandler(this.platformlista_DoubleClick);
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1024, 768);
+            this.Controls.Add(this.platformlista);
             this.Controls.Add(this.statusz);
             this.Controls.Add(this.menu);
             this.IsMdiContainer = true;

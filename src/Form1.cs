@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Threading;
@@ -60,6 +61,7 @@ namespace RalnoBex
                 return;
             }
             munkanapbetolt();
+            platformbetolt();
             // Opened once the main window shows: an MDI child shown before its parent stays hidden under Mono.
             uiszal(delegate { rendelesekmenu_Click(this, EventArgs.Empty); });
         }
@@ -294,12 +296,92 @@ namespace RalnoBex
         // No window in this code shows the couriers' cash count.
         public void rovancsfrissit() { }
 
-        // The platform order windows are not in this build: nothing lists their pending orders.
-        public void netpincerfeltolt() { }
+        // The sync and the platform order window (netpincer) call these: one list shows the pending orders of all three platforms.
+        public void netpincerfeltolt() { uiszal(platformfrissit); }
 
-        public void ehenfeltolt() { }
+        public void ehenfeltolt() { uiszal(platformfrissit); }
 
-        public void honlapfeltolt() { }
+        public void honlapfeltolt() { uiszal(platformfrissit); }
+
+        /// <summary>
+        /// At login: the restaurants whose platform key (raktar_ettermek netpincerapi, ehenhalokapi, honlapapi) is set,
+        /// the key in etteremnev, only the chosen one unless alapetterem is -100; the sync polls their orders.
+        /// </summary>
+        public void platformbetolt()
+        {
+            netpincerlist = platformkulcsok("netpincerapi");
+            ehenhaloklist = platformkulcsok("ehenhalokapi");
+            honlaplist = platformkulcsok("honlapapi");
+            platformfrissit();
+        }
+
+        private List<etteremtipus> platformkulcsok(string oszlop)
+        {
+            List<etteremtipus> lista = new List<etteremtipus>();
+            using (MySqlConnection conn = new MySqlConnection(DBdstring))
+            {
+                conn.Open();
+                using (MySqlCommand cmd = new MySqlCommand("SELECT ettermekid, " + oszlop + " FROM raktar_ettermek WHERE (@alapetterem = '-100' OR ettermekid = @alapetterem) AND IFNULL(" + oszlop + ", '') != ''", conn))
+                {
+                    cmd.Parameters.AddWithValue("@alapetterem", beallitas["alapetterem"]);
+                    using (MySqlDataReader reader = cmd.ExecuteReader())
+                        while (reader.Read())
+                            lista.Add(new etteremtipus { ettermekid = Convert.ToInt64(reader["ettermekid"]), etteremnev = reader[oszlop].ToString() });
+                }
+            }
+            return lista;
+        }
+
+        // The pending (status NULL) platform orders, hptipus 1 NetPincér, 2 ÉhenHalok, 3 web shop.
+        private void platformfrissit()
+        {
+            DataTable tabla = new DataTable();
+            try
+            {
+                using (MySqlDataAdapter da = new MySqlDataAdapter("SELECT 1 AS hptipus, hazhoznetpincerid AS id, hazhoz_netpincer_etteremid AS etteremid, date, CONCAT('NetPincér ', date, ' ', transactionid) AS megjelenites FROM hazhoz_netpincer WHERE netp_status IS NULL " +
+                    "UNION ALL SELECT 2, hazhozehenid, hazhoz_ehenhalok_etteremid, date, CONCAT('ÉhenHalok ', date, ' ', transactionid) FROM hazhoz_ehenhalok WHERE ehen_status IS NULL " +
+                    "UNION ALL SELECT 3, hazhozhonlapid, hazhoz_honlap_etteremid, date, CONCAT('Honlap ', date, ' ', transactionid) FROM hazhoz_honlap WHERE honlap_status IS NULL ORDER BY date", DBdstring))
+                    da.Fill(tabla);
+            }
+            catch (Exception ex)
+            {
+                hiba(ex.Message + " " + ex.StackTrace);
+            }
+            platformlista.DisplayMember = "megjelenites";
+            platformlista.DataSource = tabla;
+        }
+
+        // A double click opens the order in the platform order window; an order already open comes forward.
+        private void platformlista_DoubleClick(object sender, EventArgs e)
+        {
+            DataRowView sor = platformlista.SelectedItem as DataRowView;
+            if (sor == null) return;
+            long id = Convert.ToInt64(sor["id"]);
+            int hptipus = Convert.ToInt32(sor["hptipus"]);
+            foreach (Form ablak in MdiChildren)
+            {
+                netpincer nyitott = ablak as netpincer;
+                if (nyitott != null && nyitott.hazhoznetpincerid == id && nyitott.hptipus == hptipus)
+                {
+                    nyitott.Activate();
+                    return;
+                }
+            }
+            netpincer np = new netpincer(id, Convert.ToInt64(sor["etteremid"]), hptipus);
+            np.MdiParent = this;
+            np.Show();
+        }
+
+        /// <summary>
+        /// The setting nev (netpincerurl, ehenhalokurl, honlapurl: scheme, host and port, e.g. http://127.0.0.1:8932) points a
+        /// platform's address at another server (stubs/platform), path and query kept; without it the code's own address is used.
+        /// </summary>
+        public string platformcim(string nev, string cim)
+        {
+            string szerver;
+            if (!beallitas.TryGetValue(nev, out szerver)) return cim;
+            return szerver + new Uri(cim.Trim()).PathAndQuery;
+        }
 
         public rendelesek rendelesekform;
 

@@ -1975,6 +1975,7 @@ namespace RalnoBex
                     {
                         // The search is prefilled with the web line's price, code and name.
                         netpincerkereses EsNSkereses = new netpincerkereses(Convert.ToDouble(netpincertermekek.Rows[e.RowIndex].Cells["ar"].Value), fm, etteremid, netpincertermekek.Rows[e.RowIndex].Cells["code"].Value.ToString(), netpincertermekek.Rows[e.RowIndex].Cells["termeknev"].Value.ToString());
+                        EsNSkereses.hptipus = 3;
                         EsNSkereses.ShowDialog();
                         if (EsNSkereses.termekkiszid != -1)
                         {

@@ -267,7 +267,7 @@ namespace RalnoBex
                             url = @"http://webshop-two.example/wp-content/themes/pizzaro/json_data_export/orders.json";
                         else
                             url = fm.honlaplist[ez].etteremnev;
-                        honlap = client.DownloadString(url);
+                        honlap = client.DownloadString(fm.platformcim("honlapurl", url));
                     }
                     // This shop returns all orders as one JSON document. Each order is checked by
                     // transaction id rather than by date, and the branch is chosen from the
@@ -355,7 +355,17 @@ namespace RalnoBex
                                 }
                             }
                             if (frisshonlap == 1)
+                            {
+                                // The last id is saved as in the XML branch below, so the next run continues numbering from it.
+                                using (MySqlCommand MyDBo = new MySqlCommand("UPDATE raktar_ettermek SET hazhoz_honlap = @id WHERE ettermekid = @etteremid", MyDB))
+                                {
+                                    MyDBo.Parameters.AddWithValue("@id", id);
+                                    MyDBo.Parameters.AddWithValue("@etteremid", fm.honlaplist[ez].ettermekid);
+                                    MyDBo.ExecuteNonQuery();
+                                }
+                                fm.beallitas["hazhoz_honlap" + fm.honlaplist[ez].ettermekid] = id.ToString();
                                 fm.honlapfeltolt();
+                            }
                             honlapstatus = 1;
                         }
                     }
@@ -413,7 +423,7 @@ namespace RalnoBex
                                                 url = @"http://webshop-one.example/fsorder.php?key=YOUR_API_KEY&do=detail&id=" + xa.transaction[i].id.ToString();
                                             else if (fm.beallitas["dbname"] == "fruit_178")
                                                 url = @"http://webshop-one.example/fsorder.php?key=" + apikey + "&do=detail&id=" + xa.transaction[i].id.ToString();
-                                            aktOrder = client.DownloadString(url);
+                                            aktOrder = client.DownloadString(fm.platformcim("honlapurl", url));
                                         }
                                         honlaptran d;
                                         d = new honlaptran();
@@ -535,7 +545,7 @@ namespace RalnoBex
                     using (WebClient client = new WebClient())
                     {
                         client.Encoding = System.Text.Encoding.UTF8;
-                        ehenxml = client.DownloadString(@"http://www.ehenhalok.hu/xml/v1/list/?api-key=" + apikey);
+                        ehenxml = client.DownloadString(fm.platformcim("ehenhalokurl", @"http://www.ehenhalok.hu/xml/v1/list/?api-key=" + apikey));
 
                     }
                     xmldesertran x = null;
@@ -579,7 +589,7 @@ namespace RalnoBex
                                     {
                                         client.Encoding = System.Text.Encoding.UTF8;
 
-                                        aktOrder = client.DownloadString(@"http://www.ehenhalok.hu/xml/v1/detail/?tx_id=" + x.transaction[i].id.ToString() + "&api-key=" + apikey);
+                                        aktOrder = client.DownloadString(fm.platformcim("ehenhalokurl", @"http://www.ehenhalok.hu/xml/v1/detail/?tx_id=" + x.transaction[i].id.ToString() + "&api-key=" + apikey));
                                     }
                                     ehenhaloktran e;
                                     e = new ehenhaloktran();
@@ -633,7 +643,7 @@ namespace RalnoBex
                                     // This update runs on the second connection without naming
                                     // MyDBTrans2 and is committed together with it. The in-memory
                                     // id is changed only after both commits.
-                                    SQL = "UPDATE raktar_ettermek SET hazhoz_netpincer = '" + id + "' WHERE ettermekid = '" + fm.ehenhaloklist[ez].ettermekid + "'";
+                                    SQL = "UPDATE raktar_ettermek SET hazhoz_ehenhalok = '" + id + "' WHERE ettermekid = '" + fm.ehenhaloklist[ez].ettermekid + "'";
                                     using (MySqlCommand MyDBCommand = new MySqlCommand(SQL, MyDB))
                                     {
                                         MyDBCommand.ExecuteNonQuery();

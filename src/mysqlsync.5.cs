@@ -92,7 +92,7 @@ namespace RalnoBex
                     using (WebClient wc = new WebClient())
                     {
                         wc.Encoding = Encoding.UTF8;
-                        valasz = wc.DownloadString("https://www.netpincer.hu/xml/v2/list/?api-key=" + lista[i].etteremnev);
+                        valasz = wc.DownloadString(fm.platformcim("netpincerurl", "https://www.netpincer.hu/xml/v2/list/?api-key=" + lista[i].etteremnev));
                     }
 
                     xmldesertran tartalom = null;
@@ -140,7 +140,7 @@ namespace RalnoBex
                                 using (WebClient wc = new WebClient())
                                 {
                                     wc.Encoding = Encoding.UTF8;
-                                    detail = wc.DownloadString("https://www.netpincer.hu/xml/v2/detail/?api-key=" + lista[i].etteremnev + "&tx_id=" + tartalom.transaction[j].id);
+                                    detail = wc.DownloadString(fm.platformcim("netpincerurl", "https://www.netpincer.hu/xml/v2/detail/?api-key=" + lista[i].etteremnev + "&tx_id=" + tartalom.transaction[j].id));
                                 }
 
                                 // The id is raised before either insert, and the new value is also

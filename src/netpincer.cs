@@ -229,15 +229,16 @@ namespace RalnoBex
                             #endregion
                             #region Cim
                             int cimmodositva = 0;
-                            // An address is identified by customer, city, street and house number.
+                            // An address is identified by customer, city, street and house number,
+                            // searched in their stored form as the INSERT below writes them.
                             // Floor, door and doorbell are not part of the key and are overwritten
                             // in place when they differ.
                             mysqlcommand = "SELECT cimekid, ifnull(kord1, 0) as kord1, ifnull(kord2, 0) as kord2 , ifnull(emelet, '') as emelet, IFNULL(ajto, '') as ajto, ifnull(kapucsengo, '') as kapucsengo FROM hazhoz_cimek WHERE ugyfel_id  = '" + ugyfelid + "' AND varos = @varos AND utca = @utca AND hazszam = @hazszam";
                             using (MySqlCommand command = new MySqlCommand(mysqlcommand, conn))
                             {
-                                command.Parameters.AddWithValue("@varos", varos.Text);
-                                command.Parameters.AddWithValue("@utca", utca.Text);
-                                command.Parameters.AddWithValue("@hazszam", hazszam.Text);
+                                command.Parameters.AddWithValue("@varos", printing.ekezetconvert_vissza(varos.Text));
+                                command.Parameters.AddWithValue("@utca", printing.ekezetconvert_vissza(utca.Text));
+                                command.Parameters.AddWithValue("@hazszam", printing.ekezetconvert_vissza(hazszam.Text));
                                 using (MySqlDataReader reader = command.ExecuteReader())
                                 {
                                     if (reader.HasRows)
@@ -802,11 +803,13 @@ namespace RalnoBex
                     order = Newtonsoft.Json.JsonConvert.DeserializeObject<ordertype>(asdfg);
 
                     // Each JSON product becomes one row with no modifier rows, and valodidarab
-                    // repeats the quantity.
+                    // repeats the quantity. The order's total is its products plus the delivery fee.
+                    double rendelesosszeg = order.delivery_price;
                     for (int gh = 0; gh < order.products.GetLength(0); gh++)
                     {
                         double mennyiseg = order.products[gh].product_qnt;
                         double egysegar = order.products[gh].product_itemprice;
+                        rendelesosszeg += mennyiseg * egysegar;
                         netpincertermekek.Rows.Add(mennyiseg, order.products[gh].product_name, egysegar, order.products[gh].product_id, mennyiseg.ToString());
                     }
                     string phonenumber = order.user_phone;
@@ -823,7 +826,7 @@ namespace RalnoBex
                     }
                     else
                         telefonszam.Text = phonenumber;
-                    vegossz1.Text = order.delivery_price.ToString();
+                    vegossz1.Text = rendelesosszeg.ToString();
                     ugyfelnev.Text = order.user_last_name + " " + order.user_first_name;
                     varos.Text = order.delivery_city;
                     futardij.Text = order.delivery_price.ToString();
@@ -1321,8 +1324,8 @@ namespace RalnoBex
 
         /// <summary>
         /// OK button. A payment means must be chosen first. The payment mapping and the code links
-        /// are then saved in one transaction, the order is saved through elkuldes, and finally the
-        /// source is confirmed.
+        /// are then saved in one transaction, the order is saved through elkuldes, and once it is
+        /// saved the source is confirmed.
         /// </summary>
         private void gomb511_Click(object sender, EventArgs e)
         {
@@ -1611,6 +1614,9 @@ namespace RalnoBex
                 }
                 // Runs whether the mapping transaction above committed or rolled back.
                 elkuldes();
+                // elkuldes closes the window only when it saved the order: an unsaved order is not confirmed.
+                if (!IsDisposed)
+                    return;
                 // Errors from the platform calls end in the empty catch, so they are neither shown
                 // nor passed to fm.hiba. The responses are read into locals and not examined.
                 try {
@@ -1620,19 +1626,19 @@ namespace RalnoBex
                         using (System.Net.WebClient client = new System.Net.WebClient())
                         {
                             client.Encoding = Encoding.UTF8;
-                            string downloadString = client.DownloadString("https://www.netpincer.hu/xml/v2/confirm/?api-key=" + netpincerapi + "&tx_id=" + transactionid);
+                            string downloadString = client.DownloadString(fm.platformcim("netpincerurl", "https://www.netpincer.hu/xml/v2/confirm/?api-key=" + netpincerapi + "&tx_id=" + transactionid));
 
                             if (netpincerapi == "NETPINCER_API_KEY_1")
                             { 
-                                downloadString = client.DownloadString("https://www.netpincer.hu/xml/v2/confirm/?api-key=NETPINCER_API_KEY_2&tx_id=" + transactionid);
+                                downloadString = client.DownloadString(fm.platformcim("netpincerurl", "https://www.netpincer.hu/xml/v2/confirm/?api-key=NETPINCER_API_KEY_2&tx_id=" + transactionid));
                             }
                             if (netpincerapi == "NETPINCER_API_KEY_3")
                             {
-                                downloadString = client.DownloadString("https://www.netpincer.hu/xml/v2/confirm/?api-key=NETPINCER_API_KEY_4&tx_id=" + transactionid);
+                                downloadString = client.DownloadString(fm.platformcim("netpincerurl", "https://www.netpincer.hu/xml/v2/confirm/?api-key=NETPINCER_API_KEY_4&tx_id=" + transactionid));
                             }
                                 if (netpincerapi == "NETPINCER_API_KEY_5")
                             {
-                                downloadString = client.DownloadString("https://www.netpincer.hu/xml/v2/confirm/?api-key=NETPINCER_API_KEY_5&tx_id=" + transactionid);
+                                downloadString = client.DownloadString(fm.platformcim("netpincerurl", "https://www.netpincer.hu/xml/v2/confirm/?api-key=NETPINCER_API_KEY_5&tx_id=" + transactionid));
                             }
 
                         }
@@ -1642,7 +1648,7 @@ namespace RalnoBex
                         using (System.Net.WebClient client = new System.Net.WebClient())
                         {
                             client.Encoding = Encoding.UTF8;
-                            string downloadString = client.DownloadString(" http://ehenhalok.hu/xml/v1/confirm/?tx_id=" + transactionid + "&api-key=" + netpincerapi);
+                            string downloadString = client.DownloadString(fm.platformcim("ehenhalokurl", " http://ehenhalok.hu/xml/v1/confirm/?tx_id=" + transactionid + "&api-key=" + netpincerapi));
                         }
                     }
                     else if (hptipus == 3)
@@ -1655,7 +1661,7 @@ namespace RalnoBex
 
                                     String URI = "https://shop.example/wc-json-data-export-developer-page/?key=SHOP_EXPORT_API_KEY&order_id_for_delete="  + transactionid;
 
-                                    var downloadString = client.DownloadString(URI);
+                                    var downloadString = client.DownloadString(fm.platformcim("honlapurl", URI));
 
 
                                 }
@@ -1707,7 +1713,7 @@ namespace RalnoBex
                     using (System.Net.WebClient client = new System.Net.WebClient())
                     {
                         client.Encoding = Encoding.UTF8;
-                        string downloadString = client.DownloadString(" http://ehenhalok.hu/xml/v1/reject/?tx_id=" + transactionid + "&api-key=" + netpincerapi);
+                        string downloadString = client.DownloadString(fm.platformcim("ehenhalokurl", " http://ehenhalok.hu/xml/v1/reject/?tx_id=" + transactionid + "&api-key=" + netpincerapi));
                     }
                     fm.ehenfeltolt();
                 }
@@ -1722,7 +1728,7 @@ namespace RalnoBex
 
                                 String URI = "https://shop.example/wc-json-data-export-developer-page/?key=SHOP_EXPORT_API_KEY&order_id_for_delete=" + transactionid;
 
-                                var downloadString = client.DownloadString(URI);
+                                var downloadString = client.DownloadString(fm.platformcim("honlapurl", URI));
 
 
                             }
@@ -1787,6 +1793,7 @@ namespace RalnoBex
                 if (fruittermekek.Columns[e.ColumnIndex].Name == "termekkereses")
                 {
                     netpincerkereses nk = new netpincerkereses(Convert.ToDouble(netpincertermekek.Rows[e.RowIndex].Cells["ar"].Value), fm, etteremid, netpincertermekek.Rows[e.RowIndex].Cells["code"].Value.ToString(), netpincertermekek.Rows[e.RowIndex].Cells["termeknev"].Value.ToString());
+                    nk.hptipus = hptipus;
                     nk.ShowDialog();
                     if (nk.termekkiszid != -1)
                     {

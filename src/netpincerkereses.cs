@@ -26,9 +26,11 @@ namespace RalnoBex
         public long etteremid;
         public string netpincertermek;
         public int tipus;
+        // The platform whose stored codes preselect a row: 2 ÉhenHalok, 3 web shop, any other NetPincér.
+        public int hptipus;
         /// <summary>
         /// arr is the reference price that both lists are sorted by, and code is matched against
-        /// netpincerazon or netpincerazonm to preselect a row.
+        /// the hptipus platform's product or modifier code to preselect a row.
         /// </summary>
         public netpincerkereses(double arr, Form1 fm, long etteremid, string code, string netpincertermek)
         {
@@ -69,11 +71,12 @@ namespace RalnoBex
                 }
 
                 List<netpincerkeres> linenetpincerkeres = new List<netpincerkeres>();
+                string azon = hptipus == 2 ? "ehenhalokazon" : hptipus == 3 ? "honlapazon" : "netpincerazon";
                 // Price falls back from pult_ar to pult_ar_16 to pult_ar_1, and rows are ordered
                 // by distance from termekar, so with termekar 1200 a price of 1150 (off by 50)
                 // comes before 1300 (off by 100). Rows whose etteremid is -100 are listed for
                 // every restaurant.
-                string sql = "select termekkiszerelesid, lower(leiras) as leiras, kiszerelesnev, IFNULL(pult_ar, IFNULL(pult_ar_16, pult_ar_1)) as ar,  1 as pont, IFNULL(termek.nev, '')  as termeknev, IFNULL(netpincerazon, '') as netpincerazon " +
+                string sql = "select termekkiszerelesid, lower(leiras) as leiras, kiszerelesnev, IFNULL(pult_ar, IFNULL(pult_ar_16, pult_ar_1)) as ar,  1 as pont, IFNULL(termek.nev, '')  as termeknev, IFNULL(" + azon + ", '') as netpincerazon " +
                 " from termek " +
                 " LEFT JOIN termek_pult_lat ON termek_pult_lat_etteremid = " + etteremid.ToString() + " AND termek_pult_lat.helyszin_id = 16 AND termek_pult_lat.termek_id = termekid " +
                 " join termek_kiszereles on kisz_valid is null and termek_kiszereles.termek_id = termekid " +
@@ -120,7 +123,7 @@ namespace RalnoBex
                         }
                     }
 
-                    sql = "select modositoid, IFNULL(modosito_nev, '') as  modosito_nev , IFNULL(netpincerazonm, '') as netpincerazonm , IFNULL(felar, 0) as felar " +
+                    sql = "select modositoid, IFNULL(modosito_nev, '') as  modosito_nev , IFNULL(" + azon + "m, '') as netpincerazonm , IFNULL(felar, 0) as felar " +
                        "FROM modositok WHERE (modositok_etteremid = -100 OR modositok_etteremid = '" + etteremid.ToString() + "') " + where2 +
                        " ORDER BY ABS(felar - @termekarr) ASC, modosito_nev ";
 

@@ -1,25 +1,32 @@
 #!/bin/bash
 # Starts the program against the stand-ins: MariaDB on this machine with the central database
 # (stubs/central), and a settings file that points every server at this machine.
-# Usage: bash stubs/start.sh [--fresh]   (--fresh reloads the central database and empties the local one)
+# Usage: bash stubs/start.sh [--fresh] [DBNAME]   (--fresh reloads the central database and empties the local one;
+# DBNAME is the central database, fruit_1 unless given: fruit_178, fruit_241, fruit_506, fruit_550 poll a web shop)
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
+fresh=; [ "$1" = "--fresh" ] && fresh=1 && shift
+db=${1:-fruit_1}
 mysqladmin -uroot status >/dev/null 2>&1 || service mariadb start
-if [ "$1" = "--fresh" ] || ! mysql -uroot -e "USE fruit_1" 2>/dev/null; then
-  bash "$root/stubs/central/load.sh" fruit_1
+if [ -n "$fresh" ] || ! mysql -uroot -e "USE $db" 2>/dev/null; then
+  bash "$root/stubs/central/load.sh" "$db"
 fi
 dotnet build "$root/src/RalnoBex.csproj" -v q -nologo
 out="$root/src/bin/Debug/net48"
 sqlite3 "$out/settings.sqlite" "CREATE TABLE IF NOT EXISTS settings (var TEXT PRIMARY KEY, value TEXT);
 INSERT OR REPLACE INTO settings (var, value) VALUES ('gepid','1'),('ip','localhost'),('port','3306'),('user','ralnobex'),
-('pwd','ralnobex'),('dbname','fruit_1'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex'),
-('geocodeurl','http://127.0.0.1:8931/maps/api/geocode/xml');"
+('pwd','ralnobex'),('dbname','$db'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex'),
+('geocodeurl','http://127.0.0.1:8931/maps/api/geocode/xml'),
+('netpincerurl','http://127.0.0.1:8932'),('ehenhalokurl','http://127.0.0.1:8932'),('honlapurl','http://127.0.0.1:8932');"
 # the geocoding stand-in (stubs/geocode), for as long as the program runs
 python3 "$root/stubs/geocode/geocode.py" 8931 >/dev/null 2>&1 &
 geokod=$!
 # the network printer stand-in (stubs/printer): a printer row with ip 127.0.0.1:9100 prints into nyomtato/ beside the program
 python3 "$root/stubs/printer/printer.py" 9100 "$out/nyomtato" >/dev/null 2>&1 &
-trap "kill $geokod $!" EXIT
+nyomtato=$!
+# the ordering platforms' stand-in (stubs/platform): orders placed in platform/ beside the program
+python3 "$root/stubs/platform/platform.py" 8932 "$out/platform" >/dev/null 2>&1 &
+trap "kill $geokod $nyomtato $!" EXIT
 cd "$out"
 export MONO_IOMAP=all
 if [ -n "$DISPLAY" ]; then mono RalnoBex.exe /noupdate; exit; fi

@@ -60,3 +60,12 @@ INSERT INTO kedvezmeny_kategoria (kedvezmenykategoriaid, kedvezmeny_kategoria_et
 -- d) printing: a print profile for the kitchen (the program links it to a terminal and a printer, it does not edit it)
 
 INSERT INTO printer_sablon (printersablonid, printer_sablon_etteremid, sablonnev, termek_id, peldany) VALUES (2, 1, 'Konyha', '1,2', 1);
+
+-- e) ordering platforms (stubs/platform): the restaurant's keys at NetPincér and ÉhenHalok; the web shop's only in the
+-- databases of a web-shop kind (load.sh fruit_178, fruit_241, fruit_506, fruit_550): fruit_550 names there its order
+-- list's address, the others a key. The user's rights string grants hazhoz_netpincerfelv (digit 57).
+
+UPDATE raktar_ettermek SET netpincerapi = 'NP-KULCS-1', ehenhalokapi = 'EH-KULCS-1',
+  honlapapi = CASE DATABASE() WHEN 'fruit_550' THEN 'https://webshop-one.example/fsorder.php?key=WS-KULCS-1'
+    WHEN 'fruit_178' THEN 'WS-KULCS-1' WHEN 'fruit_241' THEN 'WS-KULCS-1' WHEN 'fruit_506' THEN 'WS-KULCS-1' END
+WHERE ettermekid = 1;
