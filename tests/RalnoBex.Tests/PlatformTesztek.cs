@@ -24,21 +24,21 @@ namespace RalnoBex.Tests
 
         public PlatformTesztek()
         {
+            fm = Kornyezet.Belep();
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             mappa = Path.Combine(Path.GetTempPath(), "ralnobex-platform-" + port);
-            allas = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Kornyezet.Gyoker, "stubs", "platform", "platform.py") + "\" " + port + " \"" + mappa + "\"")
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            allas.StandardOutput.ReadLine();
-            fm = Kornyezet.Belep();
             fm.sync.timer2.Stop();
             foreach (string nev in new[] { "netpincerurl", "ehenhalokurl", "honlapurl" }) fm.beallitas[nev] = "http://127.0.0.1:" + port;
             fm.beallitas["geocodeurl"] = "http://127.0.0.1:1/maps/api/geocode/xml";
             Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip, karakterszam) VALUES (1, 1, 'Konyha', 2, '127.0.0.1:1', 42)");
             Kornyezet.Ertek(fm, "INSERT INTO printer_sablon_tarsitas (tarsitasid, printer_sablon_tarsitas_etteremid, gep_id, sablon_id, printer_id) VALUES (1, 1, 1, 2, 1)");
             Kornyezet.Hiv(fm, "platformbetolt");
+            allas = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Kornyezet.Gyoker, "stubs", "platform", "platform.py") + "\" " + port + " \"" + mappa + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            allas.StandardOutput.ReadLine();
         }
 
         public void Dispose()
