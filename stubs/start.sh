@@ -19,6 +19,8 @@ INSERT OR REPLACE INTO settings (var, value) VALUES ('gepid','1'),('ip','localho
 ('pwd','ralnobex'),('dbname','$db'),('dbip','localhost'),('dbport','3306'),('dbuser','ralnobex'),('dbpwd','ralnobex'),
 ('geocodeurl','http://127.0.0.1:8931/maps/api/geocode/xml'),('updateurl','http://127.0.0.1:8935/'),
 ('netpincerurl','http://127.0.0.1:8932'),('ehenhalokurl','http://127.0.0.1:8932'),('honlapurl','http://127.0.0.1:8932');"
+# the fruit_506 web shop's street table (stubs/central/maharaja.sql), read from the program's folder
+if [ "$db" = fruit_506 ]; then rm -f "$out/maharaja.db"; sqlite3 "$out/maharaja.db" < "$root/stubs/central/maharaja.sql"; fi
 # the geocoding stand-in (stubs/geocode), for as long as the program runs
 python3 "$root/stubs/geocode/geocode.py" 8931 >/dev/null 2>&1 &
 geokod=$!
