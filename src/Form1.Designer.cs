@@ -12,6 +12,11 @@ namespace RalnoBex
         private System.Windows.Forms.ToolStripMenuItem nyomtatokmenu;
         private System.Windows.Forms.ToolStripMenuItem szamlanyomtatasmenu;
         private System.Windows.Forms.ToolStripMenuItem profiltarsitasmenu;
+        private System.Windows.Forms.ToolStripMenuItem netpincerparosmenu;
+        private System.Windows.Forms.ToolStripMenuItem ehenparosmenu;
+        private System.Windows.Forms.ToolStripMenuItem honlapparosmenu;
+        private System.Windows.Forms.ToolStripMenuItem netpincerpenzparosmenu;
+        private System.Windows.Forms.ToolStripMenuItem ehenpenzparosmenu;
         private System.Windows.Forms.StatusStrip statusz;
         private System.Windows.Forms.ToolStripStatusLabel szinkronido;
         public System.Windows.Forms.ToolStripStatusLabel nyomihiba;
@@ -37,6 +42,11 @@ namespace RalnoBex
             this.nyomtatokmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.szamlanyomtatasmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.profiltarsitasmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.netpincerparosmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ehenparosmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.honlapparosmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.netpincerpenzparosmenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ehenpenzparosmenu = new System.Windows.Forms.ToolStripMenuItem();
             this.statusz = new System.Windows.Forms.StatusStrip();
             this.szinkronido = new System.Windows.Forms.ToolStripStatusLabel();
             this.nyomihiba = new System.Windows.Forms.ToolStripStatusLabel();
@@ -66,7 +76,12 @@ namespace RalnoBex
             this.szallitasprofilmenu,
             this.nyomtatokmenu,
             this.szamlanyomtatasmenu,
-            this.profiltarsitasmenu});
+            this.profiltarsitasmenu,
+            this.netpincerparosmenu,
+            this.ehenparosmenu,
+            this.honlapparosmenu,
+            this.netpincerpenzparosmenu,
+            this.ehenpenzparosmenu});
             // 
             // ugyfelmenu
             // 
@@ -112,6 +127,36 @@ namespace RalnoBex
             this.profiltarsitasmenu.Name = "profiltarsitasmenu";
             this.profiltarsitasmenu.Text = "Profil társítás";
             this.profiltarsitasmenu.Click += new System.EventHandler(this.profiltarsitasmenu_Click);
+            // 
+            // netpincerparosmenu
+            // 
+            this.netpincerparosmenu.Name = "netpincerparosmenu";
+            this.netpincerparosmenu.Text = "NetPincér termék párosítás";
+            this.netpincerparosmenu.Click += new System.EventHandler(this.netpincerparosmenu_Click);
+            // 
+            // ehenparosmenu
+            // 
+            this.ehenparosmenu.Name = "ehenparosmenu";
+            this.ehenparosmenu.Text = "ÉhenHalok termék párosítás";
+            this.ehenparosmenu.Click += new System.EventHandler(this.ehenparosmenu_Click);
+            // 
+            // honlapparosmenu
+            // 
+            this.honlapparosmenu.Name = "honlapparosmenu";
+            this.honlapparosmenu.Text = "Honlap termék párosítás";
+            this.honlapparosmenu.Click += new System.EventHandler(this.honlapparosmenu_Click);
+            // 
+            // netpincerpenzparosmenu
+            // 
+            this.netpincerpenzparosmenu.Name = "netpincerpenzparosmenu";
+            this.netpincerpenzparosmenu.Text = "NetPincér pénznem párosítás";
+            this.netpincerpenzparosmenu.Click += new System.EventHandler(this.netpincerpenzparosmenu_Click);
+            // 
+            // ehenpenzparosmenu
+            // 
+            this.ehenpenzparosmenu.Name = "ehenpenzparosmenu";
+            this.ehenpenzparosmenu.Text = "ÉhenHalok pénznem párosítás";
+            this.ehenpenzparosmenu.Click += new System.EventHandler(this.ehenpenzparosmenu_Click);
             // 
             // statusz
             // 

@@ -312,6 +312,11 @@ namespace RalnoBex
             netpincerlist = platformkulcsok("netpincerapi");
             ehenhaloklist = platformkulcsok("ehenhalokapi");
             honlaplist = platformkulcsok("honlapapi");
+            // A pairing window with no restaurant of the login's to show closes in its Load, which ends the program under
+            // Mono: the entries of such a platform stay hidden.
+            netpincerparosmenu.Visible = netpincerpenzparosmenu.Visible = netpincerlist.Exists(x => x.ettermekid == aktetteremid);
+            ehenparosmenu.Visible = ehenpenzparosmenu.Visible = ehenhaloklist.Exists(x => x.ettermekid == aktetteremid);
+            honlapparosmenu.Visible = honlaplist.Exists(x => x.ettermekid == aktetteremid);
             platformfrissit();
         }
 
@@ -492,6 +497,35 @@ namespace RalnoBex
         private void profiltarsitasmenu_Click(object sender, EventArgs e)
         {
             if (beallitasjog()) profiltarsitasform = megnyit(profiltarsitasform, () => new profiltarsitas());
+        }
+
+        // The platform pairing windows: products (1 NetPincér, 2 ÉhenHalok, 3 web shop) and payment methods (1, 2).
+        public netpincerparos netpincerparosform, ehenparosform, honlapparosform;
+        public netpincerpenzparos netpincerpenzparosform, ehenpenzparosform;
+
+        private void netpincerparosmenu_Click(object sender, EventArgs e)
+        {
+            if (beallitasjog()) netpincerparosform = megnyit(netpincerparosform, () => new netpincerparos(1));
+        }
+
+        private void ehenparosmenu_Click(object sender, EventArgs e)
+        {
+            if (beallitasjog()) ehenparosform = megnyit(ehenparosform, () => new netpincerparos(2));
+        }
+
+        private void honlapparosmenu_Click(object sender, EventArgs e)
+        {
+            if (beallitasjog()) honlapparosform = megnyit(honlapparosform, () => new netpincerparos(3));
+        }
+
+        private void netpincerpenzparosmenu_Click(object sender, EventArgs e)
+        {
+            if (beallitasjog()) netpincerpenzparosform = megnyit(netpincerpenzparosform, () => new netpincerpenzparos(1));
+        }
+
+        private void ehenpenzparosmenu_Click(object sender, EventArgs e)
+        {
+            if (beallitasjog()) ehenpenzparosform = megnyit(ehenpenzparosform, () => new netpincerpenzparos(2));
         }
     }
 }

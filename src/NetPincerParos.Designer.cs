@@ -92,7 +92,6 @@ namespace RalnoBex
             this.netpincertermekek.Name = "netpincertermekek";
             this.netpincertermekek.ReadOnly = true;
             this.netpincertermekek.RowHeadersVisible = false;
-            this.netpincertermekek.RowTemplate.Height = 3;
             this.netpincertermekek.RowTemplate.ReadOnly = true;
             this.netpincertermekek.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.netpincertermekek.Size = new System.Drawing.Size(706, 424);

@@ -76,7 +76,7 @@ namespace RalnoBex
                             kulcs = "NETPINCER_API_KEY_SHARED";
                         if (kulcs == "NETPINCER_API_KEY_B")
                             kulcs = "NETPINCER_API_KEY_SHARED";
-                        sh = wc.DownloadString("https://www.netpincer.hu/xml/v2/menu/?api-key=" + kulcs);
+                        sh = wc.DownloadString(fm.platformcim("netpincerurl", "https://www.netpincer.hu/xml/v2/menu/?api-key=" + kulcs));
                     }
                 }
                 else if (hptipus == 2)
@@ -85,7 +85,7 @@ namespace RalnoBex
                     {
                         wc.Encoding = Encoding.UTF8;
                         string kulcs = ((netpincertipus)etteremlista.SelectedItem).apikulcs;
-                        sh = wc.DownloadString("https://www.ehenhalok.hu/xml/v1/items/?api-key=" + kulcs);
+                        sh = wc.DownloadString(fm.platformcim("ehenhalokurl", "https://www.ehenhalok.hu/xml/v1/items/?api-key=" + kulcs));
 
 
                     }
@@ -97,7 +97,7 @@ namespace RalnoBex
                         wc.Encoding = Encoding.UTF8;
                         // The web shop feed does not depend on the selected restaurant, so every
                         // picker entry loads the same menu.
-                        sh = wc.DownloadString("https://webshop.example/wc-json-data-export-developer-page/?key=WEBSHOP_EXPORT_KEY");
+                        sh = wc.DownloadString(fm.platformcim("honlapurl", "https://webshop.example/wc-json-data-export-developer-page/?key=WEBSHOP_EXPORT_KEY"));
                         
                         
                         
@@ -347,20 +347,14 @@ namespace RalnoBex
             try
             {
                 // These checks close the window when the platform has no configured restaurants.
-                if (fm.netpincerlist == null && hptipus == 1)
-                    Close();
-                if (fm.netpincerlist.Count == 0 && hptipus == 1)
-                    Close();
+                if (hptipus == 1 && (fm.netpincerlist == null || fm.netpincerlist.Count == 0))
+                    { Close(); return; }
 
-                if (fm.ehenhaloklist == null && hptipus == 2)
-                    Close();
-                if (fm.ehenhaloklist.Count == 0 && hptipus == 2)
-                    Close();
+                if (hptipus == 2 && (fm.ehenhaloklist == null || fm.ehenhaloklist.Count == 0))
+                    { Close(); return; }
 
-                if (fm.honlaplist == null && hptipus == 3)
-                    Close();
-                if (fm.honlaplist.Count == 0 && hptipus == 3)
-                    Close();
+                if (hptipus == 3 && (fm.honlaplist == null || fm.honlaplist.Count == 0))
+                    { Close(); return; }
 
                 // Picks which of Form1's three lists feeds the picker. Any hptipus other than 1 or
                 // 2 uses the web shop list.
@@ -509,9 +503,10 @@ namespace RalnoBex
                     {
                         // The dialog receives the row's price, the restaurant id, the platform
                         // code and the platform item name.
-                        netpincerkereses mf = new netpincerkereses(Convert.ToDouble(netpincertermekek.Rows[e.RowIndex].Cells["ar"].Value), fm,
+                        netpincerkereses mf = new netpincerkereses(Convert.ToDouble(netpincertermekek.Rows[e.RowIndex].Cells["ar"].Value.ToString().Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator).Replace(",", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)), fm,
                             ((netpincertipus)etteremlista.SelectedItem).ettermekid, netpincertermekek.Rows[e.RowIndex].Cells["code"].Value.ToString(),
                             netpincertermekek.Rows[e.RowIndex].Cells["termeknev"].Value.ToString());
+                        mf.hptipus = hptipus;
                         mf.ShowDialog();
                         // The dialog reports its choice through termekkiszid or modositid, with -1
                         // meaning no choice. A product choice is checked first and takes

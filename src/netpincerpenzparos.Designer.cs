@@ -85,7 +85,6 @@ namespace RalnoBex
             this.netpincerpenznemek.MultiSelect = false;
             this.netpincerpenznemek.Name = "netpincerpenznemek";
             this.netpincerpenznemek.RowHeadersVisible = false;
-            this.netpincerpenznemek.RowTemplate.Height = 3;
             this.netpincerpenznemek.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.netpincerpenznemek.Size = new System.Drawing.Size(517, 376);
             this.netpincerpenznemek.TabIndex = 54;

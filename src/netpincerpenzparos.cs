@@ -42,13 +42,11 @@ namespace RalnoBex
             this.DoubleBuffered = true;
             try
             {
-                if (fm.netpincerlist == null && hptipus == 1) this.Close();
-                if (fm.netpincerlist.Count == 0 && hptipus == 1) this.Close();
+                if (hptipus == 1 && (fm.netpincerlist == null || fm.netpincerlist.Count == 0)) { this.Close(); return; }
 
-                if (fm.ehenhaloklist == null && hptipus == 2) this.Close();
-                if (fm.ehenhaloklist.Count == 0 && hptipus == 2) this.Close();
+                if (hptipus == 2 && (fm.ehenhaloklist == null || fm.ehenhaloklist.Count == 0)) { this.Close(); return; }
 
-                netpincerlista = fm.netpincerlist;
+                netpincerlista = hptipus == 1 ? fm.netpincerlist : fm.ehenhaloklist;
                 List<netpincertipus> temp = new List<netpincertipus>();
                 for (int i = 0; i < fm.etteremlista.GetLength(0); i++)
                 {

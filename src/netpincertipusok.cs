@@ -104,4 +104,64 @@ namespace RalnoBex
         public string method;
         public string banknote;
     }
+
+    // A restaurant of the pairing windows' picker (bound by DisplayMember/ValueMember) with its platform key.
+    public class netpincertipus : etteremtipus2
+    {
+        public string apikulcs { get; set; }
+    }
+
+    // The NetPincér menu (XML, root element xmldeser); the ÉhenHalok items (ehendeser) give the code as id.
+    public class xmldeser
+    {
+        [XmlElement("category")]
+        public xmldesercategory[] category;
+    }
+
+    public class xmldesercategory
+    {
+        public string name;
+        [XmlElement("item")]
+        public xmldeseritem[] item;
+    }
+
+    public class xmldeseritem
+    {
+        public string name;
+        public string price;
+        public string code;
+    }
+
+    public class ehendeser
+    {
+        [XmlElement("category")]
+        public ehendesercategory[] category;
+    }
+
+    public class ehendesercategory
+    {
+        public string name;
+        [XmlElement("item")]
+        public ehendeseritem[] item;
+    }
+
+    public class ehendeseritem
+    {
+        public string name;
+        public string price;
+        public string id;
+    }
+
+    // The web shop's menu (JSON).
+    public class hpmenutype
+    {
+        public hpmenuelemtype[] menu;
+    }
+
+    public class hpmenuelemtype
+    {
+        public string product_id;
+        public string product_name;
+        public string product_price;
+    }
 }

@@ -9,7 +9,10 @@
 #   DIR/honlap/KEY/rendelesek/ID.xml        web shop of the fsorder.php kind (xmldeserdeta); fsorder.php list, do=detail
 #   DIR/honlap/KEY/rendelesek/ID.json       web shop of the orders.json kind (ordertype); orders.json lists the orders of
 #                                           every key, the export page's order_id_for_delete deletes one of KEY
-# A platform's menu for a key (NetPincér menu, ÉhenHalok items, the web shop's JSON menu) belongs beside rendelesek/.
+# A platform's menu for a key, beside rendelesek/ (minta/ holds one of each):
+#   DIR/netpincer/KEY/menu.xml              NetPincér menu (xmldeser); /xml/v2/menu
+#   DIR/ehenhalok/KEY/items.xml             ÉhenHalok items (ehendeser); /xml/v1/items
+#   DIR/honlap/KEY/menu.json                web shop menu (hpmenutype); the export page without order_id_for_delete
 import glob
 import json
 import os
@@ -38,6 +41,12 @@ def lista(fajlok):
     return '<?xml version="1.0" encoding="UTF-8"?>\n' + "\n".join(sorok) + "\n"
 
 
+def honlapfajl(kulcs, *ut):
+    """The web shop's file of the key, else that of any key (some addresses the code asks with its one fixed key)."""
+    return (glob.glob(os.path.join(MAPPA, "honlap", glob.escape(kulcs), *ut)) or
+            glob.glob(os.path.join(MAPPA, "honlap", "*", *ut)) or [""])[0]
+
+
 def naplo(*szavak):
     with open(os.path.join(MAPPA, "naplo.txt"), "a", encoding="utf-8") as f:
         f.write(" ".join(szavak) + "\n")
@@ -59,13 +68,13 @@ class Kezelo(BaseHTTPRequestHandler):
         if platform and muvelet in ("confirm", "reject"):
             naplo(platform, muvelet, kulcs, tx)
             return self.valasz("<status>ok</status>\n")
+        if platform and muvelet in ("menu", "items"):
+            return self.fajl(os.path.join(MAPPA, platform, kulcs, muvelet + ".xml"))
         if ut.endswith("/fsorder.php") and q.get("do", "list") == "list":
             return self.valasz(lista(rendelesek("honlap", kulcs, ".xml")))
         if ut.endswith("/fsorder.php") and q.get("do") == "detail":
             # fruit_241 and fruit_550 ask every detail with the code's one key: the order of that id under any key.
-            talalat = glob.glob(os.path.join(MAPPA, "honlap", glob.escape(kulcs), "rendelesek", glob.escape(tx) + ".xml")) or \
-                glob.glob(os.path.join(MAPPA, "honlap", "*", "rendelesek", glob.escape(tx) + ".xml"))
-            return self.fajl(talalat[0] if talalat else "")
+            return self.fajl(honlapfajl(kulcs, "rendelesek", glob.escape(tx) + ".xml"))
         if ut.endswith("/json_data_export/orders.json"):
             rendeles = []
             for f in sorted(glob.glob(os.path.join(MAPPA, "honlap", "*", "rendelesek", "*.json")), key=os.path.getmtime):
@@ -79,13 +88,16 @@ class Kezelo(BaseHTTPRequestHandler):
             if os.path.isfile(fajl):
                 os.remove(fajl)
             return self.valasz("ok\n")
+        if ut.endswith("/wc-json-data-export-developer-page"):
+            # the menu is asked with the code's one key (WEBSHOP_EXPORT_KEY)
+            return self.fajl(honlapfajl(kulcs, "menu.json"), "application/json")
         self.send_error(404)
 
-    def fajl(self, ut):
+    def fajl(self, ut, tipus="application/xml"):
         if not os.path.isfile(ut):
             return self.send_error(404)
         with open(ut, encoding="utf-8") as f:
-            self.valasz(f.read())
+            self.valasz(f.read(), tipus)
 
     def valasz(self, szoveg, tipus="application/xml"):
         body = szoveg.encode("utf-8")

@@ -25,20 +25,27 @@ namespace RalnoBex.Tests
         public PlatformTesztek()
         {
             fm = Kornyezet.Belep();
+            fm.sync.timer2.Stop();
+            fm.beallitas["geocodeurl"] = "http://127.0.0.1:1/maps/api/geocode/xml";
+            Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip, karakterszam) VALUES (1, 1, 'Konyha', 2, '127.0.0.1:1', 42)");
+            Kornyezet.Ertek(fm, "INSERT INTO printer_sablon_tarsitas (tarsitasid, printer_sablon_tarsitas_etteremid, gep_id, sablon_id, printer_id) VALUES (1, 1, 1, 2, 1)");
+            Kornyezet.Hiv(fm, "platformbetolt");
+            allas = Allas(fm, out mappa);
+        }
+
+        // Starts the platforms' stand-in on a free port with its own data folder and points the platforms' addresses at it.
+        internal static Process Allas(Form1 fm, out string mappa)
+        {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             mappa = Path.Combine(Path.GetTempPath(), "ralnobex-platform-" + port);
-            fm.sync.timer2.Stop();
             foreach (string nev in new[] { "netpincerurl", "ehenhalokurl", "honlapurl" }) fm.beallitas[nev] = "http://127.0.0.1:" + port;
-            fm.beallitas["geocodeurl"] = "http://127.0.0.1:1/maps/api/geocode/xml";
-            Kornyezet.Ertek(fm, "INSERT INTO printer (printerid, printer_etteremid, printernev, tipus, ip, karakterszam) VALUES (1, 1, 'Konyha', 2, '127.0.0.1:1', 42)");
-            Kornyezet.Ertek(fm, "INSERT INTO printer_sablon_tarsitas (tarsitasid, printer_sablon_tarsitas_etteremid, gep_id, sablon_id, printer_id) VALUES (1, 1, 1, 2, 1)");
-            Kornyezet.Hiv(fm, "platformbetolt");
-            allas = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Kornyezet.Gyoker, "stubs", "platform", "platform.py") + "\" " + port + " \"" + mappa + "\"")
+            Process allas = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Kornyezet.Gyoker, "stubs", "platform", "platform.py") + "\" " + port + " \"" + mappa + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
             allas.StandardOutput.ReadLine();
+            return allas;
         }
 
         public void Dispose()
