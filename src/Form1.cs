@@ -314,9 +314,9 @@ namespace RalnoBex
             honlaplist = platformkulcsok("honlapapi");
             // A pairing window with no restaurant of the login's to show closes in its Load, which ends the program under
             // Mono: the entries of such a platform stay hidden.
-            netpincerparosmenu.Visible = netpincerpenzparosmenu.Visible = netpincerlist.Exists(x => x.ettermekid == aktetteremid);
-            ehenparosmenu.Visible = ehenpenzparosmenu.Visible = ehenhaloklist.Exists(x => x.ettermekid == aktetteremid);
-            honlapparosmenu.Visible = honlaplist.Exists(x => x.ettermekid == aktetteremid);
+            netpincerparosmenu.Visible = netpincerpenzparosmenu.Visible = netpincerlist.Count > 0;
+            ehenparosmenu.Visible = ehenpenzparosmenu.Visible = ehenhaloklist.Count > 0;
+            honlapparosmenu.Visible = honlaplist.Count > 0;
             platformfrissit();
         }
 
