@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Linq;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
+using System.ComponentModel;
 using Newtonsoft.Json;
 
 
@@ -24,6 +25,7 @@ namespace RalnoBex
         {
             this.hptipus = hptipus;
             InitializeComponent();
+            penznem.CellTemplate = new penznemcella();
         }
 
         private void netpincerpenzparos_Load(object sender, EventArgs e)
@@ -274,6 +276,27 @@ namespace RalnoBex
         {
             // Any finished cell edit marks the row for saving, even if the value did not change.
             netpincerpenznemek.Rows[e.RowIndex].Cells["modo"].Value = 1;
+        }
+    }
+
+    // Mono's combo cell shows, parses back and opens on the cell value itself, not through DisplayMember/ValueMember.
+    public class penznemcella : DataGridViewComboBoxCell
+    {
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            penznemtype p = ((List<penznemtype>)DataSource).Find(x => x.fizetoeszkozid.Equals(value));
+            return p != null ? p.hosszunev : base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+        }
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            return ((List<penznemtype>)DataSource).Find(x => x.hosszunev == (string)formattedValue).fizetoeszkozid;
+        }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            ((ComboBox)DataGridView.EditingControl).SelectedValue = Value;
         }
     }
 }

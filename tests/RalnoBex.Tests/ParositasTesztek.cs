@@ -122,10 +122,13 @@ namespace RalnoBex.Tests
             Kornyezet.Hiv(fm, "netpincerpenzparosmenu_Click", fm, EventArgs.Empty);
             netpincerpenzparos ablak = fm.netpincerpenzparosform;
             DataGridView sorok = Kornyezet.Mezo<DataGridView>(ablak, "netpincerpenznemek");
-            Assert.Equal("Online 0", sorok.Rows[0].Cells["netpincerpenznem"].Value + " " + sorok.Rows[0].Cells["penznem"].Value);
+            Assert.Equal("Online Készpénz", sorok.Rows[0].Cells["netpincerpenznem"].Value + " " + sorok.Rows[0].Cells["penznem"].FormattedValue);
 
-            sorok.Rows[0].Cells["penznem"].Value = 1L;
-            Kornyezet.Hiv(ablak, "netpincerpenznemek_CellEndEdit", sorok, new DataGridViewCellEventArgs(sorok.Columns["penznem"].Index, 0));
+            // The user picks the second method (Bankkártya, id 1) in the cell's dropdown and leaves the cell.
+            sorok.CurrentCell = sorok.Rows[0].Cells["penznem"];
+            sorok.BeginEdit(true);
+            ((ComboBox)sorok.EditingControl).SelectedIndex = 1;
+            Assert.True(sorok.EndEdit());
             Kornyezet.Hiv(ablak, "futardijok_Click", ablak, EventArgs.Empty);
 
             Assert.Equal(1L, Convert.ToInt64(Ertek("SELECT fizetoeszkoz_id FROM hazhoz_netpincer_penzparos")));
