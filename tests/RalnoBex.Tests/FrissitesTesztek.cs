@@ -30,10 +30,7 @@ namespace RalnoBex.Tests
             if (frissitovel)
                 Process.Start(new ProcessStartInfo("mcs", "-out:" + Path.Combine(kiadas, "FruitDeliveryUpd.exe") + " " +
                     Path.Combine(Kornyezet.Gyoker, "stubs", "update", "FruitDeliveryUpd.cs")) { UseShellExecute = false }).WaitForExit();
-            TcpListener szabad = new TcpListener(IPAddress.Loopback, 0);
-            szabad.Start();
-            int port = ((IPEndPoint)szabad.LocalEndpoint).Port;
-            szabad.Stop();
+            int port = Kornyezet.SzabadPort();
             kiszolgalo = Process.Start(new ProcessStartInfo("python3", Path.Combine(Kornyezet.Gyoker, "stubs", "update", "update.py") + " " + port + " " + kiadas) { UseShellExecute = false });
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Path.Combine(exeDir, "settings.sqlite") + ";Version=3;"))
             {

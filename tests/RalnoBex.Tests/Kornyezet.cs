@@ -2,6 +2,8 @@ using System;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -59,6 +61,15 @@ namespace RalnoBex.Tests
             fm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), fm, "Form1_Load");
             fm.Show();
             return fm;
+        }
+
+        public static int SzabadPort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
         }
 
         public static object Ertek(Form1 fm, string sql)

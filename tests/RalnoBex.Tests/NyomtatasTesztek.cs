@@ -22,15 +22,6 @@ namespace RalnoBex.Tests
             Kornyezet.Hiv(ablak, kezelo, ablak, EventArgs.Empty);
         }
 
-        static int SzabadPort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         // The network printer stand-in (stubs/printer) on the port: each job lands in mappa/job-N.bin.
         static Process Nyomtato(int port, string mappa)
         {
@@ -131,7 +122,7 @@ namespace RalnoBex.Tests
         public void A_tarolt_rendeles_konyhai_blokkja_a_rendeles_soraival_a_nyomtatohoz_er()
         {
             Form1 fm = Kornyezet.Belep();
-            int port = SzabadPort();
+            int port = Kornyezet.SzabadPort();
             string mappa = Path.Combine(Path.GetTempPath(), "ralnobex-nyomtato-" + port);
             KonyhaiRendeles(fm, port);
             Process nyomtato = Nyomtato(port, mappa);
@@ -160,7 +151,7 @@ namespace RalnoBex.Tests
         public void A_nem_valaszolo_nyomtato_blokkja_sorban_marad_es_kimegy_amikor_valaszol()
         {
             Form1 fm = Kornyezet.Belep();
-            int port = SzabadPort();
+            int port = Kornyezet.SzabadPort();
             string mappa = Path.Combine(Path.GetTempPath(), "ralnobex-nyomtato-" + port);
             KonyhaiRendeles(fm, port);
 

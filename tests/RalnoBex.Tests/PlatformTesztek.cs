@@ -36,10 +36,7 @@ namespace RalnoBex.Tests
         // Starts the platforms' stand-in on a free port with its own data folder and points the platforms' addresses at it.
         internal static Process Allas(Form1 fm, out string mappa)
         {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = Kornyezet.SzabadPort();
             mappa = Path.Combine(Path.GetTempPath(), "ralnobex-platform-" + port);
             foreach (string nev in new[] { "netpincerurl", "ehenhalokurl", "honlapurl" }) fm.beallitas[nev] = "http://127.0.0.1:" + port;
             Process allas = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Kornyezet.Gyoker, "stubs", "platform", "platform.py") + "\" " + port + " \"" + mappa + "\"")
