@@ -38,7 +38,7 @@ namespace RalnoBex
 
         private void MDown(object sender, MouseEventArgs e)
         {
-            check = !check;
+            checkedd = !check;
         }
 
         protected override bool ShowFocusCues { get { return false; } }
