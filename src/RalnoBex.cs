@@ -120,7 +120,7 @@ namespace RalnoBex
             graphics.FillRectangle(selectedBrush, rect);
             StringFormat format = new StringFormat();
             format.LineAlignment = StringAlignment.Center;
-            graphics.DrawString(Convert.ToString(Value), new Font("Microsoft Sans Serif", 10f, FontStyle.Bold), new SolidBrush(Color.White), rect3, format);
+            graphics.DrawString(Convert.ToString(value), new Font("Microsoft Sans Serif", 10f, FontStyle.Bold), new SolidBrush(Color.White), rect3, format);
 
             if(selectedrow == true)
             {
