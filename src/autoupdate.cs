@@ -155,7 +155,7 @@ namespace RalnoBex
                 int szokoz = t.IndexOf(' ');
                 if (szokoz != 32) continue;
                 string md5 = t.Substring(0, 32).ToLowerInvariant();
-                string utvonal = t.Substring(33).TrimStart('*').Replace('/', '\\');
+                string utvonal = t.Substring(t[33] == ' ' ? 34 : 33).TrimStart('*').Replace('/', '\\');
                 if (utvonal == "" || Path.IsPathRooted(utvonal) || utvonal.Contains(":") || utvonal.Split('\\').Contains(".."))
                     continue; // csak mappán belüli útvonal jöhet a manifestből
                 if (!md5.All(c => (c >= '0' && c <= '9') || (c >= 'a' && c <= 'f')))
