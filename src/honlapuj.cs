@@ -134,7 +134,10 @@ namespace RalnoBex
                         }
                     }
                     if (detailsa == "")
+                    {
                         Close();
+                        return;
+                    }
                 }
                 npmenuuj = null;
                 // honlapdata mirrors the web order JSON.
@@ -293,7 +296,7 @@ namespace RalnoBex
                 }
 
 
-                if (npmenuuj.delivery.invoice_address != null)
+                if (npmenuuj.delivery != null && npmenuuj.delivery.invoice_address != null)
                 {
                     // invoiced "true" or "1" only adds a marker. Otherwise a tax number or company
                     // name adds the invoice address to the note.
@@ -372,10 +375,10 @@ namespace RalnoBex
                 vegossz1.Text = vegosszn.ToString();
 
                 double grandTotalN = 0;
-                double.TryParse(npmenuuj.price.grandTotal, out grandTotalN);
+                double.TryParse(npmenuuj.price.grandTotal.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator).Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), out grandTotalN);
 
                 double discountN = 0;
-                double.TryParse(npmenuuj.price.discountAmountTotal, out discountN);
+                double.TryParse((npmenuuj.price.discountAmountTotal ?? "").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator).Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator), out discountN);
 
                 grandTotalN += discountN;
 
@@ -1614,7 +1617,7 @@ namespace RalnoBex
                                             rendeleslistamodosdstype modositoret = new rendeleslistamodosdstype();
                                             long longid = -1;
                                             long.TryParse(fruittermekek.Rows[j].Cells["fruitcode"].Value.ToString(), out longid);
-                                            if (longid != -1)
+                                            if (longid != -1 && k == 0)
                                             {
                                                 modositoret.modositoid = longid;
                                                 modositoret.mod_darab = Convert.ToInt32(fruittermekek.Rows[j].Cells["fruitamount"].Value);
