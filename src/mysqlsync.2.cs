@@ -202,9 +202,10 @@ namespace RalnoBex
                                                     string tipus = dr["Type"].ToString();
 
                                                     // Every non-null default is written in single
-                                                    // quotes, numeric ones included. A default of 0
-                                                    // becomes DEFAULT '0'.
-                                                    sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : " DEFAULT '" + ((String)(dr["Default"]).ToString() + "'"));
+                                                    // quotes, numeric ones included, except
+                                                    // CURRENT_TIMESTAMP, which stays a keyword. A
+                                                    // default of 0 becomes DEFAULT '0'.
+                                                    sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : (dr["Default"].ToString().ToUpper().StartsWith("CURRENT_TIMESTAMP") ? " DEFAULT " + dr["Default"].ToString() : " DEFAULT '" + ((String)(dr["Default"]).ToString() + "'")));
 
                                                     var = dr.Read();
                                                     if (var)
@@ -367,7 +368,7 @@ namespace RalnoBex
                                                     {
                                                         string tipus = dr["Type"].ToString();
 
-                                                        sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : " DEFAULT '" + ((String)(dr["Default"]).ToString() + "'"));
+                                                        sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : (dr["Default"].ToString().ToUpper().StartsWith("CURRENT_TIMESTAMP") ? " DEFAULT " + dr["Default"].ToString() : " DEFAULT '" + ((String)(dr["Default"]).ToString() + "'")));
 
                                                         var = dr.Read();
                                                         if (var)
@@ -641,14 +642,15 @@ namespace RalnoBex
                                 // was a duplicate.
                                 if (hiba == 0)
                                 {
+                                    trans.Commit();
                                     using (MySqlTransaction trans2 = myDBSQlite.BeginTransaction())
                                     {
                                         try
                                         {
                                             // The local table is emptied in its own transaction
-                                            // after the inserts but before the server commit. If
-                                            // the delete fails, both transactions are rolled back
-                                            // and the rows stay local for the next run.
+                                            // after the server commit. If the delete fails, it is
+                                            // rolled back and the rows stay local; the next run
+                                            // resends them as duplicates.
                                             sql = "DELETE FROM hazhoz_futartranzakcio";
                                             using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
                                             {
@@ -663,7 +665,6 @@ namespace RalnoBex
                                             hiba = 1;
 
                                             trans2.Rollback();
-                                            trans.Rollback();
                                             status = 0;
                                             statuserr = ex.Message + ex.StackTrace.ToString();
                                             fm.hiba(ex.Message + ex.StackTrace.ToString());
@@ -676,12 +677,9 @@ namespace RalnoBex
 
                                    
                                 }
-                                // The server commit comes last. A failed delete returns before
-                                // this point, so the server commit never happens without a local
-                                // delete attempt.
-                                if (hiba == 0)
-                                    trans.Commit();
-                                else
+                                // The server commit happens before the local delete above. Here
+                                // the server transaction is only rolled back after an insert error.
+                                if (hiba != 0)
                                     trans.Rollback();
 
 
