@@ -1863,7 +1863,9 @@ namespace RalnoBex
                                                     // Restaurant id -100 marks rows shared by all
                                                     // restaurants. They are collected in column 0, which
                                                     // is sized by maxettermekszam + 1.
-                                                    etteremlistagl[tablanev, x.etteremid == -100 ? 0 : x.etteremid].Add(x.tablaid);
+                                                    int etidx = x.etteremid == -100 ? 0 : x.etteremid;
+                                                    if (etidx >= 0 && etidx < etteremlistagl.GetLength(1) && etteremlistagl[tablanev, etidx] != null)
+                                                        etteremlistagl[tablanev, etidx].Add(x.tablaid);
                                                 }
                                             }
 
@@ -2970,6 +2972,7 @@ namespace RalnoBex
                                             }
                                             catch (Exception e)
                                             {
+                                                statuslista.Clear();
                                                 trans2.Rollback();
                                                 trans.Rollback();
                                                 status = 0;
@@ -2983,6 +2986,7 @@ namespace RalnoBex
                         }
                         catch (Exception ex)
                         {
+                            statuslista.Clear();
 
                             fm.hiba("mysqlsync " + ex.Message + " " + ex.StackTrace);
                         }
