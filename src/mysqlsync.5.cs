@@ -102,12 +102,12 @@ namespace RalnoBex
                         tartalom = (xmldesertran)serializer.Deserialize(reader);
                     }
 
-                    // An empty or missing feed ends the whole method, not just this restaurant, so
-                    // restaurants later in the list are skipped in that run.
+                    // An empty or missing feed skips only this restaurant, and the loop moves on
+                    // to the next one in the list.
                     if (tartalom.transaction == null)
-                            return;
+                            continue;
                      if (tartalom.transaction.Length == 0)
-                        return;
+                        continue;
                         
                       
                      int kellob = 0;
