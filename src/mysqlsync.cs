@@ -33,6 +33,7 @@ namespace RalnoBex
         public int trandarab = 0;
         public int voltsqlitecheck = 0;
         public int raktaradatbazis = 0; // 0 - ha pincér 1 - ha raktár
+        private int timer1fut = 0;
         
 
         /// <summary>
@@ -174,14 +175,26 @@ namespace RalnoBex
         /// </summary>
         private void myTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            int sz = dbconnect1();
-            if (sz == 1 && status == 1)
+            if (System.Threading.Interlocked.CompareExchange(ref timer1fut, 1, 0) != 0)
+                return;
+            bool szalindult = false;
+            try
             {
-                System.Threading.Thread syncthread = new System.Threading.Thread(szinkron);
-                syncthread.Start();
+                int sz = dbconnect1();
+                if (sz == 1 && status == 1)
+                {
+                    System.Threading.Thread syncthread = new System.Threading.Thread(() => { try { szinkron(); } finally { System.Threading.Interlocked.Exchange(ref timer1fut, 0); } });
+                    syncthread.Start();
+                    szalindult = true;
+                }
+                else 
+                    dbconnect2();
             }
-            else 
-                dbconnect2();
+            finally
+            {
+                if (!szalindult)
+                    System.Threading.Interlocked.Exchange(ref timer1fut, 0);
+            }
 
         }
 
@@ -852,10 +865,13 @@ namespace RalnoBex
                                 if (savane == 0)
                                 {
                                     string datatypesync = rd["Type"].ToString();
-                                    // The default is always written quoted, so a server default of
-                                    // 0 becomes DEFAULT '0'. A NULL default adds no DEFAULT
+                                    // The default is written quoted, so a server default of
+                                    // 0 becomes DEFAULT '0', except a CURRENT_TIMESTAMP default,
+                                    // which is written as is. A NULL default adds no DEFAULT
                                     // clause.
-                                    queryf = "ALTER TABLE " + tablename + " ADD COLUMN  " + rd["Field"].ToString() + " " + datatypesync + (rd["Null"].ToString() == "NO" ? " NOT NULL " : " NULL ") + (System.DBNull.Value.Equals(rd["Default"]) ? "" : " DEFAULT '" + rd["Default"].ToString() + "'");
+                                    string defaultsync = System.DBNull.Value.Equals(rd["Default"]) ? "" : rd["Default"].ToString();
+                                    bool defaultkifejezes = defaultsync.StartsWith("CURRENT_TIMESTAMP", StringComparison.OrdinalIgnoreCase);
+                                    queryf = "ALTER TABLE " + tablename + " ADD COLUMN  " + rd["Field"].ToString() + " " + datatypesync + (rd["Null"].ToString() == "NO" ? " NOT NULL " : " NULL ") + (System.DBNull.Value.Equals(rd["Default"]) ? "" : (defaultkifejezes ? " DEFAULT " + defaultsync : " DEFAULT '" + defaultsync + "'"));
 
                                     // The ALTER runs on the local connection while the server
                                     // reader is still open. The two connections are separate, so
