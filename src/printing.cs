@@ -362,12 +362,12 @@ namespace RalnoBex
                                 if (reader["emelet"].ToString() != "") hazhozcim += " " + ekezetconvert(reader["emelet"].ToString()) + " " + Program.szavak[fm.nyelvek]["emelet"];
                                 if (reader["ajto"].ToString() != "") hazhozcim += " " + ekezetconvert(reader["ajto"].ToString()) + " " + Program.szavak[fm.nyelvek]["ajto"];
                                 if (reader["kapucsengo"].ToString() != "") hazhozcim += " " + ekezetconvert(reader["kapucsengo"].ToString()) + " " + Program.szavak[fm.nyelvek]["kapucsengo"];
-                                // The leading part may be empty, so the string can begin with a
-                                // space. The trailing "\n" ends the phone line when these parts
+                                // The leading part may be empty, so leading spaces are trimmed.
+                                // The trailing "\n" ends the phone line when these parts
                                 // are joined later.
-                                hazhoztel = ekezetconvert(reader["telefonszam2"].ToString()) + " " + ekezetconvert(reader["telefonszam"].ToString()) + "\n";
-                                // Length > 3 counts the separator space and the "\n" too. Example:
-                                // telefonszam2 "" and telefonszam "301234567" give " 301234567\n".
+                                hazhoztel = (ekezetconvert(reader["telefonszam2"].ToString()) + " " + ekezetconvert(reader["telefonszam"].ToString())).TrimStart() + "\n";
+                                // Length > 3 counts the "\n" too. Example:
+                                // telefonszam2 "" and telefonszam "301234567" give "301234567\n".
                                 // That does not start with "06" or "+36", so it becomes "06
                                 // 301234567\n".
                                 if (hazhoztel.Length > 3)
