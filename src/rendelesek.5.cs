@@ -222,11 +222,17 @@ namespace RalnoBex
                                 obj.szo = htmlsor[hs].szo;
                                 obj.param = htmlsor[hs].param;
                                 // kezd and hossz record where this run sits in the padded line.
-                                // Runs that come out empty get no offsets and keep 0/0.
+                                // Runs that come out empty keep hossz 0 and start at the current end.
                                 obj.kezd = sor.Length;
                                 obj.hossz = hsz.Length;
                                 htmlsor[hs] = obj;
                                 sor = sor + hsz;
+                            }
+                            else
+                            {
+                                var obj = htmlsor[hs];
+                                obj.kezd = sor.Length;
+                                htmlsor[hs] = obj;
                             }
                         }
                         string[] st = fm.darabolas(sor, karakterszam);
@@ -255,7 +261,7 @@ namespace RalnoBex
                             if (htmlsor[hs].param.IndexOf('8') != -1) ret = ret + '\x1D' + '!' + 'w';
                             // The last run takes the rest of the line, which also picks up any
                             // trailing text.
-                            if (hs == htmlsor.Count - 1) ret = ret + sor.Substring(htmlsor[hs].kezd, sor.Length - htmlsor[hs].kezd);
+                            if (hs == htmlsor.Count - 1) ret = ret + sor.Substring(Math.Min(htmlsor[hs].kezd, sor.Length), sor.Length - Math.Min(htmlsor[hs].kezd, sor.Length));
                             else ret = ret + sor.Substring(htmlsor[hs].kezd, htmlsor[hs].hossz);
                         }
                         // Both the print mode and the character size are reset after every
