@@ -906,9 +906,10 @@ namespace RalnoBex
                     }
 
                     // The service fee percentage applies to each line total rounded to money
-                    // precision, and only to lines with a positive price. This matches how
-                    // vendegszervizdij is built in asztalfeltolt.
-                    if (fizetgrid.termekek[i].termekarmod > 0.0)
+                    // precision, and only to lines with a positive price. The courier fee line
+                    // (rendelesid -1) is left out. This matches how vendegszervizdij is built in
+                    // asztalfeltolt.
+                    if (fizetgrid.termekek[i].termekarmod > 0.0 && fizetgrid.termekek[i].rendelesid != -1L)
                     {
                         num += Math.Round(fizetgrid.termekek[i].termekarmod * fizetgrid.termekek[i].termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
                     }
