@@ -657,6 +657,8 @@ namespace RalnoBex
                         catch (Exception ex)
                         {
                             error1 = 1;
+                            if (asztal)
+                                asztalrendelesid = -1;
                             fm.hiba(ex.Message + " " + ex.StackTrace);
                             tran.Rollback();
                         }
