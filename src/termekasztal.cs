@@ -506,14 +506,15 @@ namespace RalnoBex
 
         private void meretvaltas()
         {
-            // An early return when minimized leaves the layout suspended until the next call.
-            this.SuspendLayout();
+            // When minimized, the method returns before the layout is suspended.
             if (this.WindowState == FormWindowState.Minimized) return;
+            this.SuspendLayout();
 
 
             if (termeklista == null)
             {
                 termektabla.Visible = false;
+                this.ResumeLayout();
 
             }
             else
@@ -561,11 +562,11 @@ namespace RalnoBex
                 // Each product button is at least 120 px wide and each row about 70 px tall. When
                 // the rows overflow the height, the scrollbar width is subtracted before the
                 // column width is worked out. For example, 610 px gives 5 columns of 122 px.
-                int oszlopszamm = modw / 120;
+                int oszlopszamm = Math.Max(1, modw / 120);
                 if (termeklista.Length != 0 && oszlopszamm != 0)
                     if (70 * ((termeklista.Length - 1) / oszlopszamm + 1) > termektabla.Height) modw -= SystemInformation.VerticalScrollBarWidth;
-                // A grid narrower than 120 px gives zero columns and a division by zero, which the
-                // catch below does not cover because it is raised before the try.
+                // A grid narrower than 120 px still gets one column, so the division below always
+                // has a nonzero divisor.
                 int oszlopszelm = modw / oszlopszamm;
 
                 try
@@ -674,7 +675,7 @@ namespace RalnoBex
                     }
                     // aktivcell is a 1-based index in row-major order, so 1 is the top-left
                     // product.
-                    if (termeklista != null)
+                    if (termeklista != null && termektabla.Rows.Count > 0)
                     {
                         aktivcell = 1;
                         elozo_aktivcell = 1;
