@@ -95,7 +95,7 @@ namespace RalnoBex
                         nevek += modositok[i].modosito_nev + " (" + modositok[i].modosito_darab.ToString() + "x" + modositok[i].modosito_teljesar.ToString() + ")";
 
                         // Each add-on contributes quantity times full price, so 2 × 150 adds 300.
-                        modositoosszeg += modositok[i].modosito_darab * modositok[i].modosito_teljesar;
+                        modositoosszeg = modositoosszege + modositok[i].modosito_darab * modositok[i].modosito_teljesar;
 
                         // Only add-ons with a price go into the newline-separated paid list.
                         if (modositok[i].modosito_teljesar != 0) 
@@ -130,7 +130,7 @@ namespace RalnoBex
                                 fizetos_nevek += "\n";
                                 fizetos_nevek += modositok[i].modosito_nev + " (" + modositok[i].modosito_darab.ToString() + "x" + modositok[i].modosito_teljesar.ToString() + ")";
                         }
-                        modositoosszeg += modositok[i].modosito_darab * modositok[i].modosito_teljesar;
+                        modositoosszeg = modositoosszege + modositok[i].modosito_darab * modositok[i].modosito_teljesar;
 
                         if (modositok[i].flag == 0)
                         {
