@@ -296,6 +296,7 @@ namespace RalnoBex
                         }
                     }
                     userek = new uservalaszt[darab];
+                    aktuser = 0;
 
                     for (int i = 0; i < darab; i++)
                     {
