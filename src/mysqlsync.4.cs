@@ -275,12 +275,12 @@ namespace RalnoBex
                     if (fm.beallitas["dbname"] == "fruit_506")
                     {
                         honlaptype t = Newtonsoft.Json.JsonConvert.DeserializeObject<honlaptype>(honlap);
-                        // An empty order list returns from the whole method, so any restaurants
-                        // later in honlaplist are skipped in this run.
+                        // An empty order list skips only this restaurant, and the loop moves on
+                        // to the next one in honlaplist.
                         if (t.order == null)
-                            return;
+                            continue;
                         if (t.order.Length == 0)
-                            return;
+                            continue;
                         using (MySqlConnection MyDB = new MySqlConnection(fm.DBdstring))
                         {
                             MyDB.Open();
@@ -395,9 +395,9 @@ namespace RalnoBex
                                 szurvana = MyDBCommand.ExecuteScalar() == null ? "" : MyDBCommand.ExecuteScalar().ToString();
                             }
                             if (xa.transaction == null)
-                                return;
+                                continue;
                             if (xa.transaction.Length == 0)
-                                return;
+                                continue;
 
                             int megvoltmar = 0;
                             SQL = "";
@@ -568,9 +568,9 @@ namespace RalnoBex
                             szurvana = MyDBCommand.ExecuteScalar() == null ? "" : MyDBCommand.ExecuteScalar().ToString();
                         }
                         if (x.transaction == null)
-                            return;
+                            continue;
                         if (x.transaction.Length == 0)
-                            return;
+                            continue;
                         int megvoltmar = 0;
                         SQL = "";
                         List<ehenhaloktran> mylist = new List<ehenhaloktran>();
