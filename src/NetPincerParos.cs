@@ -438,12 +438,12 @@ namespace RalnoBex
             {
 
 
-                this.SuspendLayout();
 
                 // A minimized window has a zero client size, which would give the grid a negative
                 // height.
                 if (WindowState == FormWindowState.Minimized)
                     return;
+                this.SuspendLayout();
 
                 if (etteremlista.Visible)
                 {

@@ -1911,9 +1911,9 @@ namespace RalnoBex
         {
             try
             {
-                this.SuspendLayout();
                 if (WindowState == FormWindowState.Minimized)
                     return;
+                this.SuspendLayout();
 
                 fruittermekek.Height = this.ClientSize.Height - fruittermekek.Top - 191;
                 netpincertermekek.Height = this.ClientSize.Height - netpincertermekek.Top - 191;

@@ -241,10 +241,10 @@ namespace RalnoBex
         {
             try
             {
-                this.SuspendLayout();
                 // While minimized, the client area is too small, and the height formula would go
                 // negative.
                 if (this.WindowState == FormWindowState.Minimized) return;
+                this.SuspendLayout();
                 if (etteremlista.Visible)
                 {
                     netpincerpenznemek.Top = etteremlista.Bottom + 10;

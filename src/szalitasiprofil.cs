@@ -131,12 +131,12 @@ namespace RalnoBex
         {
             try
             {
-                this.SuspendLayout();
 
                 // Skips layout while minimized, when ClientSize no longer reflects the window and
                 // would distort the item grid's height.
                 if (this.WindowState == FormWindowState.Minimized)
                     return;
+                this.SuspendLayout();
 
                 
                 hazhozprofil.Top = 25;
