@@ -25,12 +25,21 @@ namespace RalnoBex.Tests
             }
         }
 
-        /// <summary>Reloads the central database, empties the local one, starts the sync of a new main window.</summary>
-        public static Form1 Indit(string adatbazis = "fruit_1")
+        /// <summary>
+        /// Reloads the central database (and runs the extra central SQL on it), empties the local one, starts the sync
+        /// of a new main window.
+        /// </summary>
+        public static Form1 Indit(string adatbazis = "fruit_1", string kozponti = null)
         {
             Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Gyoker, "stubs", "central", "load.sh") + " " + adatbazis) { UseShellExecute = false });
             p.WaitForExit();
             Assert.Equal(0, p.ExitCode);
+            if (kozponti != null)
+                using (MySqlConnection conn = new MySqlConnection("Server=localhost;uid=ralnobex;pwd=ralnobex;database=" + adatbazis))
+                {
+                    conn.Open();
+                    new MySqlCommand(kozponti, conn).ExecuteNonQuery();
+                }
             Form1 fm = new Form1();
             string fajl = Path.Combine(Path.GetTempPath(), "ralnobex-teszt.sqlite");
             File.Delete(fajl);
@@ -51,9 +60,9 @@ namespace RalnoBex.Tests
         /// Indit, then the seed user logs in, and the main window is shown without its Load (sync and login ran
         /// above): under Mono MDI children load only in a shown main window.
         /// </summary>
-        public static Form1 Belep(string adatbazis = "fruit_1")
+        public static Form1 Belep(string adatbazis = "fruit_1", string kozponti = null)
         {
-            Form1 fm = Indit(adatbazis);
+            Form1 fm = Indit(adatbazis, kozponti);
             uservalasztas uv = new uservalasztas(fm);
             uv.Show();
             Mezo<System.Windows.Forms.TextBox>(uv, "jelszofield").Text = "1234";

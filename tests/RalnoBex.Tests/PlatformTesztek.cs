@@ -18,7 +18,7 @@ namespace RalnoBex.Tests
     // EH-KULCS-1) and a kitchen printer that is down (its ticket waits in the print queue).
     public class PlatformTesztek : IDisposable
     {
-        private readonly Form1 fm;
+        private Form1 fm;
         private readonly Process allas;
         private readonly string mappa;
 
@@ -124,6 +124,21 @@ namespace RalnoBex.Tests
             Assert.Equal("1 np-1", Ertek("SELECT CONCAT_WS(' ', hazhoznetpincerid, transactionid) FROM hazhoz_netpincer WHERE netp_status IS NULL AND syncfel = 1"));
             Assert.Equal(1L, Convert.ToInt64(Ertek("SELECT hazhoz_netpincer FROM raktar_ettermek WHERE ettermekid = 1")));
             Assert.StartsWith("NetPincér ", Assert.Single(Lista()));
+        }
+
+        [Fact]
+        public void Az_egyik_etterem_ures_listaja_utan_a_kovetkezo_etterem_rendelese_is_megjon()
+        {
+            // Two restaurants with NetPincér keys and a user of all restaurants (-100), who polls both: the first has no order.
+            Form1 elso = fm;
+            fm = Kornyezet.Belep("fruit_1", "INSERT INTO raktar_ettermek (ettermekid, etteremnev, maxgep, netpincerapi) VALUES (2, 'Masik Etterem', 1, 'NP-KULCS-2'); " +
+                "INSERT INTO user (userid, user_etteremid, nev, password, kep, jogok, jog_szint_id, valid) SELECT 2, -100, 'Mindenes', password, kep, jogok, jog_szint_id, 1 FROM user WHERE userid = 1");
+            fm.sync.timer2.Stop();
+            foreach (string nev in new[] { "netpincerurl", "ehenhalokurl", "honlapurl" }) fm.beallitas[nev] = elso.beallitas[nev];
+            Kornyezet.Hiv(fm, "platformbetolt");
+            Assert.Equal("NP-KULCS-1 NP-KULCS-2", string.Join(" ", fm.netpincerlist.Select(e => e.etteremnev)));
+            Rendeles("netpincer", "NP-KULCS-2", "np-2");
+            Assert.Equal("2 np-2", Ertek("SELECT CONCAT_WS(' ', hazhoz_netpincer_etteremid, transactionid) FROM hazhoz_netpincer"));
         }
 
         [Fact]

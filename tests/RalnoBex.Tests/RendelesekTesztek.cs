@@ -117,6 +117,8 @@ namespace RalnoBex.Tests
             try
             {
                 Rendeles(7, 1, 0, null);
+                // The receipt's header: a paragraph that ends in a line break.
+                Ir("INSERT INTO helyszin (helyszinid, helyszin_etteremid, fejlec) VALUES (1, 1, '<p>Proba Etterem<br></p>')");
                 Kijelol(7);
                 DataGridView tetelek = Kornyezet.Mezo<DataGridView>(ablak, "rendeleslista");
                 Assert.Equal(2, tetelek.Rows.Count);
@@ -137,6 +139,7 @@ namespace RalnoBex.Tests
                 Assert.Contains("Extra sajt (200)", nyugta);
                 Assert.Contains("4580", nyugta);
                 Assert.Contains("F\u008B utca", nyugta); // ő in code table PC852
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(nyugta, "Proba Etterem"));
             }
             finally { nyomtato.Stop(); }
         }
