@@ -10,7 +10,7 @@ namespace RalnoBex
 {
     /// <summary>
     /// The order-entry window: the constructor, the fields, Load and the handlers that the other termek files
-    /// and InitializeComponent (termek.4.cs) use. View 1 finds or enters the customer and the address, view 2
+    /// and InitializeComponent (termek.Designer.cs) use. View 1 finds or enters the customer and the address, view 2
     /// picks the products; elkuldes (termek.cs) saves the order.
     /// </summary>
     public partial class termek : Form
