@@ -31,7 +31,7 @@ namespace RalnoBex
         public int ehenhalokstatus = 0;
         public int honlapstatus = 0;
         public int trandarab = 0;
-        public int voltsqlitecheck = 0;
+        public int volthelyitablacheck = 0;
         public int raktaradatbazis = 0; // 0 - ha pincér 1 - ha raktár
         private int timer1fut = 0;
         
@@ -449,7 +449,7 @@ namespace RalnoBex
 
 
         /// <summary>
-        /// The order matters. Restaurant rows are copied and the SQLite check runs only while
+        /// The order matters. Restaurant rows are copied and the local table check runs only while
         /// connected. When offline, the restaurant list is loaded from the local copy instead. A
         /// full sync runs only if status is still 1 after those steps, since etteremszinkron can
         /// reset it to 0.
@@ -461,8 +461,8 @@ namespace RalnoBex
                 {
                     etteremszinkron();
                     
-                    sqlitecheck();
-                    voltsqlitecheck = 1;
+                    helyitablacheck();
+                    volthelyitablacheck = 1;
                 }
                 else
                     etteremfeltolt();

@@ -14,7 +14,7 @@ namespace RalnoBex
     public partial class mysqlsync
     {
 
-        protected int sqlitecheck()
+        protected int helyitablacheck()
         {
             try
             {
@@ -25,11 +25,11 @@ namespace RalnoBex
                     myDb.Open();
                     
                     string sql = "";
-                    using (MySqlConnection myDBSQlite = new MySqlConnection(fm.DBdstring))
+                    using (MySqlConnection myDBhelyi = new MySqlConnection(fm.DBdstring))
                     {
-                        myDBSQlite.Open();
+                        myDBhelyi.Open();
 
-                        using (MySqlTransaction trans = myDBSQlite.BeginTransaction())
+                        using (MySqlTransaction trans = myDBhelyi.BeginTransaction())
                         {
                             try
                             {
@@ -103,7 +103,7 @@ namespace RalnoBex
                                 // schema and table name. An empty result sets van to 1, meaning
                                 // the table must be created.
                                 sql = "select  * from information_schema.`TABLES` WHERE table_schema = 'hazhozszallitas' AND table_name = 'hazhoz_futartranzakcio'";
-                                using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite ))
+                                using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi ))
                                 {
                                     using (MySqlDataReader dr = comm.ExecuteReader())
                                     {
@@ -120,7 +120,7 @@ namespace RalnoBex
                                     // uploads below. IF NOT EXISTS keeps the statement harmless if
                                     // the catalogue check and the real state disagree.
                                     sql = "CREATE TABLE IF NOT EXISTS hazhoz_futartranzakcio ( `futartranzakcioid` bigint(20) NOT NULL ,  hazhoz_futartranzakcio_etteremid INTEGER NOT NULL, `futar_id` bigint(20) NOT NULL,  `osszeg` REAL NOT NULL,  `tipus` tinyint(4) NOT NULL, ft_munkanap_id  bigint(20) NULL,tranzakcioido datetime,  ft_penznem BIGINT(20) NULL DEFAULT '0' , ft_arfolyam DOUBLE NULL DEFAULT '1',  syncfel tinyint,   PRIMARY KEY (`futartranzakcioid`))";
-                                    using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
+                                    using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi))
                                     {
                                         comm.Transaction = trans;
                                         comm.ExecuteNonQuery();
@@ -133,7 +133,7 @@ namespace RalnoBex
                                 // of ft_arfolyam is taken as proof that both ft_penznem and
                                 // ft_arfolyam exist.
                                 sql = "select* from information_schema.`COLUMNS` WHERE table_schema = 'hazhozszallitas' AND table_name = 'hazhoz_futartranzakcio' AND COLUMN_NAME = 'ft_arfolyam'";
-                                using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
+                                using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi))
                                 {
                                     using (MySqlDataReader dr = comm.ExecuteReader())
                                     {
@@ -151,7 +151,7 @@ namespace RalnoBex
                                     sql = @"ALTER TABLE `hazhoz_futartranzakcio`
 	                                    ADD COLUMN `ft_penznem` BIGINT NULL DEFAULT '0' AFTER `tranzakcioido`,
 	                                    ADD COLUMN `ft_arfolyam` DOUBLE NULL DEFAULT '1' AFTER `ft_penznem`;";
-                                    using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
+                                    using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi))
                                     {
                                         comm.Transaction = trans;
                                         comm.ExecuteNonQuery();
@@ -169,7 +169,7 @@ namespace RalnoBex
                                     // names must come from rendelestablak itself and contain no
                                     // quote characters.
                                     sql = "select 1 from information_schema.`TABLES` WHERE table_schema = 'hazhozszallitas' AND table_name = '" + rendelestablak[i, 0] + "'";
-                                    using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
+                                    using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi))
                                     {
                                         using (MySqlDataReader dr = comm.ExecuteReader())
                                         {
@@ -218,7 +218,7 @@ namespace RalnoBex
                                         // Every copied table gets a trailing syncfel TINYINT
                                         // column. This column is local only.
                                         sql = sql + ",syncfel TINYINT)";
-                                        using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
+                                        using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi))
                                         {
                                             comm.Transaction = trans;
                                             comm.ExecuteNonQuery();
@@ -251,7 +251,7 @@ namespace RalnoBex
                                                         {
                                                             sql = sql + ")";
 
-                                                            using (MySqlCommand comm1 = new MySqlCommand(sql, myDBSQlite))
+                                                            using (MySqlCommand comm1 = new MySqlCommand(sql, myDBhelyi))
                                                             {
                                                                 comm1.Transaction = trans;
                                                                 comm1.ExecuteNonQuery();
@@ -303,7 +303,7 @@ namespace RalnoBex
                                                 {
                                                     sql = sql + ")";
 
-                                                    using (MySqlCommand comm1 = new MySqlCommand(sql, myDBSQlite))
+                                                    using (MySqlCommand comm1 = new MySqlCommand(sql, myDBhelyi))
                                                     {
                                                         comm1.Transaction = trans;
                                                         comm1.ExecuteNonQuery();
@@ -325,7 +325,7 @@ namespace RalnoBex
 
                                     van = 0;
                                     sql = "select 1 from information_schema.`TABLES` WHERE table_schema = 'hazhozszallitas' AND table_name = '" + tablak[i, 0] + "'";
-                                    using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
+                                    using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi))
                                     {
                                         using (MySqlDataReader dr = comm.ExecuteReader())
                                         {
@@ -384,7 +384,7 @@ namespace RalnoBex
                                         // One CREATE runs for both paths: the fixed
                                         // raktar_ettermek layout or the one built from SHOW
                                         // COLUMNS.
-                                        using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
+                                        using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi))
                                         {
                                             comm.Transaction = trans;
                                             comm.ExecuteNonQuery();
@@ -405,7 +405,7 @@ namespace RalnoBex
                                                         {
                                                             sql = sql + ")";
 
-                                                            using (MySqlCommand comm1 = new MySqlCommand(sql, myDBSQlite))
+                                                            using (MySqlCommand comm1 = new MySqlCommand(sql, myDBhelyi))
                                                             {
                                                                 comm1.Transaction = trans;
                                                                 comm1.ExecuteNonQuery();
@@ -443,7 +443,7 @@ namespace RalnoBex
                                                 {
                                                     sql = sql + ")";
 
-                                                    using (MySqlCommand comm1 = new MySqlCommand(sql, myDBSQlite))
+                                                    using (MySqlCommand comm1 = new MySqlCommand(sql, myDBhelyi))
                                                     {
                                                         comm1.Transaction = trans;
                                                         comm1.ExecuteNonQuery();
@@ -551,10 +551,10 @@ namespace RalnoBex
 
 
 
-                using (MySqlConnection myDBSQlite = new MySqlConnection(fm.DBdstring))
+                using (MySqlConnection myDBhelyi = new MySqlConnection(fm.DBdstring))
                 {
 
-                    myDBSQlite.Open();
+                    myDBhelyi.Open();
 
                     int hiba = 0;
                   
@@ -575,7 +575,7 @@ namespace RalnoBex
                               
                                 
 
-                                using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
+                                using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi))
                                 {
                                     using (MySqlDataReader dr = comm.ExecuteReader())
                                     {
@@ -643,7 +643,7 @@ namespace RalnoBex
                                 if (hiba == 0)
                                 {
                                     trans.Commit();
-                                    using (MySqlTransaction trans2 = myDBSQlite.BeginTransaction())
+                                    using (MySqlTransaction trans2 = myDBhelyi.BeginTransaction())
                                     {
                                         try
                                         {
@@ -652,7 +652,7 @@ namespace RalnoBex
                                             // rolled back and the rows stay local; the next run
                                             // resends them as duplicates.
                                             sql = "DELETE FROM hazhoz_futartranzakcio";
-                                            using (MySqlCommand comm = new MySqlCommand(sql, myDBSQlite))
+                                            using (MySqlCommand comm = new MySqlCommand(sql, myDBhelyi))
                                             {
                                                 comm.Transaction = trans2;
                                                 comm.ExecuteNonQuery();
@@ -719,7 +719,7 @@ namespace RalnoBex
                         }
 
 
-                        myDBSQlite.Close();
+                        myDBhelyi.Close();
                     }
 
 

@@ -36,7 +36,7 @@ namespace RalnoBex
 
                 // This return happens before the timer stops, but finally still calls
                 // timer1.Start.
-                if (voltsqlitecheck == 0) return;
+                if (volthelyitablacheck == 0) return;
 
                 // The timer stops so that a new tick cannot start a second overlapping sync.
                 // finally starts it again on every exit path.
