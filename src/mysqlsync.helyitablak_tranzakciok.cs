@@ -205,7 +205,7 @@ namespace RalnoBex
                                                     // quotes, numeric ones included, except
                                                     // CURRENT_TIMESTAMP, which stays a keyword. A
                                                     // default of 0 becomes DEFAULT '0'.
-                                                    sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : (dr["Default"].ToString().ToUpper().StartsWith("CURRENT_TIMESTAMP") ? " DEFAULT " + dr["Default"].ToString() : " DEFAULT '" + ((String)(dr["Default"]).ToString() + "'")));
+                                                    sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : (dr["Default"].ToString().ToUpper().StartsWith("CURRENT_TIMESTAMP") ? " DEFAULT " + dr["Default"].ToString() : " DEFAULT '" + dr["Default"].ToString() + "'"));
 
                                                     var = dr.Read();
                                                     if (var)
@@ -368,7 +368,7 @@ namespace RalnoBex
                                                     {
                                                         string tipus = dr["Type"].ToString();
 
-                                                        sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : (dr["Default"].ToString().ToUpper().StartsWith("CURRENT_TIMESTAMP") ? " DEFAULT " + dr["Default"].ToString() : " DEFAULT '" + ((String)(dr["Default"]).ToString() + "'")));
+                                                        sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : (dr["Default"].ToString().ToUpper().StartsWith("CURRENT_TIMESTAMP") ? " DEFAULT " + dr["Default"].ToString() : " DEFAULT '" + dr["Default"].ToString() + "'"));
 
                                                         var = dr.Read();
                                                         if (var)

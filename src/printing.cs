@@ -1853,7 +1853,7 @@ namespace RalnoBex
                         // The size attribute is divided by 16 and rounded to a digit from 1 to 8;
                         // missing, bad or out-of-range values give 1. Example: size="32" -> 2,
                         // drawn at 22pt.
-                        subscript = (int)Math.Round((double)subscript / (double)16, 0);
+                        subscript = (int)Math.Round((double)subscript / 16, 0);
                         if (subscript < 1 || subscript > 8)
                             subscript = 1;
                         p += subscript;

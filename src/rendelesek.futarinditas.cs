@@ -307,7 +307,7 @@ namespace RalnoBex
                         // The attribute is divided by 16 and rounded, for example 32 → 2 and 24 →
                         // 2 under banker's rounding. Results outside 1..8 fall back to 1, so plain
                         // HTML font sizes 1–7 all map to 1.
-                        size = (int)Math.Round((float)size / (float)16, 0);
+                        size = (int)Math.Round((float)size / 16, 0);
                         if (size < 1 || size > 8) size = 1;
                         pr = size.ToString();
                     }
