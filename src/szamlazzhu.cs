@@ -209,29 +209,29 @@ namespace RalnoBex
             {
                 if (okgomb.Enabled)
                 {
-                    XmlDocument xmlDocument = new XmlDocument();
-                    XmlNode newChild = xmlDocument.CreateXmlDeclaration("1.0", "UTF-8", "yes");
-                    xmlDocument.AppendChild(newChild);
-                    XmlNode xmlNode = xmlDocument.CreateElement("xmltaxpayer");
-                    xmlDocument.AppendChild(xmlNode);
-                    XmlAttribute xmlAttribute = xmlDocument.CreateAttribute("xmlns");
+                    XmlDocument keresxml = new XmlDocument();
+                    XmlNode newChild = keresxml.CreateXmlDeclaration("1.0", "UTF-8", "yes");
+                    keresxml.AppendChild(newChild);
+                    XmlNode gyoker = keresxml.CreateElement("xmltaxpayer");
+                    keresxml.AppendChild(gyoker);
+                    XmlAttribute xmlAttribute = keresxml.CreateAttribute("xmlns");
                     xmlAttribute.Value = "http://www.szamlazz.hu/xmltaxpayer";
-                    xmlNode.Attributes.Append(xmlAttribute);
-                    xmlAttribute = xmlDocument.CreateAttribute("xmlns:xsi");
+                    gyoker.Attributes.Append(xmlAttribute);
+                    xmlAttribute = keresxml.CreateAttribute("xmlns:xsi");
                     xmlAttribute.Value = "http://www.w3.org/2001/XMLSchema-instance";
-                    xmlNode.Attributes.Append(xmlAttribute);
-                    XmlNode xmlNode2 = xmlDocument.CreateElement("beallitasok");
-                    xmlNode.AppendChild(xmlNode2);
-                    XmlNode xmlNode3 = xmlDocument.CreateElement("szamlaagentkulcs");
-                    xmlNode3.InnerText = szamlazzhuapi;
-                    xmlNode2.AppendChild(xmlNode3);
-                    XmlNode xmlNode4 = xmlDocument.CreateElement("torzsszam");
+                    gyoker.Attributes.Append(xmlAttribute);
+                    XmlNode beallitasok = keresxml.CreateElement("beallitasok");
+                    gyoker.AppendChild(beallitasok);
+                    XmlNode agentkulcs = keresxml.CreateElement("szamlaagentkulcs");
+                    agentkulcs.InnerText = szamlazzhuapi;
+                    beallitasok.AppendChild(agentkulcs);
+                    XmlNode torzsszam = keresxml.CreateElement("torzsszam");
                     // torzsszam receives Program.Subs(prado.Text, 8), not the full text that was
                     // typed.
-                    xmlNode4.InnerText = Program.Subs(prado.Text, 8);
-                    xmlNode.AppendChild(xmlNode4);
-                    string text = "";
-                    byte[] array = null;
+                    torzsszam.InnerText = Program.Subs(prado.Text, 8);
+                    gyoker.AppendChild(torzsszam);
+                    string xmlszoveg = "";
+                    byte[] valaszadat = null;
                     MemoryStream memoryStream = new MemoryStream();
                     // The document is first written to a string through a Unicode writer and then
                     // encoded as UTF-8 for the request. An XmlException leaves the text empty, and
@@ -240,13 +240,13 @@ namespace RalnoBex
                     try
                     {
                         xmlTextWriter.Formatting = System.Xml.Formatting.Indented;
-                        xmlDocument.WriteContentTo(xmlTextWriter);
+                        keresxml.WriteContentTo(xmlTextWriter);
                         xmlTextWriter.Flush();
                         memoryStream.Flush();
                         memoryStream.Position = 0L;
                         StreamReader streamReader = new StreamReader(memoryStream);
-                        string xML = streamReader.ReadToEnd();
-                        text = xML;
+                        string beolvasott = streamReader.ReadToEnd();
+                        xmlszoveg = beolvasott;
                     }
                     catch (XmlException)
                     {
@@ -254,116 +254,116 @@ namespace RalnoBex
 
                     memoryStream.Close();
                     xmlTextWriter.Close();
-                    byte[] bytes = Encoding.UTF8.GetBytes(text);
+                    byte[] xmladat = Encoding.UTF8.GetBytes(xmlszoveg);
                     // The multipart boundary is a dashed prefix plus the current tick count in
                     // hex, so each request gets its own boundary. Parts go out in this order: the
                     // generate field, which opens with its own boundary line; the boundary before
                     // the file part; the file part headers; the XML; and the closing boundary
                     // ending in --.
-                    string text2 = "----------------------------" + DateTime.Now.Ticks.ToString("x");
-                    byte[] bytes2 = Encoding.ASCII.GetBytes("\r\n--" + text2 + "\r\n");
-                    byte[] bytes3 = Encoding.ASCII.GetBytes("\r\n--" + text2 + "--");
-                    string s = "\r\n--" + text2 + "\r\nContent-Disposition: form-data; name=\"generate\";\r\n\r\nQuery taxpayer";
-                    byte[] bytes4 = Encoding.UTF8.GetBytes(s);
-                    using (Stream stream = new MemoryStream())
+                    string hatarolo = "----------------------------" + DateTime.Now.Ticks.ToString("x");
+                    byte[] hatarsor = Encoding.ASCII.GetBytes("\r\n--" + hatarolo + "\r\n");
+                    byte[] zarosor = Encoding.ASCII.GetBytes("\r\n--" + hatarolo + "--");
+                    string generalmezo = "\r\n--" + hatarolo + "\r\nContent-Disposition: form-data; name=\"generate\";\r\n\r\nQuery taxpayer";
+                    byte[] generaladat = Encoding.UTF8.GetBytes(generalmezo);
+                    using (Stream tartalom = new MemoryStream())
                     {
-                        stream.Write(bytes4, 0, bytes4.Length);
-                        string s2 = "Content-Disposition: form-data; name=\"action-szamla_agent_taxpayer\"; filename=\"taxpayer.xml\"\r\n Content-Type: application/octet-stream\r\n\r\n";
-                        byte[] bytes5 = Encoding.UTF8.GetBytes(s2);
-                        stream.Write(bytes2, 0, bytes2.Length);
-                        stream.Write(bytes5, 0, bytes5.Length);
-                        stream.Write(bytes, 0, bytes.Length);
-                        stream.Write(bytes3, 0, bytes3.Length);
+                        tartalom.Write(generaladat, 0, generaladat.Length);
+                        string fajlfejlec = "Content-Disposition: form-data; name=\"action-szamla_agent_taxpayer\"; filename=\"taxpayer.xml\"\r\n Content-Type: application/octet-stream\r\n\r\n";
+                        byte[] fajlfejlecadat = Encoding.UTF8.GetBytes(fajlfejlec);
+                        tartalom.Write(hatarsor, 0, hatarsor.Length);
+                        tartalom.Write(fajlfejlecadat, 0, fajlfejlecadat.Length);
+                        tartalom.Write(xmladat, 0, xmladat.Length);
+                        tartalom.Write(zarosor, 0, zarosor.Length);
                         HttpWebRequest httpWebRequest = WebRequest.Create("https://www.szamlazz.hu/szamla/") as HttpWebRequest;
-                        httpWebRequest.ContentType = "multipart/form-data; boundary=" + text2;
+                        httpWebRequest.ContentType = "multipart/form-data; boundary=" + hatarolo;
                         httpWebRequest.Method = "POST";
                         httpWebRequest.KeepAlive = true;
                         httpWebRequest.Timeout = 5000;
-                        using (Stream stream2 = httpWebRequest.GetRequestStream())
+                        using (Stream kimenet = httpWebRequest.GetRequestStream())
                         {
                             // The body is built in memory first and copied to the request stream
                             // in a single write.
-                            stream.Position = 0L;
-                            byte[] buffer = new byte[stream.Length];
-                            stream.Read(buffer, 0, buffer.Length);
-                            stream.Close();
-                            stream2.Write(buffer, 0, buffer.Length);
+                            tartalom.Position = 0L;
+                            byte[] buffer = new byte[tartalom.Length];
+                            tartalom.Read(buffer, 0, buffer.Length);
+                            tartalom.Close();
+                            kimenet.Write(buffer, 0, buffer.Length);
                         }
 
-                        string text3 = "";
+                        string valasz = "";
                         using (Stream responseStream = (httpWebRequest.GetResponse() as HttpWebResponse).GetResponseStream())
                         {
-                            array = ReadFully(responseStream);
+                            valaszadat = ReadFully(responseStream);
                             // The reply is decoded as UTF-8 and parsed as XML. A reply that is not
                             // XML throws and is logged.
-                            text3 = Encoding.UTF8.GetString(array);
+                            valasz = Encoding.UTF8.GetString(valaszadat);
                         }
 
-                        XmlDocument xmlDocument2 = new XmlDocument();
-                        xmlDocument2.LoadXml(text3);
-                        XmlElement documentElement = xmlDocument2.DocumentElement;
-                        string text4 = "";
-                        string text5 = "";
-                        string text6 = "";
-                        int num = 0;
+                        XmlDocument valaszxml = new XmlDocument();
+                        valaszxml.LoadXml(valasz);
+                        XmlElement documentElement = valaszxml.DocumentElement;
+                        string utca = "";
+                        string kozterulet = "";
+                        string hazszam = "";
+                        int talalt = 0;
                         for (int i = 0; i < documentElement.ChildNodes.Count; i++)
                         {
-                            XmlNode xmlNode5 = documentElement.ChildNodes[i];
-                            if (xmlNode5.Name == "taxpayerData")
+                            XmlNode valaszelem = documentElement.ChildNodes[i];
+                            if (valaszelem.Name == "taxpayerData")
                             {
-                                for (int j = 0; j < xmlNode5.ChildNodes.Count; j++)
+                                for (int j = 0; j < valaszelem.ChildNodes.Count; j++)
                                 {
-                                    XmlNode xmlNode6 = xmlNode5.ChildNodes[j];
-                                    if (xmlNode6.Name == "taxpayerName")
+                                    XmlNode adatelem = valaszelem.ChildNodes[j];
+                                    if (adatelem.Name == "taxpayerName")
                                     {
-                                        prnev.Text = printing.elsonagy(xmlNode6.InnerText);
+                                        prnev.Text = printing.elsonagy(adatelem.InnerText);
                                         continue;
                                     }
 
-                                    if (xmlNode6.Name == "taxpayerAddressList")
+                                    if (adatelem.Name == "taxpayerAddressList")
                                     {
-                                        for (int k = 0; k < xmlNode6.ChildNodes.Count; k++)
+                                        for (int k = 0; k < adatelem.ChildNodes.Count; k++)
                                         {
-                                            XmlNode xmlNode7 = xmlNode6.ChildNodes[k];
-                                            // Only the first taxpayerAddressItem is used. num
+                                            XmlNode cimelem = adatelem.ChildNodes[k];
+                                            // Only the first taxpayerAddressItem is used. talalt
                                             // turns 1 after it.
-                                            if (xmlNode7.Name == "taxpayerAddressItem" && num == 0)
+                                            if (cimelem.Name == "taxpayerAddressItem" && talalt == 0)
                                             {
-                                                num = 1;
-                                                for (int l = 0; l < xmlNode7.ChildNodes.Count; l++)
+                                                talalt = 1;
+                                                for (int l = 0; l < cimelem.ChildNodes.Count; l++)
                                                 {
-                                                    XmlNode xmlNode8 = xmlNode7.ChildNodes[l];
-                                                    if (xmlNode8.Name == "taxpayerAddress")
+                                                    XmlNode cimadat = cimelem.ChildNodes[l];
+                                                    if (cimadat.Name == "taxpayerAddress")
                                                     {
-                                                        for (int m = 0; m < xmlNode8.ChildNodes.Count; m++)
+                                                        for (int m = 0; m < cimadat.ChildNodes.Count; m++)
                                                         {
-                                                            XmlNode xmlNode9 = xmlNode8.ChildNodes[m];
+                                                            XmlNode cimresz = cimadat.ChildNodes[m];
                                                             // Child names are matched by lowercase substring, so
                                                             // any element whose name contains number also sets
-                                                            // text6.
-                                                            if (xmlNode9.Name.ToLower().IndexOf("postalcode") != -1)
+                                                            // hazszam.
+                                                            if (cimresz.Name.ToLower().IndexOf("postalcode") != -1)
                                                             {
-                                                                prira.Text = printing.elsonagy(xmlNode9.InnerText);
+                                                                prira.Text = printing.elsonagy(cimresz.InnerText);
                                                             }
 
-                                                            if (xmlNode9.Name.ToLower().IndexOf("city") != -1)
+                                                            if (cimresz.Name.ToLower().IndexOf("city") != -1)
                                                             {
-                                                                prvaros.Text = printing.elsonagy(xmlNode9.InnerText);
+                                                                prvaros.Text = printing.elsonagy(cimresz.InnerText);
                                                             }
 
-                                                            if (xmlNode9.Name.ToLower().IndexOf("streetname") != -1)
+                                                            if (cimresz.Name.ToLower().IndexOf("streetname") != -1)
                                                             {
-                                                                text4 = printing.elsonagy(xmlNode9.InnerText);
+                                                                utca = printing.elsonagy(cimresz.InnerText);
                                                             }
 
-                                                            if (xmlNode9.Name.ToLower().IndexOf("publicplacecategory") != -1)
+                                                            if (cimresz.Name.ToLower().IndexOf("publicplacecategory") != -1)
                                                             {
-                                                                text5 = printing.elsonagy(xmlNode9.InnerText);
+                                                                kozterulet = printing.elsonagy(cimresz.InnerText);
                                                             }
 
-                                                            if (xmlNode9.Name.ToLower().IndexOf("number") != -1)
+                                                            if (cimresz.Name.ToLower().IndexOf("number") != -1)
                                                             {
-                                                                text6 = xmlNode9.InnerText;
+                                                                hazszam = cimresz.InnerText;
                                                             }
                                                         }
                                                     }
@@ -378,7 +378,7 @@ namespace RalnoBex
                         // Street name, place category and number are joined with single spaces.
                         // Missing parts leave empty slots, and prcim is overwritten even when no
                         // address came back.
-                        prcim.Text = text4 + " " + text5 + " " + text6;
+                        prcim.Text = utca + " " + kozterulet + " " + hazszam;
                     }
                 }
             }
@@ -394,18 +394,18 @@ namespace RalnoBex
         /// </summary>
         public byte[] ReadFully(Stream stream)
         {
-            byte[] array = new byte[32768];
+            byte[] puffer = new byte[32768];
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 while (true)
                 {
-                    int num = stream.Read(array, 0, array.Length);
-                    if (num <= 0)
+                    int olvasott = stream.Read(puffer, 0, puffer.Length);
+                    if (olvasott <= 0)
                     {
                         break;
                     }
 
-                    memoryStream.Write(array, 0, num);
+                    memoryStream.Write(puffer, 0, olvasott);
                 }
 
                 return memoryStream.ToArray();
