@@ -431,7 +431,7 @@ namespace RalnoBex
                 using (MySqlConnection mySqlConnection = new MySqlConnection(Program.form1.DBdstring))
                 {
                     mySqlConnection.Open();
-                    double num4 = 0.0;
+                    double egyebfizetett = 0.0;
                     string cmdText = "select hazhoz_wolt.details as wdetails, IFNULL(elonyugta_penznem, 0) as elonyugta_penznem, asztal_id, status, elonyugta_penznem, hazhozfutar_id, hazhozcim_id,  asztalrendelesid, kedvezmeny_id, szervizdij, szekszam,  status, elonyugta_nyomdb, IFNULL(aktiv_kor, -1) as aktiv_kor  FROM asztal_rendeles  left JOIN hazhoz_wolt on hazhoz_wolt.asztal_rendeles_id = asztalrendelesid AND hazhoz_wolt_etteremid =  asztal_rendeles_etteremid  WHERE (status is null OR status = 1  OR status = 3) AND asztal_rendeles_etteremid = @etteremid AND asztalrendelesid = @asztalrendelesid  ORDER BY kezdoido asc LIMIT 1";
                     using (MySqlCommand mySqlCommand = new MySqlCommand(cmdText, mySqlConnection))
                     {
@@ -446,13 +446,13 @@ namespace RalnoBex
                                 {
                                     // The details column holds Base64-encoded JSON. Only
                                     // cash_payment.total_paid_by_other_methods is used, divided by
-                                    // 100 and rounded. When that part is missing, num4 stays 0.
+                                    // 100 and rounded. When that part is missing, egyebfizetett stays 0.
                                     woltpurchase woltpurchase = JsonConvert.DeserializeObject<woltpurchase>(printing.Base64Decode(mySqlDataReader["wdetails"].ToString()));
                                     try
                                     {
                                         if (woltpurchase.cash_payment != null && woltpurchase.cash_payment.total_paid_by_other_methods != null)
                                         {
-                                            num4 = Math.Round((double)woltpurchase.cash_payment.total_paid_by_other_methods.amount / 100.0);
+                                            egyebfizetett = Math.Round((double)woltpurchase.cash_payment.total_paid_by_other_methods.amount / 100.0);
                                         }
                                     }
                                     catch (Exception)
@@ -530,17 +530,17 @@ namespace RalnoBex
                     if (kedv_elso != -1)
                     {
                         cmdText = "select kategoria_id, IFNULL(kedvezmeny_szazalek, 0) as kedvezmeny_szazalek FROM kedvezmeny_kategoria WHERE kedvezmeny_kategoria_etteremid = @etteremid AND  kedvezmeny_id = @kedvezmenyid";
-                        using (MySqlCommand mySqlCommand2 = new MySqlCommand(cmdText, mySqlConnection))
+                        using (MySqlCommand kedvcmd = new MySqlCommand(cmdText, mySqlConnection))
                         {
-                            mySqlCommand2.Parameters.AddWithValue("@etteremid", etteremid);
-                            mySqlCommand2.Parameters.AddWithValue("@kedvezmenyid", kedv_elso);
-                            using (MySqlDataReader mySqlDataReader2 = mySqlCommand2.ExecuteReader())
+                            kedvcmd.Parameters.AddWithValue("@etteremid", etteremid);
+                            kedvcmd.Parameters.AddWithValue("@kedvezmenyid", kedv_elso);
+                            using (MySqlDataReader kedvrd = kedvcmd.ExecuteReader())
                             {
-                                while (mySqlDataReader2.Read())
+                                while (kedvrd.Read())
                                 {
                                     try
                                     {
-                                        kedvezmeny_kategoria[Convert.ToInt64(mySqlDataReader2["kategoria_id"])] = Convert.ToDouble(mySqlDataReader2["kedvezmeny_szazalek"]);
+                                        kedvezmeny_kategoria[Convert.ToInt64(kedvrd["kategoria_id"])] = Convert.ToDouble(kedvrd["kedvezmeny_szazalek"]);
                                     }
                                     catch (Exception ex)
                                     {
@@ -556,17 +556,17 @@ namespace RalnoBex
                     if (kedv_masodik != -1)
                     {
                         cmdText = "select kategoria_id, IFNULL(kedvezmeny_szazalek, 0) as kedvezmeny_szazalek FROM kedvezmeny_kategoria WHERE kedvezmeny_kategoria_etteremid = @etteremid AND kedvezmeny_id = @kedvezmenyid";
-                        using (MySqlCommand mySqlCommand3 = new MySqlCommand(cmdText, mySqlConnection))
+                        using (MySqlCommand vipkedvcmd = new MySqlCommand(cmdText, mySqlConnection))
                         {
-                            mySqlCommand3.Parameters.AddWithValue("@etteremid", etteremid);
-                            mySqlCommand3.Parameters.AddWithValue("@kedvezmenyid", kedv_masodik);
-                            using (MySqlDataReader mySqlDataReader3 = mySqlCommand3.ExecuteReader())
+                            vipkedvcmd.Parameters.AddWithValue("@etteremid", etteremid);
+                            vipkedvcmd.Parameters.AddWithValue("@kedvezmenyid", kedv_masodik);
+                            using (MySqlDataReader vipkedvrd = vipkedvcmd.ExecuteReader())
                             {
-                                while (mySqlDataReader3.Read())
+                                while (vipkedvrd.Read())
                                 {
                                     try
                                     {
-                                        vip_kedvezmeny_kategoria[Convert.ToInt64(mySqlDataReader3["kategoria_id"])] = Convert.ToDouble(mySqlDataReader3["kedvezmeny_szazalek"]);
+                                        vip_kedvezmeny_kategoria[Convert.ToInt64(vipkedvrd["kategoria_id"])] = Convert.ToDouble(vipkedvrd["kedvezmeny_szazalek"]);
                                     }
                                     catch (Exception ex2)
                                     {
@@ -580,168 +580,168 @@ namespace RalnoBex
                     }
 
                     cmdText = "SELECT IFNULL(termek_nev, '') AS termek_nev, IFNULL(termek_db, 0) AS termek_db, IFNULL(termek_ar, 0) AS ar, IFNULL(szek_id, 0) AS szek_id,  IFNULL(elvitel, 0) as elvitel,  rendeles.termek_id AS termek_id, IFNULL(rendelesido, '') AS rendelesido, IFNULL(asztalrendelesid, '') AS asztalrendelesid,   rendelesid , ter_ki_id, IFNULL(kiszerelesnev, '') AS kiszereles, IFNULL(fizetve, '') AS fizetve,   IFNULL(fizetett_ar, '') AS fizetett_ar, IFNULL(modosito_osszeg, 0) AS modosito_osszeg, rendeles.menu_id,   IFNULL(rendeles.kedvezmeny_id, '') AS kedvezmeny_id, IFNULL(rendeles.kedvezmeny_osszeg, '') AS kedvezmeny_osszeg,   idoszakos_ar,  IFNULL(modositok, '') AS modositok,   IFNULL(extra_modos, '') AS extra_modos, IFNULL(nyomt, 0) AS nyomt, IFNULL(asztal_rendeles.kedvezmeny_id, '') AS asztal_kedv,   IFNULL(kategoriaid, '') AS kategoriaid, IFNULL(kategoriaszulo, '') AS kategoriaszulo, IFNULL(termek.kapkedvez, 1) AS kapkedvez,   IFNULL(kor_szam, -1) AS kor_szam, IFNULL(user.nev, '') AS unev, '' AS vip_id, '' AS  vnev,   '' AS vipkedv, '' AS szemelyzet,1- IFNULL(K1.kedvezmeny_szazalek,0)/100 as k1szaz,  1-IFNULL(K2.kedvezmeny_szazalek,0)/100 as k2szaz, rendeles.kedvezmeny_id as k2kedv,  IFNULL(szervizdij, '') as szervizdij,  IFNULL(r_tarifa, '')  as tarifa,   tar_start, tar_ido, vevohivo, IFNULL(kds_megkapta, 0) as kds_megkapta,IFNULL(kds_kiadva, 0) as kds_kiadva,  IFNULL(rafaertek, IFNULL(eafa_ertek,  afa_ertek)) as afa_ertek, afa_ertek as eredetiafa , IFNULL(eafa_ertek, 27) as eafa_ertek,   afaid,  rendeles.user_id, UNIX_TIMESTAMP(rendeles.rendelesido) as  felutesiido ,  rendelesmodositokid, modosito_nev, IFNULL(mod_ar, 0) as mod_ar, IFNULL(mod_darab, 0) as mod_darab, modosito_id FROM  asztal_rendeles  JOIN rendeles ON asztal_rendeles_id = asztalrendelesid AND rendeles_etteremid = asztal_rendeles_etteremid   JOIN termek_kiszereles ON termekkiszerelesid = ter_ki_id  AND (termek_kiszereles_etteremid = asztal_rendeles_etteremid OR termek_kiszereles_etteremid = -100)  JOIN kiszereles ON kiszereles_id = kiszerelesid AND (kiszereles_etteremid = asztal_rendeles_etteremid OR kiszereles_etteremid = -100)  JOIN termek ON rendeles.termek_id = termek.termekid AND (termek_etteremid = asztal_rendeles_etteremid OR termek_etteremid = -100)   JOIN afa on afaid = termek.afa_id   AND (afa_etteremid = asztal_rendeles_etteremid OR afa_etteremid = -100)    LEFT JOIN rendeles_modositok on rendeles_modositok.rendeles_id = rendelesid AND  rendeles_modositok.invalid IS NULL AND rendeles_modositok_etteremid = rendeles_etteremid  LEFT JOIN modositok ON modositoid = rendeles_modositok.modosito_id AND (modositok_etteremid = rendeles_etteremid OR modositok_etteremid = -100)  LEFT JOIN kedvezmeny_kategoria K1 ON K1.kedvezmeny_kategoria_etteremid = asztal_rendeles_etteremid AND  K1.kedvezmeny_id = asztal_rendeles.kedvezmeny_id AND K1.kategoria_id = termek.szulo   LEFT JOIN kedvezmeny_kategoria K2 ON K2.kedvezmeny_kategoria_etteremid = asztal_rendeles_etteremid AND  K2.kedvezmeny_id = rendeles.kedvezmeny_id AND K2.kategoria_id = termek.szulo  , kategoria, user  WHERE asztal_rendeles_etteremid = @etteremid AND (kategoria_etteremid = -100 OR kategoria_etteremid = @etteremid) AND (user_etteremid = @etteremid OR user_etteremid = -100) AND  user.userid = rendeles.user_id AND  szulo = kategoriaid AND  (storno_id ='' OR storno_id IS NULL or storno_ID = 0)    AND termekkiszerelesid = ter_ki_id  AND asztalrendelesid = @asztalrendelesid ORDER BY rendelesido, menu_id, rendelesid";
-                    using (MySqlCommand mySqlCommand4 = new MySqlCommand(cmdText, mySqlConnection))
+                    using (MySqlCommand tetelcmd = new MySqlCommand(cmdText, mySqlConnection))
                     {
-                        mySqlCommand4.Parameters.AddWithValue("@etteremid", etteremid);
-                        mySqlCommand4.Parameters.AddWithValue("@asztalrendelesid", asztalrendelesid);
-                        using (MySqlDataReader mySqlDataReader4 = mySqlCommand4.ExecuteReader())
+                        tetelcmd.Parameters.AddWithValue("@etteremid", etteremid);
+                        tetelcmd.Parameters.AddWithValue("@asztalrendelesid", asztalrendelesid);
+                        using (MySqlDataReader tetelrd = tetelcmd.ExecuteReader())
                         {
-                            termekgridtyp_alap termekgridtyp_alap = null;
-                            long num5 = -1L;
-                            int num6 = 0;
+                            termekgridtyp_alap tetel = null;
+                            long aktrendelesid = -1L;
+                            int szekid = 0;
                             // The item query returns one row per order line and attached modifier,
                             // because of the LEFT JOIN. The ordering keeps all rows of one
                             // rendelesid adjacent. A new line object starts whenever rendelesid
                             // changes. The previous line is added to the list and its totals are
                             // booked only at that point, and the last line is booked after the
                             // loop.
-                            while (mySqlDataReader4.Read())
+                            while (tetelrd.Read())
                             {
                                 try
                                 {
-                                    if (num5 != Convert.ToInt64(mySqlDataReader4["rendelesid"]))
+                                    if (aktrendelesid != Convert.ToInt64(tetelrd["rendelesid"]))
                                     {
-                                        if (termekgridtyp_alap != null)
+                                        if (tetel != null)
                                         {
-                                            akttermekgridtype.termekek.Add(termekgridtyp_alap);
+                                            akttermekgridtype.termekek.Add(tetel);
                                             long? menu_id;
-                                            int num7;
+                                            int beszamit;
                                             // Only standalone lines (no menu_id) and menu headers
                                             // (menu_id equals their own rendelesid) add to the
                                             // totals. Menu components are priced inside their
                                             // menu.
-                                            if (termekgridtyp_alap.menu_id.HasValue)
+                                            if (tetel.menu_id.HasValue)
                                             {
-                                                menu_id = termekgridtyp_alap.menu_id;
-                                                long num8 = termekgridtyp_alap.rendelesid;
-                                                num7 = ((menu_id.GetValueOrDefault() == num8 && menu_id.HasValue) ? 1 : 0);
+                                                menu_id = tetel.menu_id;
+                                                long rendelesid = tetel.rendelesid;
+                                                beszamit = ((menu_id.GetValueOrDefault() == rendelesid && menu_id.HasValue) ? 1 : 0);
                                             }
                                             else
                                             {
-                                                num7 = 1;
+                                                beszamit = 1;
                                             }
 
-                                            if (num7 != 0)
+                                            if (beszamit != 0)
                                             {
-                                                akttermekgridtype.vendegar += Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                                akttermekgridtype.vendegar += Math.Round(tetel.termekarmod * tetel.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
                                                 // The discount total is the full-price line total
                                                 // minus the charged line total, and both are rounded
                                                 // to money precision before subtracting.
-                                                akttermekgridtype.vendegkedvezmeny += Math.Round(termekgridtyp_alap.teljesarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) - Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                                akttermekgridtype.vendegkedvezmeny += Math.Round(tetel.teljesarmod * tetel.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) - Math.Round(tetel.termekarmod * tetel.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
                                                 // Service fee accrues only on lines with a positive
                                                 // price. aktszerviz is a percentage.
-                                                if (termekgridtyp_alap.termekarmod > 0.0)
+                                                if (tetel.termekarmod > 0.0)
                                                 {
-                                                    akttermekgridtype.vendegszervizdij += Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
+                                                    akttermekgridtype.vendegszervizdij += Math.Round(tetel.termekarmod * tetel.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
                                                 }
                                             }
                                         }
 
-                                        termekgridtyp_alap = new termekgridtyp_alap();
-                                        num6 = Convert.ToInt32(mySqlDataReader4["szek_id"]);
-                                        termekgridtyp_alap.afaid = Convert.ToInt64(mySqlDataReader4["afaid"]);
-                                        termekgridtyp_alap.elviteles = Convert.ToInt32(mySqlDataReader4["elvitel"]);
-                                        termekgridtyp_alap.kor_szam = Convert.ToInt32(mySqlDataReader4["kor_szam"]);
-                                        termekgridtyp_alap.extramodos = printing.ekezetconvert(mySqlDataReader4["extra_modos"].ToString());
-                                        termekgridtyp_alap.afa_ertek = Convert.ToDouble(mySqlDataReader4["afa_ertek"]);
-                                        termekgridtyp_alap.termekdarab = Convert.ToDouble(mySqlDataReader4["termek_db"]);
-                                        termekgridtyp_alap.rendelesid = Convert.ToInt64(mySqlDataReader4["rendelesid"]);
-                                        termekgridtyp_alap.termekid = Convert.ToInt64(mySqlDataReader4["termek_id"]);
-                                        termekgridtyp_alap.termeknev = printing.ekezetconvert(mySqlDataReader4["termek_nev"].ToString());
-                                        termekgridtyp_alap.kiszerelesnev = mySqlDataReader4["kiszereles"].ToString();
-                                        termekgridtyp_alap.szulo = Convert.ToInt64(mySqlDataReader4["kategoriaid"]);
-                                        termekgridtyp_alap.kapkedvez = Convert.ToInt32(mySqlDataReader4["kapkedvez"]);
-                                        if (DBNull.Value.Equals(mySqlDataReader4["k2kedv"]))
+                                        tetel = new termekgridtyp_alap();
+                                        szekid = Convert.ToInt32(tetelrd["szek_id"]);
+                                        tetel.afaid = Convert.ToInt64(tetelrd["afaid"]);
+                                        tetel.elviteles = Convert.ToInt32(tetelrd["elvitel"]);
+                                        tetel.kor_szam = Convert.ToInt32(tetelrd["kor_szam"]);
+                                        tetel.extramodos = printing.ekezetconvert(tetelrd["extra_modos"].ToString());
+                                        tetel.afa_ertek = Convert.ToDouble(tetelrd["afa_ertek"]);
+                                        tetel.termekdarab = Convert.ToDouble(tetelrd["termek_db"]);
+                                        tetel.rendelesid = Convert.ToInt64(tetelrd["rendelesid"]);
+                                        tetel.termekid = Convert.ToInt64(tetelrd["termek_id"]);
+                                        tetel.termeknev = printing.ekezetconvert(tetelrd["termek_nev"].ToString());
+                                        tetel.kiszerelesnev = tetelrd["kiszereles"].ToString();
+                                        tetel.szulo = Convert.ToInt64(tetelrd["kategoriaid"]);
+                                        tetel.kapkedvez = Convert.ToInt32(tetelrd["kapkedvez"]);
+                                        if (DBNull.Value.Equals(tetelrd["k2kedv"]))
                                         {
-                                            termekgridtyp_alap.kedvezmeny_id = null;
+                                            tetel.kedvezmeny_id = null;
                                         }
                                         else
                                         {
-                                            termekgridtyp_alap.kedvezmeny_id = Convert.ToInt64(mySqlDataReader4["k2kedv"]);
+                                            tetel.kedvezmeny_id = Convert.ToInt64(tetelrd["k2kedv"]);
                                         }
 
-                                        termekgridtyp_alap.fokat = Convert.ToInt64(mySqlDataReader4["kategoriaszulo"]);
-                                        termekgridtyp_alap.kedvezmeny_szaz = Convert.ToDouble(mySqlDataReader4["k2szaz"]);
-                                        termekgridtyp_alap.termekkiszerelesid = Convert.ToInt64(mySqlDataReader4["ter_ki_id"]);
+                                        tetel.fokat = Convert.ToInt64(tetelrd["kategoriaszulo"]);
+                                        tetel.kedvezmeny_szaz = Convert.ToDouble(tetelrd["k2szaz"]);
+                                        tetel.termekkiszerelesid = Convert.ToInt64(tetelrd["ter_ki_id"]);
                                         // teljesar keeps two more decimals than the money rounding
                                         // used for the totals.
-                                        termekgridtyp_alap.teljesar = Math.Round(Convert.ToDouble(mySqlDataReader4["ar"]), Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
-                                        if (DBNull.Value.Equals(mySqlDataReader4["menu_id"]))
+                                        tetel.teljesar = Math.Round(Convert.ToDouble(tetelrd["ar"]), Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
+                                        if (DBNull.Value.Equals(tetelrd["menu_id"]))
                                         {
-                                            termekgridtyp_alap.menu_id = null;
+                                            tetel.menu_id = null;
                                         }
                                         else
                                         {
-                                            termekgridtyp_alap.menu_id = Convert.ToInt64(mySqlDataReader4["menu_id"]);
+                                            tetel.menu_id = Convert.ToInt64(tetelrd["menu_id"]);
                                         }
 
                                         // A non-empty fizetett_ar fixes the unit price as the paid
                                         // price minus the modifier sum, and no discount lookup is
                                         // made.
-                                        if (mySqlDataReader4["fizetett_ar"].ToString() != "")
+                                        if (tetelrd["fizetett_ar"].ToString() != "")
                                         {
-                                            termekgridtyp_alap.termekar = Math.Round(Convert.ToDouble(mySqlDataReader4["fizetett_ar"]) - Convert.ToDouble(mySqlDataReader4["modosito_osszeg"]), Program.form1.alappenzkerek);
+                                            tetel.termekar = Math.Round(Convert.ToDouble(tetelrd["fizetett_ar"]) - Convert.ToDouble(tetelrd["modosito_osszeg"]), Program.form1.alappenzkerek);
                                         }
                                         else
                                         {
-                                            long? menu_id = termekgridtyp_alap.menu_id;
-                                            long num9 = termekgridtyp_alap.rendelesid;
-                                            int num10;
+                                            long? menu_id = tetel.menu_id;
+                                            long rendelesid = tetel.rendelesid;
+                                            int kedvezmenyre;
                                             // Standalone lines and menu headers go through the
                                             // discount check. Menu components keep their full
                                             // price.
-                                            if (!(menu_id.GetValueOrDefault() == num9 && menu_id.HasValue))
+                                            if (!(menu_id.GetValueOrDefault() == rendelesid && menu_id.HasValue))
                                             {
-                                                menu_id = termekgridtyp_alap.menu_id;
-                                                num10 = ((!menu_id.HasValue) ? 1 : 0);
+                                                menu_id = tetel.menu_id;
+                                                kedvezmenyre = ((!menu_id.HasValue) ? 1 : 0);
                                             }
                                             else
                                             {
-                                                num10 = 1;
+                                                kedvezmenyre = 1;
                                             }
 
-                                            if (num10 != 0)
+                                            if (kedvezmenyre != 0)
                                             {
-                                                termekgridtyp_alap.termekar = kedvezmenycheck(Convert.ToDouble(mySqlDataReader4["ar"]), termekgridtyp_alap.termekid, termekgridtyp_alap.szulo, termekgridtyp_alap.kedvezmeny_szaz, termekgridtyp_alap.kapkedvez, termekgridtyp_alap);
+                                                tetel.termekar = kedvezmenycheck(Convert.ToDouble(tetelrd["ar"]), tetel.termekid, tetel.szulo, tetel.kedvezmeny_szaz, tetel.kapkedvez, tetel);
                                                 // A periodic price replaces the discounted price
                                                 // only when it is lower, and only for lines allowed
                                                 // a discount (kapkedvez = 1).
-                                                if (!DBNull.Value.Equals(mySqlDataReader4["idoszakos_ar"]) && termekgridtyp_alap.kapkedvez == 1)
+                                                if (!DBNull.Value.Equals(tetelrd["idoszakos_ar"]) && tetel.kapkedvez == 1)
                                                 {
-                                                    double num11 = Convert.ToDouble(mySqlDataReader4["idoszakos_ar"]);
-                                                    if (num11 < termekgridtyp_alap.termekar)
+                                                    double idoszakosar = Convert.ToDouble(tetelrd["idoszakos_ar"]);
+                                                    if (idoszakosar < tetel.termekar)
                                                     {
-                                                        termekgridtyp_alap.termekar = num11;
+                                                        tetel.termekar = idoszakosar;
                                                     }
                                                 }
                                             }
                                             else
                                             {
-                                                termekgridtyp_alap.termekar = termekgridtyp_alap.teljesar;
+                                                tetel.termekar = tetel.teljesar;
                                             }
                                         }
 
-                                        termekgridtyp_alap.nyomt = Convert.ToInt32(mySqlDataReader4["nyomt"]);
-                                        termekgridtyp_alap.userid = Convert.ToInt64(mySqlDataReader4["user_id"]);
-                                        termekgridtyp_alap.felutesiido = Convert.ToInt64(mySqlDataReader4["felutesiido"]);
-                                        termekgridtyp_alap.rendelesiido = Convert.ToDateTime(mySqlDataReader4["rendelesido"]);
-                                        termekgridtyp_alap.usernev = printing.ekezetconvert(mySqlDataReader4["unev"].ToString());
-                                        termekgridtyp_alap.termeknev_teljes = termekgridtyp_alap.termeknev + " " + termekgridtyp_alap.kiszerelesnev;
-                                        num5 = Convert.ToInt64(mySqlDataReader4["rendelesid"]);
+                                        tetel.nyomt = Convert.ToInt32(tetelrd["nyomt"]);
+                                        tetel.userid = Convert.ToInt64(tetelrd["user_id"]);
+                                        tetel.felutesiido = Convert.ToInt64(tetelrd["felutesiido"]);
+                                        tetel.rendelesiido = Convert.ToDateTime(tetelrd["rendelesido"]);
+                                        tetel.usernev = printing.ekezetconvert(tetelrd["unev"].ToString());
+                                        tetel.termeknev_teljes = tetel.termeknev + " " + tetel.kiszerelesnev;
+                                        aktrendelesid = Convert.ToInt64(tetelrd["rendelesid"]);
                                     }
 
                                     // A row with rendelesmodositokid carries one modifier of the
                                     // current line. A row without it only carries the line itself.
-                                    if (!DBNull.Value.Equals(mySqlDataReader4["rendelesmodositokid"]))
+                                    if (!DBNull.Value.Equals(tetelrd["rendelesmodositokid"]))
                                     {
                                         int num12 = -1;
-                                        long id = Convert.ToInt64(mySqlDataReader4["modosito_id"].ToString());
+                                        long id = Convert.ToInt64(tetelrd["modosito_id"].ToString());
                                         modositokgridtype modositokgridtype = new modositokgridtype();
-                                        modositokgridtype.modosito_nev = printing.ekezetconvert(mySqlDataReader4["modosito_nev"].ToString());
-                                        modositokgridtype.modosito_teljesar = Convert.ToDouble(mySqlDataReader4["mod_ar"].ToString());
-                                        modositokgridtype.modosito_darab = Convert.ToInt32(mySqlDataReader4["mod_darab"].ToString());
-                                        modositokgridtype.modositoid = Convert.ToInt64(mySqlDataReader4["modosito_id"].ToString());
-                                        termekgridtyp_alap.modositok.Add(modositokgridtype);
+                                        modositokgridtype.modosito_nev = printing.ekezetconvert(tetelrd["modosito_nev"].ToString());
+                                        modositokgridtype.modosito_teljesar = Convert.ToDouble(tetelrd["mod_ar"].ToString());
+                                        modositokgridtype.modosito_darab = Convert.ToInt32(tetelrd["mod_darab"].ToString());
+                                        modositokgridtype.modositoid = Convert.ToInt64(tetelrd["modosito_id"].ToString());
+                                        tetel.modositok.Add(modositokgridtype);
                                     }
                                 }
                                 catch (Exception ex2)
@@ -752,16 +752,16 @@ namespace RalnoBex
                                 }
                             }
 
-                            if (termekgridtyp_alap != null)
+                            if (tetel != null)
                             {
-                                akttermekgridtype.termekek.Add(termekgridtyp_alap);
-                                if (!termekgridtyp_alap.menu_id.HasValue || (termekgridtyp_alap.menu_id == termekgridtyp_alap.rendelesid && termekgridtyp_alap.menu_id.HasValue))
+                                akttermekgridtype.termekek.Add(tetel);
+                                if (!tetel.menu_id.HasValue || (tetel.menu_id == tetel.rendelesid && tetel.menu_id.HasValue))
                                 {
-                                    akttermekgridtype.vendegar += Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
-                                    akttermekgridtype.vendegkedvezmeny += Math.Round(termekgridtyp_alap.teljesarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) - Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
-                                    if (termekgridtyp_alap.termekarmod > 0.0)
+                                    akttermekgridtype.vendegar += Math.Round(tetel.termekarmod * tetel.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                    akttermekgridtype.vendegkedvezmeny += Math.Round(tetel.teljesarmod * tetel.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) - Math.Round(tetel.termekarmod * tetel.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                    if (tetel.termekarmod > 0.0)
                                     {
-                                        akttermekgridtype.vendegszervizdij += Math.Round(termekgridtyp_alap.termekarmod * termekgridtyp_alap.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
+                                        akttermekgridtype.vendegszervizdij += Math.Round(tetel.termekarmod * tetel.termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
                                     }
                                 }
                             }
@@ -769,57 +769,57 @@ namespace RalnoBex
                     }
 
                     // An amount already paid by other methods comes off the bill. The price of
-                    // every standalone line and menu header is scaled by num14 = (total - paid) /
+                    // every standalone line and menu header is scaled by arany = (total - paid) /
                     // total, and the last such line absorbs whatever rounding left over. Example:
                     // total 10000, paid 2000, factor 0.8. A line of 3000 × 2 becomes 2400 × 2,
                     // which covers 1200. The last line of 4000 × 1 becomes 4000 - (2000 - 1200) =
                     // 3200, and 4800 + 3200 = 8000.
-                    if (num4 > 0.0)
+                    if (egyebfizetett > 0.0)
                     {
-                        double num13 = akttermekgridtype.vendegar;
-                        double num14 = (num13 - num4) / num13;
-                        int num15 = 0;
-                        // num15 ends on the index of the last standalone line or menu header. Menu
+                        double osszesen = akttermekgridtype.vendegar;
+                        double arany = (osszesen - egyebfizetett) / osszesen;
+                        int utolso = 0;
+                        // utolso ends on the index of the last standalone line or menu header. Menu
                         // components are left out of both passes.
                         for (int i = 0; i < akttermekgridtype.termekek.Count; i++)
                         {
                             long? menu_id = akttermekgridtype.termekek[i].menu_id;
-                            long num8 = akttermekgridtype.termekek[i].rendelesid;
-                            if (((menu_id.GetValueOrDefault() == num8 && menu_id.HasValue) ? true : false) || !menu_id.HasValue)
+                            long rendelesid = akttermekgridtype.termekek[i].rendelesid;
+                            if (((menu_id.GetValueOrDefault() == rendelesid && menu_id.HasValue) ? true : false) || !menu_id.HasValue)
                             {
-                                num15 = i;
+                                utolso = i;
                             }
                         }
 
-                        double num16 = 0.0;
+                        double levont = 0.0;
                         for (int j = 0; j < akttermekgridtype.termekek.Count; j++)
                         {
                             long? menu_id = akttermekgridtype.termekek[j].menu_id;
-                            long num8 = akttermekgridtype.termekek[j].rendelesid;
-                            if (((menu_id.GetValueOrDefault() == num8 && menu_id.HasValue) ? true : false) || !menu_id.HasValue)
+                            long rendelesid = akttermekgridtype.termekek[j].rendelesid;
+                            if (((menu_id.GetValueOrDefault() == rendelesid && menu_id.HasValue) ? true : false) || !menu_id.HasValue)
                             {
-                                if (j == num15)
+                                if (j == utolso)
                                 {
-                                    double num17 = Math.Round(akttermekgridtype.termekek[j].termekar, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                    double utolsoar = Math.Round(akttermekgridtype.termekek[j].termekar, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
                                     // The leftover amount is divided by the quantity, so the last
                                     // line's unit price can carry fractions when the quantity does
                                     // not divide it evenly.
-                                    num17 -= (num4 - num16) / akttermekgridtype.termekek[j].termekdarab;
-                                    akttermekgridtype.termekek[j].termekar = num17;
+                                    utolsoar -= (egyebfizetett - levont) / akttermekgridtype.termekek[j].termekdarab;
+                                    akttermekgridtype.termekek[j].termekar = utolsoar;
                                     continue;
                                 }
 
-                                double num18 = Math.Round(akttermekgridtype.termekek[j].termekar, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
-                                double num19 = Math.Round(num14 * num18, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
-                                akttermekgridtype.termekek[j].termekar = num19;
-                                num16 += (num18 - num19) * akttermekgridtype.termekek[j].termekdarab;
+                                double eredetiar = Math.Round(akttermekgridtype.termekek[j].termekar, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                double ujar = Math.Round(arany * eredetiar, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                                akttermekgridtype.termekek[j].termekar = ujar;
+                                levont += (eredetiar - ujar) * akttermekgridtype.termekek[j].termekdarab;
                             }
                         }
 
                         // The paid amount moves from the payable total to the discount total. The
                         // service fee total is not recomputed here.
-                        akttermekgridtype.vendegkedvezmeny += num4;
-                        akttermekgridtype.vendegar -= num4;
+                        akttermekgridtype.vendegkedvezmeny += egyebfizetett;
+                        akttermekgridtype.vendegar -= egyebfizetett;
                     }
 
                     // The courier fee becomes a synthetic line with -1 ids and no menu_id, so
@@ -828,30 +828,30 @@ namespace RalnoBex
                     // vendegszervizdij is not raised for it. Its VAT rate is always 27.
                     if (futardij != 0.0)
                     {
-                        termekgridtyp_alap termekgridtyp_alap2 = new termekgridtyp_alap();
-                        termekgridtyp_alap2.afaid = -1L;
-                        termekgridtyp_alap2.elviteles = 1;
-                        termekgridtyp_alap2.kor_szam = -1;
-                        termekgridtyp_alap2.extramodos = "";
-                        termekgridtyp_alap2.afa_ertek = 27.0;
-                        termekgridtyp_alap2.termekdarab = 1.0;
-                        termekgridtyp_alap2.rendelesid = -1L;
-                        termekgridtyp_alap2.termekid = -1L;
-                        termekgridtyp_alap2.termeknev = Program.futardijnev;
-                        termekgridtyp_alap2.kiszerelesnev = "";
-                        termekgridtyp_alap2.szulo = -1L;
-                        termekgridtyp_alap2.kapkedvez = 0;
-                        termekgridtyp_alap2.kedvezmeny_id = null;
-                        termekgridtyp_alap2.fokat = -1L;
-                        termekgridtyp_alap2.kedvezmeny_szaz = 0.0;
-                        termekgridtyp_alap2.termekkiszerelesid = -1L;
-                        termekgridtyp_alap2.teljesar = futardij;
-                        termekgridtyp_alap2.menu_id = null;
-                        termekgridtyp_alap2.termekar = futardij;
-                        termekgridtyp_alap2.nyomt = 1;
-                        termekgridtyp_alap2.userid = Program.form1.userid;
-                        termekgridtyp_alap2.termeknev_teljes = Program.futardijnev;
-                        akttermekgridtype.termekek.Add(termekgridtyp_alap2);
+                        termekgridtyp_alap futartetel = new termekgridtyp_alap();
+                        futartetel.afaid = -1L;
+                        futartetel.elviteles = 1;
+                        futartetel.kor_szam = -1;
+                        futartetel.extramodos = "";
+                        futartetel.afa_ertek = 27.0;
+                        futartetel.termekdarab = 1.0;
+                        futartetel.rendelesid = -1L;
+                        futartetel.termekid = -1L;
+                        futartetel.termeknev = Program.futardijnev;
+                        futartetel.kiszerelesnev = "";
+                        futartetel.szulo = -1L;
+                        futartetel.kapkedvez = 0;
+                        futartetel.kedvezmeny_id = null;
+                        futartetel.fokat = -1L;
+                        futartetel.kedvezmeny_szaz = 0.0;
+                        futartetel.termekkiszerelesid = -1L;
+                        futartetel.teljesar = futardij;
+                        futartetel.menu_id = null;
+                        futartetel.termekar = futardij;
+                        futartetel.nyomt = 1;
+                        futartetel.userid = Program.form1.userid;
+                        futartetel.termeknev_teljes = Program.futardijnev;
+                        akttermekgridtype.termekek.Add(futartetel);
                         akttermekgridtype.vendegar += Math.Round(futardij, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
                     }
                 }
