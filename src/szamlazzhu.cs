@@ -892,15 +892,15 @@ namespace RalnoBex
         {
             try
             {
-                ObservableCollection<afabonttype> observableCollection = new ObservableCollection<afabonttype>();
-                double num = 0.0;
+                ObservableCollection<afabonttype> bontas = new ObservableCollection<afabonttype>();
+                double szervizdij = 0.0;
                 for (int i = 0; i < fizetgrid.termekek.Count; i++)
                 {
                     long? menu_id = fizetgrid.termekek[i].menu_id;
-                    long num2 = fizetgrid.termekek[i].rendelesid;
+                    long rendelesid = fizetgrid.termekek[i].rendelesid;
                     // Skips menu components, which are lines whose menu_id is set and differs from
                     // their own rendelesid.
-                    if ((menu_id.GetValueOrDefault() != num2 || !menu_id.HasValue) && menu_id.HasValue)
+                    if ((menu_id.GetValueOrDefault() != rendelesid || !menu_id.HasValue) && menu_id.HasValue)
                     {
                         continue;
                     }
@@ -911,87 +911,87 @@ namespace RalnoBex
                     // asztalfeltolt.
                     if (fizetgrid.termekek[i].termekarmod > 0.0 && fizetgrid.termekek[i].rendelesid != -1L)
                     {
-                        num += Math.Round(fizetgrid.termekek[i].termekarmod * fizetgrid.termekek[i].termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
+                        szervizdij += Math.Round(fizetgrid.termekek[i].termekarmod * fizetgrid.termekek[i].termekdarab, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero) * aktszerviz / 100.0;
                     }
 
-                    int num3 = 0;
-                    for (int j = 0; j < observableCollection.Count; j++)
+                    int talalt = 0;
+                    for (int j = 0; j < bontas.Count; j++)
                     {
                         // Only item rows (szervizdije = 0) are merged here. Fee rows are added
                         // later and are never matched by this loop.
-                        if (observableCollection[j].afaid == fizetgrid.termekek[i].afaid && observableCollection[j].afa_ertek == fizetgrid.termekek[i].afa_ertek && observableCollection[j].szervizdije == 0)
+                        if (bontas[j].afaid == fizetgrid.termekek[i].afaid && bontas[j].afa_ertek == fizetgrid.termekek[i].afa_ertek && bontas[j].szervizdije == 0)
                         {
-                            num3 = 1;
-                            observableCollection[j].brutto += fizetgrid.termekek[i].termekarmod * fizetgrid.termekek[i].termekdarab;
+                            talalt = 1;
+                            bontas[j].brutto += fizetgrid.termekek[i].termekarmod * fizetgrid.termekek[i].termekdarab;
                         }
                     }
 
-                    if (num3 == 0)
+                    if (talalt == 0)
                     {
                         afabonttype afabonttype = new afabonttype();
                         afabonttype.szervizdije = 0;
                         afabonttype.brutto = fizetgrid.termekek[i].termekarmod * fizetgrid.termekek[i].termekdarab;
                         afabonttype.afa_ertek = fizetgrid.termekek[i].afa_ertek;
                         afabonttype.afaid = fizetgrid.termekek[i].afaid;
-                        observableCollection.Add(afabonttype);
+                        bontas.Add(afabonttype);
                     }
                 }
 
-                ObservableCollection<afabonttype> observableCollection2 = new ObservableCollection<afabonttype>();
+                ObservableCollection<afabonttype> afakulcsok = new ObservableCollection<afabonttype>();
                 // The fee is split by rate in proportion to each rate's gross. Groups that share a
-                // VAT value but have different afaid are first merged into observableCollection2.
-                if (num > 0.0)
+                // VAT value but have different afaid are first merged into afakulcsok.
+                if (szervizdij > 0.0)
                 {
-                    num = Math.Round(num, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
-                    double num4 = 0.0;
-                    for (int j = 0; j < observableCollection.Count; j++)
+                    szervizdij = Math.Round(szervizdij, Program.form1.alappenzkerek, MidpointRounding.AwayFromZero);
+                    double osszbrutto = 0.0;
+                    for (int j = 0; j < bontas.Count; j++)
                     {
-                        num4 += observableCollection[j].brutto;
-                        int num5 = 0;
-                        for (int k = 0; k < observableCollection2.Count; k++)
+                        osszbrutto += bontas[j].brutto;
+                        int talalt = 0;
+                        for (int k = 0; k < afakulcsok.Count; k++)
                         {
-                            if (observableCollection2[k].afa_ertek == observableCollection[j].afa_ertek)
+                            if (afakulcsok[k].afa_ertek == bontas[j].afa_ertek)
                             {
-                                num5 = 1;
-                                observableCollection2[k].brutto += observableCollection[j].brutto;
+                                talalt = 1;
+                                afakulcsok[k].brutto += bontas[j].brutto;
                             }
                         }
 
-                        if (num5 == 0)
+                        if (talalt == 0)
                         {
                             afabonttype afabonttype = new afabonttype();
-                            afabonttype.afa_ertek = observableCollection[j].afa_ertek;
-                            afabonttype.brutto = observableCollection[j].brutto;
-                            observableCollection2.Add(afabonttype);
+                            afabonttype.afa_ertek = bontas[j].afa_ertek;
+                            afabonttype.brutto = bontas[j].brutto;
+                            afakulcsok.Add(afabonttype);
                         }
                     }
 
-                    double num6 = 0.0;
-                    for (int l = 0; l < observableCollection2.Count; l++)
+                    double kiosztott = 0.0;
+                    for (int l = 0; l < afakulcsok.Count; l++)
                     {
                         afabonttype afabonttype = new afabonttype();
                         afabonttype.szervizdije = 1;
-                        afabonttype.afa_ertek = observableCollection2[l].afa_ertek;
+                        afabonttype.afa_ertek = afakulcsok[l].afa_ertek;
                         // Every rate except the last gets its rounded share, and the last takes
-                        // num minus the others, so the fee rows always sum to num. This Math.Round
+                        // szervizdij minus the others, so the fee rows always sum to szervizdij. This Math.Round
                         // has no MidpointRounding argument, so halves go to the even neighbour.
                         // Example: a fee of 1000 over 6000 at 27 and 3000 at 5 gives 667 and 1000
                         // - 667 = 333.
-                        if (l < observableCollection2.Count - 1)
+                        if (l < afakulcsok.Count - 1)
                         {
-                            afabonttype.brutto = Math.Round(num * observableCollection2[l].brutto / num4, Program.form1.alappenzkerek);
-                            num6 += afabonttype.brutto;
+                            afabonttype.brutto = Math.Round(szervizdij * afakulcsok[l].brutto / osszbrutto, Program.form1.alappenzkerek);
+                            kiosztott += afabonttype.brutto;
                         }
                         else
                         {
-                            afabonttype.brutto = num - num6;
+                            afabonttype.brutto = szervizdij - kiosztott;
                         }
 
-                        observableCollection.Add(afabonttype);
+                        bontas.Add(afabonttype);
                     }
                 }
 
-                return observableCollection;
+                return bontas;
             }
             catch (Exception ex)
             {
