@@ -1016,8 +1016,8 @@ namespace RalnoBex
                     return 0;
                 }
 
-                ObservableCollection<afabonttype> observableCollection = afabontas(akttermekgridtype, aktszerviz);
-                if (observableCollection.Count == 0)
+                ObservableCollection<afabonttype> bontas = afabontas(akttermekgridtype, aktszerviz);
+                if (bontas.Count == 0)
                 {
                     return 0;
                 }
@@ -1025,78 +1025,78 @@ namespace RalnoBex
                 XmlDocument xmlDocument = new XmlDocument();
                 XmlNode newChild = xmlDocument.CreateXmlDeclaration("1.0", "UTF-8", "yes");
                 xmlDocument.AppendChild(newChild);
-                XmlNode xmlNode = xmlDocument.CreateElement("xmlszamla");
-                xmlDocument.AppendChild(xmlNode);
+                XmlNode gyoker = xmlDocument.CreateElement("xmlszamla");
+                xmlDocument.AppendChild(gyoker);
                 XmlAttribute xmlAttribute = xmlDocument.CreateAttribute("xmlns");
                 xmlAttribute.Value = "http://www.szamlazz.hu/xmlszamla";
-                xmlNode.Attributes.Append(xmlAttribute);
+                gyoker.Attributes.Append(xmlAttribute);
                 xmlAttribute = xmlDocument.CreateAttribute("xmlns:xsi");
                 xmlAttribute.Value = "http://www.w3.org/2001/XMLSchema-instance";
-                xmlNode.Attributes.Append(xmlAttribute);
-                XmlNode xmlNode2 = xmlDocument.CreateElement("beallitasok");
-                xmlNode.AppendChild(xmlNode2);
-                XmlNode xmlNode3 = xmlDocument.CreateElement("szamlaagentkulcs");
-                xmlNode3.InnerText = szamlazzhuapi;
-                xmlNode2.AppendChild(xmlNode3);
+                gyoker.Attributes.Append(xmlAttribute);
+                XmlNode beallitasok = xmlDocument.CreateElement("beallitasok");
+                gyoker.AppendChild(beallitasok);
+                XmlNode elem = xmlDocument.CreateElement("szamlaagentkulcs");
+                elem.InnerText = szamlazzhuapi;
+                beallitasok.AppendChild(elem);
                 // An e-invoice asks the service to send the invoice by e-mail and not to return
                 // the PDF. Otherwise the PDF is requested in the reply. szamlaSablon below follows
                 // the same flag.
                 if (szamlazzhuszamlaadatok.eszamla == 1)
                 {
-                    xmlNode3 = xmlDocument.CreateElement("eszamla");
-                    xmlNode3.InnerText = "true";
-                    xmlNode2.AppendChild(xmlNode3);
-                    xmlNode3 = xmlDocument.CreateElement("szamlaLetoltes");
-                    xmlNode3.InnerText = "false";
-                    xmlNode2.AppendChild(xmlNode3);
+                    elem = xmlDocument.CreateElement("eszamla");
+                    elem.InnerText = "true";
+                    beallitasok.AppendChild(elem);
+                    elem = xmlDocument.CreateElement("szamlaLetoltes");
+                    elem.InnerText = "false";
+                    beallitasok.AppendChild(elem);
                 }
                 else
                 {
-                    xmlNode3 = xmlDocument.CreateElement("eszamla");
-                    xmlNode3.InnerText = "false";
-                    xmlNode2.AppendChild(xmlNode3);
-                    xmlNode3 = xmlDocument.CreateElement("szamlaLetoltes");
-                    xmlNode3.InnerText = "true";
-                    xmlNode2.AppendChild(xmlNode3);
+                    elem = xmlDocument.CreateElement("eszamla");
+                    elem.InnerText = "false";
+                    beallitasok.AppendChild(elem);
+                    elem = xmlDocument.CreateElement("szamlaLetoltes");
+                    elem.InnerText = "true";
+                    beallitasok.AppendChild(elem);
                 }
 
-                xmlNode3 = xmlDocument.CreateElement("valaszVerzio");
-                xmlNode3.InnerText = "1";
-                xmlNode2.AppendChild(xmlNode3);
-                XmlNode xmlNode4 = xmlDocument.CreateElement("fejlec");
-                xmlNode.AppendChild(xmlNode4);
+                elem = xmlDocument.CreateElement("valaszVerzio");
+                elem.InnerText = "1";
+                beallitasok.AppendChild(elem);
+                XmlNode fejlec = xmlDocument.CreateElement("fejlec");
+                gyoker.AppendChild(fejlec);
                 // The issue date, fulfilment date and payment due date are all today: the part of
                 // curtime before the first space, with dots turned into dashes.
-                string text = Program.form1.curtime().Split(' ')[0].Replace(".", "-");
-                xmlNode3 = xmlDocument.CreateElement("keltDatum");
-                xmlNode3.InnerText = text;
-                xmlNode4.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("teljesitesDatum");
-                xmlNode3.InnerText = text;
-                xmlNode4.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("fizetesiHataridoDatum");
-                xmlNode3.InnerText = text;
-                xmlNode4.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("fizmod");
+                string datum = Program.form1.curtime().Split(' ')[0].Replace(".", "-");
+                elem = xmlDocument.CreateElement("keltDatum");
+                elem.InnerText = datum;
+                fejlec.AppendChild(elem);
+                elem = xmlDocument.CreateElement("teljesitesDatum");
+                elem.InnerText = datum;
+                fejlec.AppendChild(elem);
+                elem = xmlDocument.CreateElement("fizetesiHataridoDatum");
+                elem.InnerText = datum;
+                fejlec.AppendChild(elem);
+                elem = xmlDocument.CreateElement("fizmod");
                 // aktpenznem 0 is cash and 1 is card. Any other value is a fizetoeszkoz id, and
                 // its adoparos2 text is used as the payment method. If that text is empty, leadoba
                 // 1 gives cash and anything else gives card. If several rows match, the last one
-                // wins. With no row, num stays 0, which gives card.
+                // wins. With no row, leadoba stays 0, which gives card.
                 if (aktpenznem == 0L)
                 {
-                    xmlNode3.InnerText = "készpénz";
+                    elem.InnerText = "készpénz";
                 }
                 else if (aktpenznem == 1L)
                 {
-                    xmlNode3.InnerText = "bankkártya";
+                    elem.InnerText = "bankkártya";
                 }
                 else
                 {
                     using (MySqlConnection mySqlConnection = new MySqlConnection(Program.form1.DBdstring))
                     {
                         mySqlConnection.Open();
-                        string text2 = "";
-                        int num = 0;
+                        string fizmodnev = "";
+                        int leadoba = 0;
                         string cmdText = "SELECT IFNULL(adoparos2, '') as adoparos2, IFNULL(leadoba, 0) as leadoba  FROM fizetoeszkoz WHERE fizetoeszkoz_etteremid = @etteremid AND fizetoeszkozid = @fizetoeszkozid";
                         using (MySqlCommand mySqlCommand = new MySqlCommand(cmdText, mySqlConnection))
                         {
@@ -1106,54 +1106,54 @@ namespace RalnoBex
                             {
                                 while (mySqlDataReader.Read())
                                 {
-                                    text2 = printing.ekezetconvert(mySqlDataReader["adoparos2"].ToString());
-                                    num = Convert.ToInt32(mySqlDataReader["leadoba"]);
+                                    fizmodnev = printing.ekezetconvert(mySqlDataReader["adoparos2"].ToString());
+                                    leadoba = Convert.ToInt32(mySqlDataReader["leadoba"]);
                                 }
                             }
                         }
 
-                        if (text2 == "")
+                        if (fizmodnev == "")
                         {
-                            if (num == 1)
+                            if (leadoba == 1)
                             {
-                                xmlNode3.InnerText = "készpénz";
+                                elem.InnerText = "készpénz";
                             }
                             else
                             {
-                                xmlNode3.InnerText = "bankkártya";
+                                elem.InnerText = "bankkártya";
                             }
                         }
                         else
                         {
-                            xmlNode3.InnerText = text2;
+                            elem.InnerText = fizmodnev;
                         }
                     }
                 }
 
-                xmlNode4.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("penznem");
-                xmlNode3.InnerText = "HUF";
-                xmlNode4.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("szamlaNyelve");
-                xmlNode3.InnerText = "hu";
-                xmlNode4.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("rendelesSzam");
+                fejlec.AppendChild(elem);
+                elem = xmlDocument.CreateElement("penznem");
+                elem.InnerText = "HUF";
+                fejlec.AppendChild(elem);
+                elem = xmlDocument.CreateElement("szamlaNyelve");
+                elem.InnerText = "hu";
+                fejlec.AppendChild(elem);
+                elem = xmlDocument.CreateElement("rendelesSzam");
                 // rendelesSzam is year/etteremid/asztalrendelesid.
-                xmlNode3.InnerText = DateTime.Now.Year.ToString() + "/" + etteremid.ToString() + "/" + asztalrendelesid.ToString();
-                xmlNode4.AppendChild(xmlNode3);
-                string text3 = "";
-                using (MySqlConnection mySqlConnection2 = new MySqlConnection(Program.form1.DBdstring))
+                elem.InnerText = DateTime.Now.Year.ToString() + "/" + etteremid.ToString() + "/" + asztalrendelesid.ToString();
+                fejlec.AppendChild(elem);
+                string elotag = "";
+                using (MySqlConnection elotagconn = new MySqlConnection(Program.form1.DBdstring))
                 {
-                    mySqlConnection2.Open();
-                    string cmdText2 = "SELECT IFNULL(value, '') as value FROM settings WHERE var = 'szamlazzhuszamlaszamElotag' AND settings_etteremid = @etteremid";
-                    using (MySqlCommand mySqlCommand2 = new MySqlCommand(cmdText2, mySqlConnection2))
+                    elotagconn.Open();
+                    string elotagsql = "SELECT IFNULL(value, '') as value FROM settings WHERE var = 'szamlazzhuszamlaszamElotag' AND settings_etteremid = @etteremid";
+                    using (MySqlCommand elotagcmd = new MySqlCommand(elotagsql, elotagconn))
                     {
-                        mySqlCommand2.Parameters.AddWithValue("@etteremid", etteremid);
-                        using (MySqlDataReader mySqlDataReader2 = mySqlCommand2.ExecuteReader())
+                        elotagcmd.Parameters.AddWithValue("@etteremid", etteremid);
+                        using (MySqlDataReader elotagrd = elotagcmd.ExecuteReader())
                         {
-                            while (mySqlDataReader2.Read())
+                            while (elotagrd.Read())
                             {
-                                text3 = mySqlDataReader2["value"].ToString();
+                                elotag = elotagrd["value"].ToString();
                             }
                         }
                     }
@@ -1161,57 +1161,57 @@ namespace RalnoBex
 
                 // The invoice number prefix is sent only when the setting exists and is not empty.
                 // If several rows match, the last one wins.
-                if (text3 != "")
+                if (elotag != "")
                 {
-                    xmlNode3 = xmlDocument.CreateElement("szamlaszamElotag");
-                    xmlNode3.InnerText = text3;
-                    xmlNode4.AppendChild(xmlNode3);
+                    elem = xmlDocument.CreateElement("szamlaszamElotag");
+                    elem.InnerText = elotag;
+                    fejlec.AppendChild(elem);
                 }
 
                 // The invoice is always marked as paid.
-                xmlNode3 = xmlDocument.CreateElement("fizetve");
-                xmlNode3.InnerText = "1";
-                xmlNode4.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("szamlaSablon");
+                elem = xmlDocument.CreateElement("fizetve");
+                elem.InnerText = "1";
+                fejlec.AppendChild(elem);
+                elem = xmlDocument.CreateElement("szamlaSablon");
                 if (szamlazzhuszamlaadatok.eszamla == 1)
                 {
-                    xmlNode3.InnerText = "SzlaAlap";
+                    elem.InnerText = "SzlaAlap";
                 }
                 else
                 {
-                    xmlNode3.InnerText = "Szla8cm";
+                    elem.InnerText = "Szla8cm";
                 }
 
-                xmlNode4.AppendChild(xmlNode3);
-                XmlNode xmlNode5 = xmlDocument.CreateElement("elado");
-                xmlNode.AppendChild(xmlNode5);
-                XmlNode xmlNode6 = xmlDocument.CreateElement("vevo");
-                xmlNode.AppendChild(xmlNode6);
-                xmlNode3 = xmlDocument.CreateElement("nev");
-                xmlNode3.InnerText = szamlazzhuszamlaadatok.nev;
-                xmlNode6.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("irsz");
-                xmlNode3.InnerText = szamlazzhuszamlaadatok.ira;
-                xmlNode6.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("telepules");
-                xmlNode3.InnerText = szamlazzhuszamlaadatok.varos;
-                xmlNode6.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("cim");
-                xmlNode3.InnerText = szamlazzhuszamlaadatok.cim;
-                xmlNode6.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("email");
-                xmlNode3.InnerText = szamlazzhuszamlaadatok.email;
-                xmlNode6.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("sendEmail");
-                xmlNode3.InnerText = "true";
-                xmlNode6.AppendChild(xmlNode3);
-                xmlNode3 = xmlDocument.CreateElement("adoszam");
-                xmlNode3.InnerText = szamlazzhuszamlaadatok.adoszam;
-                xmlNode6.AppendChild(xmlNode3);
-                XmlNode xmlNode7 = xmlDocument.CreateElement("fuvarlevel");
-                xmlNode.AppendChild(xmlNode7);
-                XmlNode xmlNode8 = xmlDocument.CreateElement("tetelek");
-                xmlNode.AppendChild(xmlNode8);
+                fejlec.AppendChild(elem);
+                XmlNode elado = xmlDocument.CreateElement("elado");
+                gyoker.AppendChild(elado);
+                XmlNode vevo = xmlDocument.CreateElement("vevo");
+                gyoker.AppendChild(vevo);
+                elem = xmlDocument.CreateElement("nev");
+                elem.InnerText = szamlazzhuszamlaadatok.nev;
+                vevo.AppendChild(elem);
+                elem = xmlDocument.CreateElement("irsz");
+                elem.InnerText = szamlazzhuszamlaadatok.ira;
+                vevo.AppendChild(elem);
+                elem = xmlDocument.CreateElement("telepules");
+                elem.InnerText = szamlazzhuszamlaadatok.varos;
+                vevo.AppendChild(elem);
+                elem = xmlDocument.CreateElement("cim");
+                elem.InnerText = szamlazzhuszamlaadatok.cim;
+                vevo.AppendChild(elem);
+                elem = xmlDocument.CreateElement("email");
+                elem.InnerText = szamlazzhuszamlaadatok.email;
+                vevo.AppendChild(elem);
+                elem = xmlDocument.CreateElement("sendEmail");
+                elem.InnerText = "true";
+                vevo.AppendChild(elem);
+                elem = xmlDocument.CreateElement("adoszam");
+                elem.InnerText = szamlazzhuszamlaadatok.adoszam;
+                vevo.AppendChild(elem);
+                XmlNode fuvarlevel = xmlDocument.CreateElement("fuvarlevel");
+                gyoker.AppendChild(fuvarlevel);
+                XmlNode tetelek = xmlDocument.CreateElement("tetelek");
+                gyoker.AppendChild(tetelek);
                 // Each standalone line, including the courier fee, becomes one tetel. Menu headers
                 // are expanded into their components below. Menu components themselves are skipped
                 // here.
@@ -1220,191 +1220,191 @@ namespace RalnoBex
                     long? menu_id = akttermekgridtype.termekek[i].menu_id;
                     if (!menu_id.HasValue)
                     {
-                        XmlNode xmlNode9 = xmlDocument.CreateElement("tetel");
-                        xmlNode8.AppendChild(xmlNode9);
-                        xmlNode3 = xmlDocument.CreateElement("megnevezes");
-                        xmlNode3.InnerText = akttermekgridtype.termekek[i].termeknev;
-                        xmlNode9.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("mennyiseg");
-                        xmlNode3.InnerText = akttermekgridtype.termekek[i].termekdarab.ToString();
-                        xmlNode9.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("mennyisegiEgyseg");
-                        xmlNode3.InnerText = akttermekgridtype.termekek[i].kiszerelesnev;
-                        xmlNode9.AppendChild(xmlNode3);
+                        XmlNode tetel = xmlDocument.CreateElement("tetel");
+                        tetelek.AppendChild(tetel);
+                        elem = xmlDocument.CreateElement("megnevezes");
+                        elem.InnerText = akttermekgridtype.termekek[i].termeknev;
+                        tetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("mennyiseg");
+                        elem.InnerText = akttermekgridtype.termekek[i].termekdarab.ToString();
+                        tetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("mennyisegiEgyseg");
+                        elem.InnerText = akttermekgridtype.termekek[i].kiszerelesnev;
+                        tetel.AppendChild(elem);
                         // The net unit price is the gross unit price divided by 1 + rate/100, kept
                         // to two decimals. VAT is then the rounded gross total minus the rounded
                         // net total, not net times rate, so net plus VAT always equals the gross
                         // total. Example: gross 1270 at rate 27 gives net 1000.00 and VAT 1270 -
                         // 1000 = 270.
-                        double num2 = Math.Round(akttermekgridtype.termekek[i].termekarmod / (1.0 + akttermekgridtype.termekek[i].afa_ertek / 100.0), 2, MidpointRounding.AwayFromZero);
-                        xmlNode3 = xmlDocument.CreateElement("nettoEgysegar");
-                        xmlNode3.InnerText = num2.ToString();
-                        xmlNode9.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("afakulcs");
-                        xmlNode3.InnerText = akttermekgridtype.termekek[i].afa_ertek.ToString();
-                        xmlNode9.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("nettoErtek");
-                        xmlNode3.InnerText = Math.Round(num2 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
-                        xmlNode9.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("afaErtek");
-                        xmlNode3.InnerText = (Math.Round(akttermekgridtype.termekek[i].termekarmod * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero) - Math.Round(num2 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero)).ToString();
-                        xmlNode9.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("bruttoErtek");
-                        xmlNode3.InnerText = Math.Round(akttermekgridtype.termekek[i].termekarmod * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
-                        xmlNode9.AppendChild(xmlNode3);
+                        double nettoegysegar = Math.Round(akttermekgridtype.termekek[i].termekarmod / (1.0 + akttermekgridtype.termekek[i].afa_ertek / 100.0), 2, MidpointRounding.AwayFromZero);
+                        elem = xmlDocument.CreateElement("nettoEgysegar");
+                        elem.InnerText = nettoegysegar.ToString();
+                        tetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("afakulcs");
+                        elem.InnerText = akttermekgridtype.termekek[i].afa_ertek.ToString();
+                        tetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("nettoErtek");
+                        elem.InnerText = Math.Round(nettoegysegar * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
+                        tetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("afaErtek");
+                        elem.InnerText = (Math.Round(akttermekgridtype.termekek[i].termekarmod * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero) - Math.Round(nettoegysegar * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero)).ToString();
+                        tetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("bruttoErtek");
+                        elem.InnerText = Math.Round(akttermekgridtype.termekek[i].termekarmod * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
+                        tetel.AppendChild(elem);
                         continue;
                     }
 
-                    long? num3 = akttermekgridtype.termekek[i].menu_id;
-                    long num4 = akttermekgridtype.termekek[i].rendelesid;
-                    if (!(num3.GetValueOrDefault() == num4 && num3.HasValue))
+                    long? menuid = akttermekgridtype.termekek[i].menu_id;
+                    long rendelesid = akttermekgridtype.termekek[i].rendelesid;
+                    if (!(menuid.GetValueOrDefault() == rendelesid && menuid.HasValue))
                     {
                         continue;
                     }
 
-                    // A menu header is not invoiced on its own line. Its price num5 is spread over
+                    // A menu header is not invoiced on its own line. Its price menuar is spread over
                     // its components in proportion to their own prices, and each share is rounded
-                    // to whole units. The last component (num7) takes num5 minus the shares
+                    // to whole units. The last component (utolso) takes menuar minus the shares
                     // already given, so the component lines add up to the menu price. Example: a
-                    // menu of 2500 with components priced 1000, 600 and 400 (num6 = 2000) gives
+                    // menu of 2500 with components priced 1000, 600 and 400 (osszetevoar = 2000) gives
                     // 1250, 750 and 2500 - 2000 = 500.
-                    double num5 = Math.Round(akttermekgridtype.termekek[i].termekarmod, 2, MidpointRounding.AwayFromZero);
-                    double num6 = 0.0;
-                    int num7 = -1;
-                    int num8 = 0;
+                    double menuar = Math.Round(akttermekgridtype.termekek[i].termekarmod, 2, MidpointRounding.AwayFromZero);
+                    double osszetevoar = 0.0;
+                    int utolso = -1;
+                    int osszetevodb = 0;
                     for (int j = 0; j < akttermekgridtype.termekek.Count; j++)
                     {
                         menu_id = akttermekgridtype.termekek[j].menu_id;
-                        long? num9 = akttermekgridtype.termekek[i].menu_id;
-                        if (!(menu_id.GetValueOrDefault() == num9.GetValueOrDefault() && menu_id.HasValue == num9.HasValue) || i == j)
+                        long? fomenuid = akttermekgridtype.termekek[i].menu_id;
+                        if (!(menu_id.GetValueOrDefault() == fomenuid.GetValueOrDefault() && menu_id.HasValue == fomenuid.HasValue) || i == j)
                         {
                             continue;
                         }
 
-                        // num6 sums the component prices rounded to two decimals. num7 ends on the
+                        // osszetevoar sums the component prices rounded to two decimals. utolso ends on the
                         // last component in list order, and that component takes the remainder in
                         // the next loop.
-                        num6 += Math.Round(akttermekgridtype.termekek[j].termekarmod, 2, MidpointRounding.AwayFromZero);
-                        num8++;
-                        num7 = j;
+                        osszetevoar += Math.Round(akttermekgridtype.termekek[j].termekarmod, 2, MidpointRounding.AwayFromZero);
+                        osszetevodb++;
+                        utolso = j;
                     }
 
                     // A menu header with no component rows emits nothing, so its price appears on
                     // no invoice line.
-                    if (num8 <= 0)
+                    if (osszetevodb <= 0)
                     {
                         continue;
                     }
 
-                    double num10 = 0.0;
+                    double kiosztott = 0.0;
                     for (int k = 0; k < akttermekgridtype.termekek.Count; k++)
                     {
-                        long? num9 = akttermekgridtype.termekek[k].menu_id;
+                        long? osszetevomenuid = akttermekgridtype.termekek[k].menu_id;
                         menu_id = akttermekgridtype.termekek[i].menu_id;
-                        if (!(num9.GetValueOrDefault() == menu_id.GetValueOrDefault() && num9.HasValue == menu_id.HasValue) || i == k)
+                        if (!(osszetevomenuid.GetValueOrDefault() == menu_id.GetValueOrDefault() && osszetevomenuid.HasValue == menu_id.HasValue) || i == k)
                         {
                             continue;
                         }
 
-                        double num11 = 0.0;
-                        if (k == num7)
+                        double reszar = 0.0;
+                        if (k == utolso)
                         {
-                            num11 = num5 - num10;
+                            reszar = menuar - kiosztott;
                         }
-                        else if (num6 == 0.0)
+                        else if (osszetevoar == 0.0)
                         {
-                            num11 = num5 / (double)num8;
+                            reszar = menuar / (double)osszetevodb;
                         }
                         else
                         {
-                            num11 = num5 * Math.Round(akttermekgridtype.termekek[k].termekarmod, 2, MidpointRounding.AwayFromZero) / num6;
+                            reszar = menuar * Math.Round(akttermekgridtype.termekek[k].termekarmod, 2, MidpointRounding.AwayFromZero) / osszetevoar;
                         }
 
-                        num11 = Math.Round(num11, 0, MidpointRounding.AwayFromZero);
-                        num10 += num11;
+                        reszar = Math.Round(reszar, 0, MidpointRounding.AwayFromZero);
+                        kiosztott += reszar;
                         // A share of zero or less produces no invoice line, but it still counts in
-                        // num10, so the remainder given to the last component stays correct.
-                        if (!(num11 > 0.0))
+                        // kiosztott, so the remainder given to the last component stays correct.
+                        if (!(reszar > 0.0))
                         {
                             continue;
                         }
 
-                        XmlNode xmlNode10 = xmlDocument.CreateElement("tetel");
-                        xmlNode8.AppendChild(xmlNode10);
-                        xmlNode3 = xmlDocument.CreateElement("megnevezes");
-                        xmlNode3.InnerText = akttermekgridtype.termekek[k].termeknev;
-                        xmlNode10.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("mennyiseg");
+                        XmlNode menutetel = xmlDocument.CreateElement("tetel");
+                        tetelek.AppendChild(menutetel);
+                        elem = xmlDocument.CreateElement("megnevezes");
+                        elem.InnerText = akttermekgridtype.termekek[k].termeknev;
+                        menutetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("mennyiseg");
                         // Component lines take their quantity from the menu header at index i, not
                         // from the component row. Two menus therefore list each component with
                         // quantity 2.
-                        xmlNode3.InnerText = akttermekgridtype.termekek[i].termekdarab.ToString();
-                        xmlNode10.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("mennyisegiEgyseg");
-                        xmlNode3.InnerText = akttermekgridtype.termekek[k].kiszerelesnev;
-                        xmlNode10.AppendChild(xmlNode3);
-                        double num12 = Math.Round(num11 / (1.0 + akttermekgridtype.termekek[k].afa_ertek / 100.0), 2, MidpointRounding.AwayFromZero);
-                        xmlNode3 = xmlDocument.CreateElement("nettoEgysegar");
-                        xmlNode3.InnerText = num12.ToString();
-                        xmlNode10.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("afakulcs");
-                        xmlNode3.InnerText = akttermekgridtype.termekek[k].afa_ertek.ToString();
-                        xmlNode10.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("nettoErtek");
-                        xmlNode3.InnerText = Math.Round(num12 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
-                        xmlNode10.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("afaErtek");
-                        xmlNode3.InnerText = (Math.Round(num11 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero) - Math.Round(num12 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero)).ToString();
-                        xmlNode10.AppendChild(xmlNode3);
-                        xmlNode3 = xmlDocument.CreateElement("bruttoErtek");
-                        xmlNode3.InnerText = Math.Round(num11 * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
-                        xmlNode10.AppendChild(xmlNode3);
+                        elem.InnerText = akttermekgridtype.termekek[i].termekdarab.ToString();
+                        menutetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("mennyisegiEgyseg");
+                        elem.InnerText = akttermekgridtype.termekek[k].kiszerelesnev;
+                        menutetel.AppendChild(elem);
+                        double nettoegysegar = Math.Round(reszar / (1.0 + akttermekgridtype.termekek[k].afa_ertek / 100.0), 2, MidpointRounding.AwayFromZero);
+                        elem = xmlDocument.CreateElement("nettoEgysegar");
+                        elem.InnerText = nettoegysegar.ToString();
+                        menutetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("afakulcs");
+                        elem.InnerText = akttermekgridtype.termekek[k].afa_ertek.ToString();
+                        menutetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("nettoErtek");
+                        elem.InnerText = Math.Round(nettoegysegar * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
+                        menutetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("afaErtek");
+                        elem.InnerText = (Math.Round(reszar * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero) - Math.Round(nettoegysegar * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero)).ToString();
+                        menutetel.AppendChild(elem);
+                        elem = xmlDocument.CreateElement("bruttoErtek");
+                        elem.InnerText = Math.Round(reszar * akttermekgridtype.termekek[i].termekdarab, 0, MidpointRounding.AwayFromZero).ToString();
+                        menutetel.AppendChild(elem);
                     }
                 }
 
                 // Only rows that afabontas marks with szervizdije = 1 become service fee lines.
                 // The item groups in the same collection are already covered by the product lines
                 // above.
-                for (int l = 0; l < observableCollection.Count; l++)
+                for (int l = 0; l < bontas.Count; l++)
                 {
-                    if (observableCollection[l].szervizdije != 1)
+                    if (bontas[l].szervizdije != 1)
                     {
                         continue;
                     }
 
-                    XmlNode xmlNode11 = xmlDocument.CreateElement("tetel");
-                    xmlNode8.AppendChild(xmlNode11);
-                    xmlNode3 = xmlDocument.CreateElement("megnevezes");
-                    xmlNode3.InnerText = "Szervizdíj";
-                    xmlNode11.AppendChild(xmlNode3);
-                    xmlNode3 = xmlDocument.CreateElement("mennyiseg");
-                    xmlNode3.InnerText = "1";
-                    xmlNode11.AppendChild(xmlNode3);
-                    xmlNode3 = xmlDocument.CreateElement("mennyisegiEgyseg");
-                    xmlNode3.InnerText = "";
-                    xmlNode11.AppendChild(xmlNode3);
+                    XmlNode szervizdijtetel = xmlDocument.CreateElement("tetel");
+                    tetelek.AppendChild(szervizdijtetel);
+                    elem = xmlDocument.CreateElement("megnevezes");
+                    elem.InnerText = "Szervizdíj";
+                    szervizdijtetel.AppendChild(elem);
+                    elem = xmlDocument.CreateElement("mennyiseg");
+                    elem.InnerText = "1";
+                    szervizdijtetel.AppendChild(elem);
+                    elem = xmlDocument.CreateElement("mennyisegiEgyseg");
+                    elem.InnerText = "";
+                    szervizdijtetel.AppendChild(elem);
                     // The service fee net is rounded to whole units, while item net unit prices
                     // keep two decimals. VAT is again gross minus net, so each fee line balances.
-                    double num13 = Math.Round(observableCollection[l].brutto / (1.0 + observableCollection[l].afa_ertek / 100.0), 0, MidpointRounding.AwayFromZero);
-                    xmlNode3 = xmlDocument.CreateElement("nettoEgysegar");
-                    xmlNode3.InnerText = num13.ToString();
-                    xmlNode11.AppendChild(xmlNode3);
-                    xmlNode3 = xmlDocument.CreateElement("afakulcs");
-                    xmlNode3.InnerText = observableCollection[l].afa_ertek.ToString();
-                    xmlNode11.AppendChild(xmlNode3);
-                    xmlNode3 = xmlDocument.CreateElement("nettoErtek");
-                    xmlNode3.InnerText = num13.ToString();
-                    xmlNode11.AppendChild(xmlNode3);
-                    xmlNode3 = xmlDocument.CreateElement("afaErtek");
-                    xmlNode3.InnerText = (Math.Round(observableCollection[l].brutto, 0, MidpointRounding.AwayFromZero) - Math.Round(num13, 0, MidpointRounding.AwayFromZero)).ToString();
-                    xmlNode11.AppendChild(xmlNode3);
-                    xmlNode3 = xmlDocument.CreateElement("bruttoErtek");
-                    xmlNode3.InnerText = Math.Round(observableCollection[l].brutto, 0, MidpointRounding.AwayFromZero).ToString();
-                    xmlNode11.AppendChild(xmlNode3);
+                    double netto = Math.Round(bontas[l].brutto / (1.0 + bontas[l].afa_ertek / 100.0), 0, MidpointRounding.AwayFromZero);
+                    elem = xmlDocument.CreateElement("nettoEgysegar");
+                    elem.InnerText = netto.ToString();
+                    szervizdijtetel.AppendChild(elem);
+                    elem = xmlDocument.CreateElement("afakulcs");
+                    elem.InnerText = bontas[l].afa_ertek.ToString();
+                    szervizdijtetel.AppendChild(elem);
+                    elem = xmlDocument.CreateElement("nettoErtek");
+                    elem.InnerText = netto.ToString();
+                    szervizdijtetel.AppendChild(elem);
+                    elem = xmlDocument.CreateElement("afaErtek");
+                    elem.InnerText = (Math.Round(bontas[l].brutto, 0, MidpointRounding.AwayFromZero) - Math.Round(netto, 0, MidpointRounding.AwayFromZero)).ToString();
+                    szervizdijtetel.AppendChild(elem);
+                    elem = xmlDocument.CreateElement("bruttoErtek");
+                    elem.InnerText = Math.Round(bontas[l].brutto, 0, MidpointRounding.AwayFromZero).ToString();
+                    szervizdijtetel.AppendChild(elem);
                 }
 
-                byte[] array = null;
-                string text4 = "";
+                byte[] valaszadat = null;
+                string xmlszoveg = "";
                 MemoryStream memoryStream = new MemoryStream();
                 XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.Unicode);
                 try
@@ -1415,8 +1415,8 @@ namespace RalnoBex
                     memoryStream.Flush();
                     memoryStream.Position = 0L;
                     StreamReader streamReader = new StreamReader(memoryStream);
-                    string xML = streamReader.ReadToEnd();
-                    text4 = xML;
+                    string beolvasott = streamReader.ReadToEnd();
+                    xmlszoveg = beolvasott;
                 }
                 catch (XmlException)
                 {
@@ -1433,76 +1433,76 @@ namespace RalnoBex
 
                 // Files are named etteremid_asztalrendelesid in the szamlazzhu folder beside the
                 // executable, so issuing the same order again overwrites them.
-                string text5 = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".xml";
-                string text6 = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".pdf";
+                string xmlfajl = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".xml";
+                string valaszfajl = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".pdf";
                 // The old XML and PDF for the same order are removed first, so the PDF that
                 // okgomb_Click looks for can only come from this call.
-                if (File.Exists(text5))
+                if (File.Exists(xmlfajl))
                 {
-                    File.Delete(text5);
+                    File.Delete(xmlfajl);
                 }
 
-                if (File.Exists(text6))
+                if (File.Exists(valaszfajl))
                 {
-                    File.Delete(text6);
+                    File.Delete(valaszfajl);
                 }
 
-                File.WriteAllText(text5, text4);
-                byte[] bytes = Encoding.UTF8.GetBytes(text4);
-                string text7 = "----------------------------" + DateTime.Now.Ticks.ToString("x");
-                byte[] bytes2 = Encoding.ASCII.GetBytes("\r\n--" + text7 + "\r\n");
-                byte[] bytes3 = Encoding.ASCII.GetBytes("\r\n--" + text7 + "--");
-                string s = "\r\n--" + text7 + "\r\nContent-Disposition: form-data; name=\"generate\";\r\n\r\nIssue invoice";
-                byte[] bytes4 = Encoding.UTF8.GetBytes(s);
-                using (Stream stream = new MemoryStream())
+                File.WriteAllText(xmlfajl, xmlszoveg);
+                byte[] xmladat = Encoding.UTF8.GetBytes(xmlszoveg);
+                string hatarolo = "----------------------------" + DateTime.Now.Ticks.ToString("x");
+                byte[] hatarsor = Encoding.ASCII.GetBytes("\r\n--" + hatarolo + "\r\n");
+                byte[] zarosor = Encoding.ASCII.GetBytes("\r\n--" + hatarolo + "--");
+                string generalmezo = "\r\n--" + hatarolo + "\r\nContent-Disposition: form-data; name=\"generate\";\r\n\r\nIssue invoice";
+                byte[] generaladat = Encoding.UTF8.GetBytes(generalmezo);
+                using (Stream tartalom = new MemoryStream())
                 {
-                    stream.Write(bytes4, 0, bytes4.Length);
+                    tartalom.Write(generaladat, 0, generaladat.Length);
                     // The filename in the file part is the full local path of the saved XML.
-                    string s2 = "Content-Disposition: form-data; name=\"action-xmlagentxmlfile\"; filename=\"" + text5 + "\"\r\n Content-Type: application/octet-stream\r\n\r\n";
-                    byte[] bytes5 = Encoding.UTF8.GetBytes(s2);
-                    stream.Write(bytes2, 0, bytes2.Length);
-                    stream.Write(bytes5, 0, bytes5.Length);
-                    stream.Write(bytes, 0, bytes.Length);
-                    stream.Write(bytes3, 0, bytes3.Length);
+                    string fajlfejlec = "Content-Disposition: form-data; name=\"action-xmlagentxmlfile\"; filename=\"" + xmlfajl + "\"\r\n Content-Type: application/octet-stream\r\n\r\n";
+                    byte[] fajlfejlecadat = Encoding.UTF8.GetBytes(fajlfejlec);
+                    tartalom.Write(hatarsor, 0, hatarsor.Length);
+                    tartalom.Write(fajlfejlecadat, 0, fajlfejlecadat.Length);
+                    tartalom.Write(xmladat, 0, xmladat.Length);
+                    tartalom.Write(zarosor, 0, zarosor.Length);
                     HttpWebRequest httpWebRequest = WebRequest.Create("https://www.szamlazz.hu/szamla/") as HttpWebRequest;
-                    httpWebRequest.ContentType = "multipart/form-data; boundary=" + text7;
+                    httpWebRequest.ContentType = "multipart/form-data; boundary=" + hatarolo;
                     httpWebRequest.Method = "POST";
                     httpWebRequest.KeepAlive = true;
                     httpWebRequest.Timeout = 5000;
-                    using (Stream stream2 = httpWebRequest.GetRequestStream())
+                    using (Stream kimenet = httpWebRequest.GetRequestStream())
                     {
-                        stream.Position = 0L;
-                        byte[] buffer = new byte[stream.Length];
-                        stream.Read(buffer, 0, buffer.Length);
-                        stream.Close();
-                        stream2.Write(buffer, 0, buffer.Length);
+                        tartalom.Position = 0L;
+                        byte[] buffer = new byte[tartalom.Length];
+                        tartalom.Read(buffer, 0, buffer.Length);
+                        tartalom.Close();
+                        kimenet.Write(buffer, 0, buffer.Length);
                     }
 
-                    string text8 = "";
+                    string valasz = "";
                     using (Stream responseStream = (httpWebRequest.GetResponse() as HttpWebResponse).GetResponseStream())
                     {
-                        array = ReadFully(responseStream);
-                        text8 = Encoding.UTF8.GetString(array);
+                        valaszadat = ReadFully(responseStream);
+                        valasz = Encoding.UTF8.GetString(valaszadat);
                     }
 
-                    // When Program.Subs(text8, 5) equals [ERR], the invoice was rejected. The
+                    // When Program.Subs(valasz, 5) equals [ERR], the invoice was rejected. The
                     // first line of the reply, without the marker, is shown to the user, and the
                     // full reply is kept as a .txt beside the XML.
-                    if (Program.Subs(text8, 5) == "[ERR]")
+                    if (Program.Subs(valasz, 5) == "[ERR]")
                     {
-                        string text9 = text8.Split('\r')[0].Replace("[ERR]", "");
-                        MessageBox.Show(this, text9, "Figyelem");
-                        text6 = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".txt";
-                        File.WriteAllText(text6, text8);
+                        string hibauzenet = valasz.Split('\r')[0].Replace("[ERR]", "");
+                        MessageBox.Show(this, hibauzenet, "Figyelem");
+                        valaszfajl = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".txt";
+                        File.WriteAllText(valaszfajl, valasz);
                         return 0;
                     }
 
                     // For a paper invoice, the whole reply body is written out as the PDF.
                     // E-invoices are not saved locally.
-                    if (szamlazzhuszamlaadatok.eszamla == 0 && array != null)
+                    if (szamlazzhuszamlaadatok.eszamla == 0 && valaszadat != null)
                     {
-                        text6 = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".pdf";
-                        File.WriteAllBytes(text6, array);
+                        valaszfajl = directoryName + "//" + etteremid.ToString() + "_" + asztalrendelesid.ToString() + ".pdf";
+                        File.WriteAllBytes(valaszfajl, valaszadat);
                     }
                 }
 
