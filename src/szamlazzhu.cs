@@ -1541,25 +1541,25 @@ namespace RalnoBex
 
                 // 1E+12 marks a source with no discount, so that source never wins the Math.Min
                 // below.
-                double num = 1E+12;
-                double num2 = 1E+12;
-                double num3 = 1E+12;
-                double num4 = 0.0;
+                double kategoriaar = 1E+12;
+                double vipar = 1E+12;
+                double sajatar = 1E+12;
+                double maxszazalek = 0.0;
                 if (kedvezmeny_kategoria.ContainsKey(szuloid))
                 {
-                    num = Math.Round(termekar * (1.0 - kedvezmeny_kategoria[szuloid] / 100.0), Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
-                    if (kedvezmeny_kategoria[szuloid] > num4)
+                    kategoriaar = Math.Round(termekar * (1.0 - kedvezmeny_kategoria[szuloid] / 100.0), Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
+                    if (kedvezmeny_kategoria[szuloid] > maxszazalek)
                     {
-                        num4 = kedvezmeny_kategoria[szuloid];
+                        maxszazalek = kedvezmeny_kategoria[szuloid];
                     }
                 }
 
                 if (vip_kedvezmeny_kategoria.ContainsKey(szuloid))
                 {
-                    num2 = Math.Round(termekar * (1.0 - vip_kedvezmeny_kategoria[szuloid] / 100.0), Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
-                    if (vip_kedvezmeny_kategoria[szuloid] > num4)
+                    vipar = Math.Round(termekar * (1.0 - vip_kedvezmeny_kategoria[szuloid] / 100.0), Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
+                    if (vip_kedvezmeny_kategoria[szuloid] > maxszazalek)
                     {
-                        num4 = vip_kedvezmeny_kategoria[szuloid];
+                        maxszazalek = vip_kedvezmeny_kategoria[szuloid];
                     }
                 }
 
@@ -1569,15 +1569,15 @@ namespace RalnoBex
                 // unchanged.
                 if (rend_kedvezmeny_szaz.HasValue)
                 {
-                    num3 = Math.Round(termekar * rend_kedvezmeny_szaz.Value, Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
-                    if ((1.0 - rend_kedvezmeny_szaz.Value) * 100.0 > num4)
+                    sajatar = Math.Round(termekar * rend_kedvezmeny_szaz.Value, Program.form1.alappenzkerek + 2, MidpointRounding.AwayFromZero);
+                    if ((1.0 - rend_kedvezmeny_szaz.Value) * 100.0 > maxszazalek)
                     {
-                        num4 = (1.0 - rend_kedvezmeny_szaz.Value) * 100.0;
+                        maxszazalek = (1.0 - rend_kedvezmeny_szaz.Value) * 100.0;
                     }
                 }
 
-                ujtermek.kedvezmenyszazalek = num4;
-                return Math.Min(Math.Min(Math.Min(num, num2), termekar), num3);
+                ujtermek.kedvezmenyszazalek = maxszazalek;
+                return Math.Min(Math.Min(Math.Min(kategoriaar, vipar), termekar), sajatar);
             }
             catch (Exception ex)
             {
