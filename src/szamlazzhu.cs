@@ -1756,9 +1756,9 @@ namespace RalnoBex
                     {
                         try
                         {
-                            Process process = new Process();
-                            process.StartInfo = new ProcessStartInfo { CreateNoWindow = true, Verb = "print", FileName = Filepath };
-                            process.Start();
+                            Process folyamat = new Process();
+                            folyamat.StartInfo = new ProcessStartInfo { CreateNoWindow = true, Verb = "print", FileName = Filepath };
+                            folyamat.Start();
                         }
                         catch (Exception ex)
                         {
@@ -1787,9 +1787,9 @@ namespace RalnoBex
                 }
                 else
                 {
-                    Process process2 = new Process();
-                    process2.StartInfo = new ProcessStartInfo { CreateNoWindow = true, Verb = "print", FileName = Filepath };
-                    process2.Start();
+                    Process folyamat = new Process();
+                    folyamat.StartInfo = new ProcessStartInfo { CreateNoWindow = true, Verb = "print", FileName = Filepath };
+                    folyamat.Start();
                 }
             }
             catch (Exception ex2)
@@ -1797,9 +1797,9 @@ namespace RalnoBex
                 Program.form1.hiba(ex2.Message + ex2.StackTrace + printerName);
                 try
                 {
-                    Process process3 = new Process();
-                    process3.StartInfo = new ProcessStartInfo { CreateNoWindow = true, Verb = "print", FileName = Filepath };
-                    process3.Start();
+                    Process folyamat = new Process();
+                    folyamat.StartInfo = new ProcessStartInfo { CreateNoWindow = true, Verb = "print", FileName = Filepath };
+                    folyamat.Start();
                 }
                 catch (Exception ex3)
                 {
