@@ -416,12 +416,8 @@ namespace RalnoBex
         {
             try
             {
-                double num = 0.0;
-                int num2 = 1;
                 long fizetve = -1L;
-                int num3 = -1;
                 int visszajaro = 0;
-                long semmi = -1L;
                 long kedv_elso = -1L;
                 long kedv_masodik = -1L;
                 long rendszam = -1L;
@@ -463,7 +459,6 @@ namespace RalnoBex
                                 // elonyugta_penznem is 0 when null, because of the IFNULL in the
                                 // query, and szamlazas sends 0 as cash.
                                 aktpenznem = Convert.ToInt64(mySqlDataReader["elonyugta_penznem"].ToString());
-                                num2 = 1;
                                 asztalrendelesid = Convert.ToInt64(mySqlDataReader["asztalrendelesid"]);
                                 if (!DBNull.Value.Equals(mySqlDataReader["asztal_id"]))
                                 {
@@ -734,7 +729,6 @@ namespace RalnoBex
                                     // current line. A row without it only carries the line itself.
                                     if (!DBNull.Value.Equals(tetelrd["rendelesmodositokid"]))
                                     {
-                                        int num12 = -1;
                                         long id = Convert.ToInt64(tetelrd["modosito_id"].ToString());
                                         modositokgridtype modositokgridtype = new modositokgridtype();
                                         modositokgridtype.modosito_nev = printing.ekezetconvert(tetelrd["modosito_nev"].ToString());
