@@ -433,7 +433,6 @@ namespace RalnoBex
             }
             catch (Exception ex)
             {
-                int a = 4;
             }
         }
 
