@@ -120,6 +120,17 @@ namespace RalnoBex
         }
 
         /// <summary>
+        /// A server column's default (SHOW COLUMNS) as a column definition's DEFAULT clause: none for NULL,
+        /// CURRENT_TIMESTAMP as the keyword, any other value quoted, so 0 gives DEFAULT '0'.
+        /// </summary>
+        private static string defaultresz(object ertek)
+        {
+            if (DBNull.Value.Equals(ertek)) return "";
+            string s = ertek.ToString();
+            return s.StartsWith("CURRENT_TIMESTAMP", StringComparison.OrdinalIgnoreCase) ? " DEFAULT " + s : " DEFAULT '" + s + "'";
+        }
+
+        /// <summary>
         /// The integration work runs on its own thread, so a slow platform call never holds up the
         /// timer callback.
         /// </summary>
@@ -865,13 +876,8 @@ namespace RalnoBex
                                 if (savane == 0)
                                 {
                                     string datatypesync = rd["Type"].ToString();
-                                    // The default is written quoted, so a server default of
-                                    // 0 becomes DEFAULT '0', except a CURRENT_TIMESTAMP default,
-                                    // which is written as is. A NULL default adds no DEFAULT
-                                    // clause.
-                                    string defaultsync = System.DBNull.Value.Equals(rd["Default"]) ? "" : rd["Default"].ToString();
-                                    bool defaultkifejezes = defaultsync.StartsWith("CURRENT_TIMESTAMP", StringComparison.OrdinalIgnoreCase);
-                                    queryf = "ALTER TABLE " + tablename + " ADD COLUMN  " + rd["Field"].ToString() + " " + datatypesync + (rd["Null"].ToString() == "NO" ? " NOT NULL " : " NULL ") + (System.DBNull.Value.Equals(rd["Default"]) ? "" : (defaultkifejezes ? " DEFAULT " + defaultsync : " DEFAULT '" + defaultsync + "'"));
+                                    // defaultresz writes the DEFAULT clause.
+                                    queryf = "ALTER TABLE " + tablename + " ADD COLUMN  " + rd["Field"].ToString() + " " + datatypesync + (rd["Null"].ToString() == "NO" ? " NOT NULL " : " NULL ") + defaultresz(rd["Default"]);
 
                                     // The ALTER runs on the local connection while the server
                                     // reader is still open. The two connections are separate, so

@@ -201,11 +201,8 @@ namespace RalnoBex
                                                 {
                                                     string tipus = dr["Type"].ToString();
 
-                                                    // Every non-null default is written in single
-                                                    // quotes, numeric ones included, except
-                                                    // CURRENT_TIMESTAMP, which stays a keyword. A
-                                                    // default of 0 becomes DEFAULT '0'.
-                                                    sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : (dr["Default"].ToString().ToUpper().StartsWith("CURRENT_TIMESTAMP") ? " DEFAULT " + dr["Default"].ToString() : " DEFAULT '" + dr["Default"].ToString() + "'"));
+                                                    // defaultresz writes the DEFAULT clause.
+                                                    sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + defaultresz(dr["Default"]);
 
                                                     var = dr.Read();
                                                     if (var)
@@ -368,7 +365,7 @@ namespace RalnoBex
                                                     {
                                                         string tipus = dr["Type"].ToString();
 
-                                                        sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + ((dr["Default"].Equals(DBNull.Value)) ? "" : (dr["Default"].ToString().ToUpper().StartsWith("CURRENT_TIMESTAMP") ? " DEFAULT " + dr["Default"].ToString() : " DEFAULT '" + dr["Default"].ToString() + "'"));
+                                                        sql = sql + dr["Field"].ToString() + " " + tipus + ((dr["Null"].ToString() == "NO") ? " NOT NULL " : " NULL ") + defaultresz(dr["Default"]);
 
                                                         var = dr.Read();
                                                         if (var)
