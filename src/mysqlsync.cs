@@ -33,7 +33,6 @@ namespace RalnoBex
         public int trandarab = 0;
         public int volthelyitablacheck = 0;
         public int raktaradatbazis = 0; // 0 - ha pincér 1 - ha raktár
-        private int timer1fut = 0;
         
 
         /// <summary>
@@ -182,19 +181,20 @@ namespace RalnoBex
         /// <summary>
         /// Runs every 10 seconds. If the server answers and status is already 1, a sync starts on a
         /// new thread. Otherwise dbconnect2 runs on the timer thread, which recomputes status and
-        /// may redo the whole start-up sequence.
+        /// may redo the whole start-up sequence. The timer stops while a tick's work runs, so a slow
+        /// connect cannot overlap the next tick: szinkron's finally starts it again on the sync
+        /// thread, this method's finally on the other paths.
         /// </summary>
         private void myTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            if (System.Threading.Interlocked.CompareExchange(ref timer1fut, 1, 0) != 0)
-                return;
+            timer1.Stop();
             bool szalindult = false;
             try
             {
                 int sz = dbconnect1();
                 if (sz == 1 && status == 1)
                 {
-                    System.Threading.Thread syncthread = new System.Threading.Thread(() => { try { szinkron(); } finally { System.Threading.Interlocked.Exchange(ref timer1fut, 0); } });
+                    System.Threading.Thread syncthread = new System.Threading.Thread(szinkron);
                     syncthread.Start();
                     szalindult = true;
                 }
@@ -204,7 +204,7 @@ namespace RalnoBex
             finally
             {
                 if (!szalindult)
-                    System.Threading.Interlocked.Exchange(ref timer1fut, 0);
+                    timer1.Start();
             }
 
         }
