@@ -563,7 +563,7 @@ namespace RalnoBex
                 // the rows overflow the height, the scrollbar width is subtracted before the
                 // column width is worked out. For example, 610 px gives 5 columns of 122 px.
                 int oszlopszamm = Math.Max(1, modw / 120);
-                if (termeklista.Length != 0 && oszlopszamm != 0)
+                if (termeklista.Length != 0)
                     if (70 * ((termeklista.Length - 1) / oszlopszamm + 1) > termektabla.Height) modw -= SystemInformation.VerticalScrollBarWidth;
                 // A grid narrower than 120 px still gets one column, so the division below always
                 // has a nonzero divisor.
