@@ -164,6 +164,7 @@ namespace RalnoBex
         public List<termeknyomtatastype> termeklista { get; set; }
         public Form1 fm { get; set; }
         public bool hazhozszallitas { get; set; }
+        public long etteremid { get; set; }
 
     }
 }

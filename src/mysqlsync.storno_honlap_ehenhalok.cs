@@ -435,6 +435,10 @@ namespace RalnoBex
                                 }
                                 catch (Exception ex)
                                 {
+                                    // The newer orders fetched so far are dropped, so the stored
+                                    // last id stays below the failed one and the next run fetches
+                                    // it again.
+                                    mylist.Clear();
                                     fm.hiba(ex.Message + ex.StackTrace.ToString());
                                 }
                             }
@@ -601,6 +605,9 @@ namespace RalnoBex
                             }
                             catch (Exception ex)
                             {
+                                // As in honlap: the newer orders fetched so far are dropped, so
+                                // the failed one is fetched again on the next run.
+                                mylist.Clear();
                                 fm.hiba(ex.Message + ex.StackTrace.ToString());
                             }
                         }

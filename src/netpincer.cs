@@ -1149,7 +1149,8 @@ namespace RalnoBex
 
                                     // The platform's price replaces the menu price when it
                                     // converts, so the grid shows what the customer was charged.
-                                    double termekar = Convert.ToDouble(reader["ar"]);
+                                    // A modifier without a surcharge (NULL) starts from 0.
+                                    double termekar = DBNull.Value.Equals(reader["ar"]) ? 0 : Convert.ToDouble(reader["ar"]);
                                     try
                                     {
                                         termekar = Convert.ToDouble(netpincertermekek.Rows[x].Cells["ar"].Value);

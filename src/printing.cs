@@ -788,6 +788,7 @@ namespace RalnoBex
                                         ujparam.hazhozszallitas = true;
                                         ujparam.kovkorblokk = false;
                                         ujparam.fm = fm;
+                                        ujparam.etteremid = etteremid;
 
                                         PrintDocument bizprint = new System.Drawing.Printing.PrintDocument();
                                         int foundprinter = 0;
@@ -1243,9 +1244,10 @@ namespace RalnoBex
                                             sqly += " UNION ALL SELECT " + modositoklist[x];
 
                                         }
-                                        sqly = "SELECT CONCAT(modosito_nev , '('  , SUM(1) , ')') as modnev  FROM  (" + sqly + ") t JOIN modositok ON  modositoid = modosito_id GROUP by modositoid";
+                                        sqly = "SELECT CONCAT(modosito_nev , '('  , SUM(1) , ')') as modnev  FROM  (" + sqly + ") t JOIN modositok ON (modositok_etteremid  = -100 OR modositok_etteremid = @etteremid) AND modositoid = modosito_id GROUP by modositoid";
                                         using (MySqlCommand commandx = new MySqlCommand(sqly, conn))
                                         {
+                                            commandx.Parameters.AddWithValue("@etteremid", param.etteremid);
                                             using (MySqlDataReader readerx = commandx.ExecuteReader())
                                             {
 

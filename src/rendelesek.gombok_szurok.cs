@@ -110,14 +110,15 @@ public partial class rendelesek : Form
                          }
 
                         // Both updates commit together or not at all. On failure the error is
-                        // logged, the transaction is rolled back, and the loop still goes on to
-                        // printing and to the next row.
+                        // logged, the transaction is rolled back, no cancel ticket is printed, and
+                        // the loop goes on to the next row.
                         tran.Commit();
 
                         }
                       catch (Exception exc)
                         { fm.hiba("rendelesek " + exc.Message + " " + exc.StackTrace);
-                            tran.Rollback(); }
+                            tran.Rollback();
+                            continue; }
 
               }
 
@@ -346,7 +347,11 @@ public partial class rendelesek : Form
                 catch (Exception exc)
                 { 
                     fm.hiba(exc.Message + " " + exc.StackTrace);
-                    tran.Rollback(); }
+                    tran.Rollback();
+                    // The grid already shows the new statuses: it is reloaded, and no kitchen
+                    // ticket is printed.
+                    rendelesfrissit();
+                    return; }
             }
 
             connection.Close();

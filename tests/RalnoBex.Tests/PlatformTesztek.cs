@@ -52,16 +52,18 @@ namespace RalnoBex.Tests
         }
 
         // Places the sample order (stubs/platform/minta: Kovács Anna, Fő utca 1, 2 Gulyásleves and a pizza, cash) on the
-        // platform under the key, then runs the platform's poll of the sync as its timer does.
-        private void Rendeles(string platform, string kulcs, string tx)
+        // platform under the key (listed with the time given), then runs the platform's poll of the sync as its timer does.
+        private void Rendeles(string platform, string kulcs, string tx, DateTime? ido = null)
         {
             string hova = Path.Combine(mappa, platform, kulcs, "rendelesek");
             Directory.CreateDirectory(hova);
             File.Copy(Path.Combine(Kornyezet.Gyoker, "stubs", "platform", "minta", "rendeles.xml"), Path.Combine(hova, tx + ".xml"));
+            if (ido != null) File.SetLastWriteTime(Path.Combine(hova, tx + ".xml"), ido.Value);
             using (MySqlConnection conn = new MySqlConnection(fm.myConnectionString))
             {
                 conn.Open();
                 if (platform == "netpincer") fm.sync.netpincer(conn);
+                else if (platform == "honlap") fm.sync.honlap(conn);
                 else fm.sync.ehenhalok(conn);
             }
             Application.DoEvents();
@@ -142,6 +144,32 @@ namespace RalnoBex.Tests
         }
 
         [Fact]
+        public void A_le_nem_toltott_regebbi_rendelest_a_kovetkezo_lekerdezes_ujra_lekeri()
+        {
+            Form1 elso = fm;
+            foreach (string platform in new[] { "ehenhalok", "honlap" })
+            {
+                if (platform == "honlap")
+                {
+                    // The web shop of the fruit_178 kind (its key: WS-KULCS-1).
+                    fm = Kornyezet.Belep("fruit_178");
+                    fm.sync.timer2.Stop();
+                    foreach (string nev in new[] { "netpincerurl", "ehenhalokurl", "honlapurl" }) fm.beallitas[nev] = elso.beallitas[nev];
+                    Kornyezet.Hiv(fm, "platformbetolt");
+                }
+                string kulcs = platform == "honlap" ? "WS-KULCS-1" : "EH-KULCS-1";
+                // At the first poll the older order's detail can't be had (a folder stands in its file's place).
+                string hiany = Path.Combine(mappa, platform, kulcs, "rendelesek", "1.xml");
+                Directory.CreateDirectory(hiany);
+                Directory.SetLastWriteTime(hiany, DateTime.Now.AddMinutes(-2));
+                Rendeles(platform, kulcs, "2", DateTime.Now.AddMinutes(-1));
+                Directory.Delete(hiany);
+                Rendeles(platform, kulcs, "1", DateTime.Now.AddMinutes(-2));
+                Assert.Equal("1 2", Ertek("SELECT GROUP_CONCAT(transactionid ORDER BY transactionid SEPARATOR ' ') FROM hazhoz_" + platform));
+            }
+        }
+
+        [Fact]
         public void Az_elfogadas_tarolja_a_rendelest_parosit_nyomtat_es_visszaigazol()
         {
             Rendeles("netpincer", "NP-KULCS-1", "np-1");
@@ -168,6 +196,15 @@ namespace RalnoBex.Tests
             np = Megnyit("np-2");
             Assert.Equal(System.Drawing.Color.LightGreen, Kornyezet.Mezo<DataGridView>(np, "fruittermekek").Rows[1].DefaultCellStyle.BackColor);
             Assert.Equal("Készpénz", Kornyezet.Mezo<ComboBox>(np, "penznem").Text);
+        }
+
+        [Fact]
+        public void A_felar_nelkuli_modosito_kodja_is_parosul()
+        {
+            Ertek("INSERT INTO modositok (modositoid, modositok_etteremid, modosito_nev, netpincerazonm) VALUES (5, 1, 'Extra hagyma', 'P-102')");
+            Rendeles("netpincer", "NP-KULCS-1", "np-1");
+            DataGridView javaslat = Kornyezet.Mezo<DataGridView>(Megnyit("np-1"), "fruittermekek");
+            Assert.Equal("1 5", string.Join(" ", javaslat.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["fruitcode"].Value)));
         }
 
         [Fact]

@@ -190,6 +190,32 @@ namespace RalnoBex.Tests
         }
 
         [Fact]
+        public void A_vissza_nem_irt_fogadas_es_torles_nem_nyomtat_blokkot()
+        {
+            Indit();
+            // The printer is down: a ticket stays in the print queue.
+            nyomtato.Stop();
+            Rendeles(11, 1, 0, 4);
+            Rendeles(12, 1, 0, 4);
+            Kijelol(11);
+            Kijelol(12);
+            // The database refuses the second order's status change in the accepting transaction, whichever comes first.
+            Ir("CREATE TABLE fogadott (n INT)");
+            Ir("CREATE TRIGGER fogadas_hiba BEFORE UPDATE ON asztal_rendeles FOR EACH ROW BEGIN INSERT INTO fogadott VALUES (1); " +
+                "IF (SELECT COUNT(*) FROM fogadott) > 1 THEN SIGNAL SQLSTATE '45000'; END IF; END");
+            Gomb("fogadas", "fogadas_Click");
+            Assert.Equal(2L, Convert.ToInt64(Ertek("SELECT COUNT(*) FROM asztal_rendeles WHERE status = 4")));
+            Assert.Empty(fm.nyom.nyomtatassr);
+
+            // The database refuses the cancelling of the orders' items.
+            Ir("DROP TRIGGER fogadas_hiba");
+            Ir("CREATE TRIGGER torles_hiba BEFORE UPDATE ON rendeles FOR EACH ROW SIGNAL SQLSTATE '45000'");
+            Valaszol(DialogResult.Yes, () => Gomb("torles", "torles_Click"));
+            Assert.Equal(2L, Convert.ToInt64(Ertek("SELECT COUNT(*) FROM asztal_rendeles WHERE status = 4")));
+            Assert.Empty(fm.nyom.nyomtatassr);
+        }
+
+        [Fact]
         public void A_zaras_lezarja_az_elkuldott_rendelest_es_az_kikerul_a_listabol()
         {
             Indit();
