@@ -69,6 +69,16 @@ namespace RalnoBex.Tests
             Application.DoEvents();
         }
 
+        // Logs in again on another central database, the platforms' addresses pointing at the same stand-in.
+        private void Belep(string adatbazis, string kozponti = null)
+        {
+            Form1 elso = fm;
+            fm = Kornyezet.Belep(adatbazis, kozponti);
+            fm.sync.timer2.Stop();
+            foreach (string nev in new[] { "netpincerurl", "ehenhalokurl", "honlapurl" }) fm.beallitas[nev] = elso.beallitas[nev];
+            Kornyezet.Hiv(fm, "platformbetolt");
+        }
+
         private string[] Lista()
         {
             Application.DoEvents();
@@ -132,12 +142,8 @@ namespace RalnoBex.Tests
         public void Az_egyik_etterem_ures_listaja_utan_a_kovetkezo_etterem_rendelese_is_megjon()
         {
             // Two restaurants with NetPincér keys and a user of all restaurants (-100), who polls both: the first has no order.
-            Form1 elso = fm;
-            fm = Kornyezet.Belep("fruit_1", "INSERT INTO raktar_ettermek (ettermekid, etteremnev, maxgep, netpincerapi) VALUES (2, 'Masik Etterem', 1, 'NP-KULCS-2'); " +
+            Belep("fruit_1", "INSERT INTO raktar_ettermek (ettermekid, etteremnev, maxgep, netpincerapi) VALUES (2, 'Masik Etterem', 1, 'NP-KULCS-2'); " +
                 "INSERT INTO user (userid, user_etteremid, nev, password, kep, jogok, jog_szint_id, valid) SELECT 2, -100, 'Mindenes', password, kep, jogok, jog_szint_id, 1 FROM user WHERE userid = 1");
-            fm.sync.timer2.Stop();
-            foreach (string nev in new[] { "netpincerurl", "ehenhalokurl", "honlapurl" }) fm.beallitas[nev] = elso.beallitas[nev];
-            Kornyezet.Hiv(fm, "platformbetolt");
             Assert.Equal("NP-KULCS-1 NP-KULCS-2", string.Join(" ", fm.netpincerlist.Select(e => e.etteremnev)));
             Rendeles("netpincer", "NP-KULCS-2", "np-2");
             Assert.Equal("2 np-2", Ertek("SELECT CONCAT_WS(' ', hazhoz_netpincer_etteremid, transactionid) FROM hazhoz_netpincer"));
@@ -146,17 +152,10 @@ namespace RalnoBex.Tests
         [Fact]
         public void A_le_nem_toltott_regebbi_rendelest_a_kovetkezo_lekerdezes_ujra_lekeri()
         {
-            Form1 elso = fm;
             foreach (string platform in new[] { "ehenhalok", "honlap" })
             {
-                if (platform == "honlap")
-                {
-                    // The web shop of the fruit_178 kind (its key: WS-KULCS-1).
-                    fm = Kornyezet.Belep("fruit_178");
-                    fm.sync.timer2.Stop();
-                    foreach (string nev in new[] { "netpincerurl", "ehenhalokurl", "honlapurl" }) fm.beallitas[nev] = elso.beallitas[nev];
-                    Kornyezet.Hiv(fm, "platformbetolt");
-                }
+                // The web shop of the fruit_178 kind (its key: WS-KULCS-1).
+                if (platform == "honlap") Belep("fruit_178");
                 string kulcs = platform == "honlap" ? "WS-KULCS-1" : "EH-KULCS-1";
                 // At the first poll the older order's detail can't be had (a folder stands in its file's place).
                 string hiany = Path.Combine(mappa, platform, kulcs, "rendelesek", "1.xml");
